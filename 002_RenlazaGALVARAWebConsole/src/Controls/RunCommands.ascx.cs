@@ -1,0 +1,288 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using Renlaza.GALVARA.Business.Facade;
+using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Web.Console.App_Code;
+using Renlaza.Common.Entities;
+using Telerik.WebControls;
+using System.Web;
+using System.Web.UI.WebControls;
+
+#endregion
+
+namespace Renlaza.GALVARA.Web.Console.Controls
+{
+    /// <summary>
+    ///     Control que se encarga de mostrar el grid relacionado con los comandos ejecutados en los equipos
+    /// </summary>
+    public class RunCommands : System.Web.UI.UserControl
+    {
+        protected Label lblTitulo;
+        protected Label lblSubTitulo;
+        protected RadGrid grdRunCommands;
+
+        #region Propiedades
+
+        private int pcID
+        {
+            get
+            {
+                var external_id = -1;
+                QueryString qstr = QueryString.FromCurrent();
+                if (qstr != null)
+                {
+                    if (qstr.GetValue("pcid") != null)
+                    {
+                        external_id = int.Parse(qstr.GetValue("pcid"));
+                    }
+                    else
+                    {
+                        external_id = -1;
+                    }
+                }
+                else
+                {
+                    external_id = -1;
+                }
+                return external_id;
+            }
+            set { pcID = value; }
+        }
+
+        #endregion
+
+        /// <summary>
+        ///     Handles the Load event of the Page control.
+        /// </summary>
+        /// <param name="sender"> The source of the event. </param>
+        /// <param name="e"> The <see cref="System.EventArgs" /> instance containing the event data. </param>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                lblSubTitulo.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "List");
+            }
+        }
+
+        /// <summary>
+        ///     Binds a data source to the invoked server control and all its child controls.
+        /// </summary>
+        public override void DataBind()
+        {
+            base.OnDataBinding(EventArgs.Empty);
+            this.grdRunCommands.Rebind();
+        }
+
+        /// <summary>
+        ///     Handles the NeedDataSource event of the grdRunCommands control.
+        /// </summary>
+        /// <param name="source"> The source of the event. </param>
+        /// <param name="e"> The <see cref="GridNeedDataSourceEventArgs" /> instance containing the event data. </param>
+        protected void grdRunCommands_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
+        {
+            var objSearchControl = new SearchControl();
+            string strFilterValue = objSearchControl.Filter_Search(10);
+
+            Filter(strFilterValue, 10, true);
+        }
+
+        /// <summary>
+        /// Filters the specified string filter.
+        /// </summary>
+        /// <param name="txtsearch">string Text</param>
+        /// <param name="tableId"> Table Id </param>
+        /// <param name="isNeedDS"> if need DataSource </param>
+        public void Filter(string txtsearch, int tableId, bool isNeedDS)
+        {
+            try
+            {
+                if(!isNeedDS)
+                {
+                    grdRunCommands.CurrentPageIndex = 0;
+                }
+
+                int pageNumberBegin = grdRunCommands.CurrentPageIndex*grdRunCommands.PageSize + 1;
+
+                int totalRows = 0;
+
+                var dsData = new ListDataPc();
+
+                List<InfoRunCommands> pInfEqAct=new List<InfoRunCommands>();
+
+
+                if (pcID == -1)
+                {
+                    if (Session["StationId"] != null)
+                    {
+                        pInfEqAct = dsData.ListRunCommands(
+                            pageNumberBegin,
+                            pageNumberBegin + grdRunCommands.PageSize,
+                            "pcid = " + int.Parse(Session["StationId"].ToString()),
+                            txtsearch,
+                            "pcid",
+                            tableId,
+                            ref totalRows,
+                            ((UserInfo)this.Session["User"]).Id);
+                    }
+                    else if (Session["GroupId"] != null)
+                    {
+                        if (int.Parse(Session["GroupId"].ToString()) == -2)
+                        {
+                            pInfEqAct = dsData.ListRunCommands(
+                                pageNumberBegin,
+                                pageNumberBegin + grdRunCommands.PageSize,
+                                "1 = 1",
+                                txtsearch,
+                                "pcid",
+                                tableId,
+                                ref totalRows,
+                                ((UserInfo)this.Session["User"]).Id);
+                        }
+                        else
+                        {
+                            pInfEqAct = dsData.ListRunCommands(
+                                pageNumberBegin,
+                                pageNumberBegin+ grdRunCommands.PageSize,
+                                "Levelfilter = " + int.Parse(Session["GroupId"].ToString()),
+                                txtsearch,
+                                "pcid",
+                                tableId,
+                                ref totalRows,
+                                ((UserInfo)this.Session["User"]).Id);
+                        }
+                    }
+                    else 
+                    {
+                        Session["GroupId"] = -1;
+
+                        pInfEqAct = dsData.ListRunCommands(
+                            pageNumberBegin, 
+                            pageNumberBegin + grdRunCommands.PageSize,
+                            "Levelfilter = " + int.Parse(Session["GroupId"].ToString()),
+                            txtsearch, 
+                            "pcid", 
+                            tableId, 
+                            ref totalRows,
+                            ((UserInfo)this.Session["User"]).Id);
+                    }
+                } 
+                else
+                {
+                    int extId = pcID;
+                    pInfEqAct = dsData.ListRunCommands(pageNumberBegin, pageNumberBegin + grdRunCommands.PageSize, "pcid = " + extId,
+                                                   txtsearch, "pcid", tableId, ref totalRows,
+                                                   ((UserInfo)this.Session["User"]).Id);
+                }
+
+                
+                grdRunCommands.DataSource = pInfEqAct;
+                grdRunCommands.VirtualItemCount = totalRows;
+                grdRunCommands.AllowCustomPaging = true;
+
+                if(!isNeedDS)
+                {
+                    grdRunCommands.DataBind();
+                }                
+            }
+            catch (Exception)
+            {
+                MessageBox.ShowGlobal("UnknowError");
+            }
+        }
+
+        /// <summary>
+        ///     Handles the ItemCreated event of the grdRunCommands control.
+        /// </summary>
+        /// <param name="sender">object sender</param>
+        /// <param name="e">GridItemEventArgs e</param>
+        protected void grdRunCommands_ItemCreated(object sender, GridItemEventArgs e)
+        {
+            if (e.Item is GridPagerItem)
+            {
+                var label = (Label)e.Item.FindControl("GoToPageLabel");
+                label.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Changepage");
+
+                var linkButton = (LinkButton)e.Item.FindControl("GoToPageLinkButton");
+                linkButton.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Go");
+
+                var changePageSizeLabel = (Label)e.Item.FindControl("ChangePageSizeLabel");
+                changePageSizeLabel.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Recordsperpage");
+
+                var buttonChangePageSizeLinkButton = (LinkButton)e.Item.FindControl("ChangePageSizeLinkButton");
+                buttonChangePageSizeLinkButton.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Changepagebuttton");     
+            }
+        }
+
+        /// <summary>
+        /// Logs the app.
+        /// </summary>
+        /// <param name="action"> id de la acción</param>
+        private void logApp(int action)
+        {
+            EventLogInfo itemLog = new EventLogInfo();
+            itemLog.ActionID = action;
+            itemLog.FechaInicio = DateTime.Now;
+            itemLog.FechaFin = DateTime.Now;
+
+            Controller.ReviewAction(itemLog);
+        }
+
+        public string loadStation()
+        {
+            if (grdRunCommands.SelectedValue != null)
+            {
+                var selectValue = grdRunCommands.SelectedValue.ToString();
+
+                Session["StationByRemoteAdmin"] = selectValue;
+            }
+
+            return "";
+        }
+
+        public RadGrid getGrid(out string tittle)
+        {
+            tittle = lblTitulo.Text;
+            return grdRunCommands;
+        }
+
+        public string GetDisplayName(string AliasName)
+        {
+            string strHeaderName = "";
+
+            if (grdRunCommands != null)
+            {
+                GridColumnCollection columnCollection = grdRunCommands.Columns;
+                foreach (GridColumn col in columnCollection)
+                {
+                    if (col.UniqueName.ToUpper() == AliasName.ToUpper())
+                    {
+                        strHeaderName = col.HeaderText;
+                    }
+                }
+            }
+
+            return strHeaderName;
+
+        }
+
+        public void UpdateConf(int userId, int fieldId, int value, int tableId)
+        {
+            var dsData = new ListDataPc();
+            try
+            {
+                dsData.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        protected void grdRunCommands_PageSizeChanged(object source, GridPageSizeChangedEventArgs e)
+        {
+            grdRunCommands.CurrentPageIndex = 0;
+        }
+        
+    }
+}

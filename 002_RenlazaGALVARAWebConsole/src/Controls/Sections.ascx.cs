@@ -1,0 +1,12 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace Renlaza.GALVARA.Web.Console.Controls
+{
+    public delegate void SectionsHandler(object sender, EventArgs e);
+}

@@ -1,0 +1,14 @@
+namespace Renlaza.GALVARA.Web.Console.MasterPages
+{
+    public partial class DefaultPage
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::Telerik.WebControls.RadPanelbar RadPanelbar1;
+        protected global::System.Web.UI.WebControls.Label LblUser;
+        protected global::System.Web.UI.WebControls.Label LblDate;
+        protected global::System.Web.UI.WebControls.SiteMapPath SiteMapPatd1;
+        protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder1;
+        protected global::System.Web.UI.WebControls.Label lblFooter;
+    }
+}

@@ -1,0 +1,103 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Renlaza.GALVARA.Web.Console.App_Code;
+using System.Text;
+using Renlaza.GALVARA.Web.Console.Controls;
+using SWHttp = System.Web;
+
+/// <summary>
+/// Proposito:  Maneja el formato del las páginas secundarias
+/// </summary>
+namespace Renlaza.GALVARA.Web.Console.MasterPages
+{
+    public partial class Detail : System.Web.UI.MasterPage
+    {
+        #region Properties
+
+        public Groups Groups
+        {
+            get
+            {
+                Telerik.WebControls.RadPanelItem pi = RadPanelbar1.Items.FindItemByText("Agrupaciones");
+                return (Groups)pi.FindControl("Groups1");
+            }
+        }
+
+        public Sections Sections
+        {
+            get
+            {
+                Telerik.WebControls.RadPanelItem item = RadPanelbar1.Items.FindItemByText("Secciones");
+                return (Sections)item.FindControl("Sections1");
+            }
+        }
+
+        #endregion
+
+        #region Methods
+        
+        /// <summary>
+        /// Inicializa los controles de la pagina principal
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            RadPanelbar1.Items[2].Enabled = Controller.HasPermition(241);
+
+            if (Session["User"] == null)
+            {
+                Session["Error"] = SWHttp.HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
+                Response.Redirect("~/Logout.aspx");
+                return;
+            }
+            if (!IsPostBack)
+            {
+                Renlaza.Common.Entities.UserInfo user = new Renlaza.Common.Entities.UserInfo();
+                user = Session["User"] as Renlaza.Common.Entities.UserInfo;
+                LblUser.Text = Convert.ToString(user.Name);
+                ExpandSections();
+            }
+        }
+
+        /// <summary>
+        /// Expandir las secciones y grupos
+        /// </summary>
+        protected void ExpandSections()
+        {
+            if (Session["GroupId"] != null)
+            {
+                RadPanelbar1.Items[0].Expanded = true;
+            }
+            else
+            {
+                StringBuilder str = new StringBuilder();
+                str.Append("<script>OpenItem ()</script>");
+                this.Page.ClientScript.RegisterStartupScript(typeof(string), "OpenItem", str.ToString());
+            }
+        }
+
+        #endregion
+
+
+        protected void RadAjaxManager1_AjaxRequest(object sender, Telerik.WebControls.AjaxRequestEventArgs e)
+        {
+            try
+            {
+                Session["SeccionId"] = e.Argument;
+                Response.Redirect("~/Pages/Default.aspx");
+            }
+            catch (Exception)
+            {
+
+            }
+
+        }
+    }
+}

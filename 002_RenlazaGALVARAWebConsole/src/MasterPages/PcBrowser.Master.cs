@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Renlaza.GALVARA.Web.Console.Controls;
+using System.Text;
+using SWHttp = System.Web;
+
+namespace Renlaza.GALVARA.Web.Console.MasterPages
+{
+    public partial class PcBrowser : System.Web.UI.MasterPage
+    {
+
+
+        #region Properties
+
+        public Sections Sections
+        {
+            get
+            {
+                Telerik.WebControls.RadPanelItem item = RadPanelbar1.Items.FindItemByText("Secciones");
+                return (Sections)item.FindControl("Sections1");
+            }
+        }
+
+
+        #endregion
+
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (Session["User"] == null)
+            {
+                Session["Error"] = SWHttp.HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
+                Response.Redirect("~/Logout.aspx");
+                return;
+            }
+            if (!IsPostBack)
+            {
+                Renlaza.Common.Entities.UserInfo user = new Renlaza.Common.Entities.UserInfo();
+                user = Session["User"] as Renlaza.Common.Entities.UserInfo;
+                LblUser.Text = Convert.ToString(user.Name);
+            }
+
+        }
+
+        protected void RadPanelbar1_ItemClick(object sender, Telerik.WebControls.RadPanelbarEventArgs e)
+        {
+            if (e.Item.Value == "Close")
+            {
+                StringBuilder str = new StringBuilder();
+
+                str.Append("<script>Close ()</script>");
+
+                this.Page.ClientScript.RegisterStartupScript(typeof(string), "Close", str.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,1671 @@
+using System;
+using System.Text;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Renlaza.GALVARA.Business.Facade;
+using Renlaza.Common.Entities;
+using System.Data.SqlClient;
+using Renlaza.GALVARA.Web.Console.Controls;
+using Renlaza.GALVARA.Common;
+using Renlaza.GALVARA.Common.Objects;
+using Telerik.WebControls;
+
+namespace Renlaza.GALVARA.Web.Console.Pages
+{
+    public partial class Default : System.Web.UI.Page
+    {
+        #region [Variable]
+        System.Web.UI.Control actualControl;
+        System.Web.UI.Control searchControl;
+
+        #endregion [Variables]
+
+        #region [Public Methods]
+
+        private System.Web.UI.Control FindControlRecursive(System.Web.UI.Control root, string id)
+        {
+            if (root.ID == id)
+            {
+                return root;
+            }
+
+            foreach (System.Web.UI.Control Control in root.Controls)
+            {
+                System.Web.UI.Control FoundControl = FindControlRecursive(Control, id);
+                if (FoundControl != null)
+                    return FoundControl;
+            }
+
+            return null;
+        }
+
+        #endregion [Public Methods]
+
+        #region [Events]
+        protected void Page_Init(object sender, EventArgs e)
+        {
+            var master = (Renlaza.GALVARA.Web.Console.MasterPages.Detail)this.Master;
+            System.Web.UI.Control rp = master.FindControl("RadPanelbar1");
+
+            Groups ucGroup = (Groups)this.FindControlRecursive(rp, "Groups1");
+            Sections ucContenido = (Sections)this.FindControlRecursive(rp, "Sections1");
+            SearchControl ucSearch = (SearchControl)master.FindControl("SearchInfo");
+            ControlVisible(ucSearch, true);
+
+            ucGroup.ChangeEvent += new GroupsHandler(Groups1_GroupsHandler);
+            ucContenido.ChangeEvent += new Controls.SectionsHandler(Sections1_GroupsHandler);
+            ucSearch.SearchCommand += new Controls.SearchControl.SearchEventHandler(OnSearch);
+            ucSearch.SearchAdvanced += new EventHandler(SearchVisible);
+        }
+
+        #region [Public Metodos]
+
+        public void reloadGroups()
+        {
+            System.Web.UI.Control rp = this.Master.FindControl("RadPanelbar1");
+            Groups ucGroup = (Groups)this.FindControlRecursive(rp, "Groups1");
+            Response.Redirect("default.aspx");
+        }
+
+        protected void ControlVisible(Controls.SearchControl searchControl, bool state)
+        {
+            if (state == true)
+            {
+                searchControl.Visible = true;
+            }
+            else
+            {
+                searchControl.Visible = false;
+            }
+        }
+
+        protected void SearchVisible(object sender, EventArgs e)
+        {
+            Session["SeccionId"] = "~/Controls/SearchStations.ascx";
+            LoadControl();
+        }
+
+        #endregion
+
+        #region [Unitilized Methods]
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            LoadControl();
+            Permissions();
+        }
+
+        protected void Groups1_GroupsHandler(object sender, EventArgs e)
+        {
+            if (sender.ToString() == "ASP.controls_groups_ascx" && actualControl.ToString() == "ASP.controls_users_ascx")
+            {
+                actualControl.Visible = false;
+                Session["SeccionId"] = null;
+                ShowSpecificControl();
+            }
+
+            this.actualControl.DataBind();
+        }
+
+        protected void Sections1_GroupsHandler(object sender, EventArgs e)
+        {
+            LoadControl();
+            SearchControl ucSearch = (SearchControl)this.Master.FindControl("SearchInfo");
+            this.actualControl.DataBind();
+            ucSearch.actualControl = actualControl;
+            ucSearch.searchControl = searchControl;
+            ucSearch.FillRepeater();
+            ucSearch.FillTextSearch();
+
+            string sesion = "";
+            string id = "";
+            sesion = (string)Session["SeccionId"];
+            id = sesion.Replace("~/Controls/", "").Replace(".ascx", "") + "1";
+            if (id == "Files1")
+            {
+                Files1.fillCategory();
+            }
+        }
+
+
+        private void ShowSpecificControl()
+        {
+            SearchStations1.loadStations();
+            searchControl = SearchStations1;
+            string control;
+            if (Session["SeccionId"] == null)
+            {
+                control = PermissionsFirstControl();
+                Session["SeccionId"] = control;
+            }
+            else
+            {
+                control = (string)Session["SeccionId"];
+            }
+
+            string id = control.Replace("~/Controls/", "").Replace(".ascx", "") + "1";
+            Control ctr = this.FindControlRecursive(this.Master, id);
+            if (ctr != null)
+            {
+                ctr.Visible = true;
+                HideButtonsMenu(id);
+                actualControl = ctr;
+                SearchControl ucSearch = (SearchControl)this.Master.FindControl("SearchInfo");
+                ucSearch.actualControl = actualControl;
+                ucSearch.searchControl = searchControl;
+            }
+        }
+
+        private void LoadControl()
+        {
+            HideControls();
+            ShowSpecificControl();
+        }
+
+        private void HideControls()
+        {
+            SearchStations1.Visible = false;
+            Sistema1.Visible = false;
+            OS1.Visible = false;
+            BIOS1.Visible = false;
+            Memory1.Visible = false;
+            Processor1.Visible = false;
+            PhysicalDisks1.Visible = false;
+            SharedResource1.Visible = false;
+            UnitMapping1.Visible = false;
+            RunCommands1.Visible = false;
+            NetworkPrinters1.Visible = false;
+            RegisteredSoftware1.Visible = false;
+            Files1.Visible = false;
+            SetupInformation1.Visible = false;
+            Video1.Visible = false;
+            Services1.Visible = false;
+            Monitor1.Visible = false;
+            Network1.Visible = false;
+            Keyboard1.Visible = false;
+            Hardware1.Visible = false;
+            Software1.Visible = false;
+            ChangeList1.Visible = false;
+            DataAdditional1.Visible = false;
+            ChangePassword1.Visible = false;
+            Users1.Visible = false;
+            LocalUsers1.Visible = false;
+        }
+
+        private void HideButtonsMenu(string VisibleControl)
+        {
+            var master = (Renlaza.GALVARA.Web.Console.MasterPages.Detail)this.Master;
+            
+            Label lbl = (Label)this.FindControlRecursive(this.Master, "LabelControl");
+            string t = loadCaptionControl();
+            lbl.Text = t;
+            var menur = (RadMenu)menu_app.FindControl("RadMenu1");
+            menur.Items[0].Items[0].Items[7].Visible = VisibleControl == "Files1"; // le indica al sub nodo que se valide su visibilidad segun el control a mostrar
+            menur.Items[0].Items[0].Items[8].Visible = VisibleControl == "Services1";
+            menur.Items[0].Items[0].Items[9].Visible = VisibleControl == "NetworkPrinters1";
+            menur.Items[0].Items[0].Items[10].Visible = VisibleControl == "SharedResource1";
+            menur.Items[0].Items[0].Items[14].Visible = VisibleControl == "Software1";
+        }
+
+        private string loadCaptionControl()
+        {
+            string sesion = (string)Session["SeccionId"];
+            string id = sesion.Replace("~/Controls/", "").Replace(".ascx", "") + "1";
+            SearchControl ucSearch = (SearchControl)this.Master.FindControl("SearchInfo");
+            if (id == "SearchStations1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.SearchStations)); //Ingreso a busqueda de estaciones
+                ControlVisible(ucSearch, false);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "SearchStations");
+            }
+
+            else if (id == "Sistema1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.SystemSection)); //Ingreso a vista de información del sistema
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "System");
+            }
+
+            else if (id == "OS1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.OsSection)); //Ingreso a vista de información del sistema operativo
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "OperatingSystems");
+            }
+
+            else if (id == "BIOS1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.BiosSection)); //Ingreso a vista de información del BIOS
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "BIOS");
+            }
+
+            else if (id == "Memory1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.MemorySection)); //Ingreso a vista de información de memoria
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Memory");
+            }
+
+            else if (id == "Processor1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.ProcessorSection));//Ingreso a vista de información del procesador             
+                ControlVisible(ucSearch, true); ;
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Processor");
+            }
+
+            else if (id == "PhysicalDisks1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.DiskSection)); //Ingreso a vista de información de discos físicos
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Disks");
+            }
+
+            else if (id == "SharedResource1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.SharedResourcesSection));//Ingreso a vista de información de recursos compartidos
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Sharedresources");
+            }
+
+            else if (id == "UnitMapping1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.SectionMaps)); //Ingreso a vista de información de unidades mapeadas
+                ControlVisible(ucSearch,true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Mappeddrives");
+            }
+
+            else if (id == "RunCommands1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.SectionStartup));//Ingreso a vista de información de arranque
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Startupcommands");
+            }
+            else if (id == "NetworkPrinters1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.PrintersSection));//Ingreso a vista de información de impresoras
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Printers");
+            }
+
+            else if (id == "RegisteredSoftware1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.SoftwareSerialSection)); //Ingreso a vista de información del software serial
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Softwareserial");
+            }
+
+            else if (id == "Files1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.FilesSection)); //Ingreso a vista de información de archivos
+                ControlVisible(ucSearch, Files1.hideSearchControl());
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Files");
+            }
+
+            else if (id == "SetupInformation1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.SetupInformationSection)); //Ingreso a vista de información de setup
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Setupinfo");
+            }
+
+            else if (id == "Video1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.VideoSection)); //Ingreso a vista de información de video
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Video");
+            }
+
+            else if (id == "Services1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.ServicesSection));//Ingreso a vista de información de servicios
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Services");
+            }
+
+            else if (id == "Monitor1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.SectionMonitor)); //Ingreso a vista de información de monitores
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Monitors");
+            }
+
+            else if (id == "Network1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.NetworkSection));
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "IP");
+            }
+
+            else if (id == "Keyboard1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.SectionKeyboard)); //Ingreso a vista de información de teclados
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Keyboards");
+            }
+           
+            else if (id == "Hardware1")
+            {
+                ControlVisible(ucSearch, Hardware1.hideSearchControl());
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Hardware");
+            }
+
+            else if (id == "Software1")
+            {
+                ControlVisible(ucSearch, Software1.hideSearchControl());
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Software");
+            }
+
+            else if (id == "ChangeList1")
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.SectionAlarm)); //Ingreso a vista de información de alarmas
+                ControlVisible(ucSearch, ChangeList1.hideSearchControl());
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Alarms");
+            }
+
+            else if (id == "DataAdditional1") 
+            {
+                logApp(Convert.ToInt32(HistoryTypeEnum.AdditionalInformation)); //Ingreso a vista de información de información adicional
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Additionaldata");
+            }
+
+            else if (id == "ChangePassword1")
+            {
+                ControlVisible(ucSearch, false);
+                return "";
+            }
+
+            else if (id == "Users1")
+            {
+                ControlVisible(ucSearch, false);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "Users");
+            }
+
+            else if (id == "LocalUsers1")
+            {
+                ControlVisible(ucSearch, true);
+                return (string)HttpContext.GetGlobalResourceObject("Resource", "LocalUsersAndGroups");
+            }
+            return "";
+        }
+
+        void logApp(int action)
+        {
+            Renlaza.GALVARA.Web.Console.App_Code.Controller.ReviewAction(new EventLogInfo() { ActionID = action, FechaInicio = DateTime.Now, FechaFin = DateTime.Now });
+        }
+
+        private string loadStationsInSession(ref string parameter) 
+        {
+            string sesion = "";
+            string id = "";
+            sesion = (string)Session["SeccionId"];
+            id = sesion.Replace("~/Controls/", "").Replace(".ascx", "") + "1";
+            if (id == "Sistema1")
+            {
+                parameter = Sistema1.loadStation();
+            }
+            else if (id == "OS1")
+            {
+                parameter = OS1.loadStation();
+            }
+            else if (id == "Processor1")
+            {
+                parameter = Processor1.loadStation();
+            }
+            else if (id == "UnitMapping1")
+            {
+                parameter = UnitMapping1.loadStation();
+            }
+            else if (id == "RunCommands1")
+            {
+                parameter = RunCommands1.loadStation();
+            }
+            else if (id == "NetworkPrinters1")
+            {
+                parameter = NetworkPrinters1.loadStation();
+            }
+            else if (id == "RegisteredSoftware1")
+            {
+                parameter = RegisteredSoftware1.loadStation();
+            }
+            else if (id == "SetupInformation1")
+            {
+                parameter = SetupInformation1.loadStation();
+            }
+            else if (id == "Video1")
+            {
+                parameter = Video1.loadStation();
+            }
+            else if (id == "Services1")
+            {
+                parameter = Services1.loadStation();
+            }
+            else if (id == "Monitor1")
+            {
+                parameter = Monitor1.loadStation();
+            }
+            else if (id == "Network1")
+            {
+                parameter = Network1.loadStation();
+            }
+            else if (id == "Keyboard1")
+            {
+                parameter = Keyboard1.loadStation();
+            }
+            else if (id == "Files1")
+            {
+                parameter = Files1.loadStation();
+            }
+            else if (id == "Hardware1")
+            {
+                parameter = Hardware1.loadStation();
+            }
+            else if (id == "Software1")
+            {
+                parameter = Software1.loadStation();
+            }
+            else if (id == "SearchStations1")
+            {
+                parameter = SearchStations1.loadStations();
+            }
+            else if (id == "ChangeList1")
+            {
+                parameter = ChangeList1.loadStation();
+            }
+            else if (id == "DataAdditional1")
+            {
+                parameter = DataAdditional1.loadStation();
+            }
+            else if (id == "LocalUsers1")
+            {
+                parameter = LocalUsers1.loadStation();
+            }
+
+            return id;
+        }
+
+
+        private RadGrid loadGridToExport(out string tittle)
+        {
+            tittle = string.Empty;
+            string sesion = "";
+            string id = "";
+            sesion = (string)Session["SeccionId"];
+            id = sesion.Replace("~/Controls/", "").Replace(".ascx", "") + "1";
+            if (id == "Sistema1")
+            {
+                return Sistema1.getGrid(out tittle);
+            }
+            else if (id == "OS1")
+            {
+                return OS1.getGrid(out tittle);
+            }
+            else if (id == "BIOS1")
+            {
+                return BIOS1.getGrid(out tittle);
+            }
+            else if (id == "Memory1")
+            {
+                return Memory1.getGrid(out tittle);
+            }
+            else if (id == "Processor1")
+            {
+                return Processor1.getGrid(out tittle);
+            }
+            else if (id == "PhysicalDisks1")
+            {
+                return PhysicalDisks1.getGrid(out tittle);
+            }
+            else if (id == "SharedResource1")
+            {
+                return SharedResource1.getGrid(out tittle);
+            }
+            else if (id == "UnitMapping1")
+            {
+                return UnitMapping1.getGrid(out tittle);
+            }
+            else if (id == "RunCommands1")
+            {
+                return RunCommands1.getGrid(out tittle);
+            }
+            else if (id == "NetworkPrinters1")
+            {
+                return NetworkPrinters1.getGrid(out tittle);
+            }
+            else if (id == "RegisteredSoftware1")
+            {
+                return RegisteredSoftware1.getGrid(out tittle);
+            }
+            else if (id == "SetupInformation1")
+            {
+                return SetupInformation1.getGrid(out tittle);
+            }
+            else if (id == "Video1")
+            {
+                return Video1.getGrid(out tittle);
+            }
+            else if (id == "Services1")
+            {
+                return Services1.getGrid(out tittle);
+            }
+            else if (id == "Monitor1")
+            {
+                return Monitor1.getGrid(out tittle);
+            }
+            else if (id == "Network1")
+            {
+                return Network1.getGrid(out tittle);
+            }
+            else if (id == "Keyboard1")
+            {
+                return Keyboard1.getGrid(out tittle);
+            }
+            else if (id == "Files1")
+            {
+                return Files1.getGrid(out tittle);
+            }
+            else if (id == "Hardware1")
+            {
+                return Hardware1.getGrid(out tittle);
+            }
+            else if (id == "Software1")
+            {
+                return Software1.getGrid(out tittle);
+            }
+            else if (id == "SearchStations1")
+            {
+                return SearchStations1.getGrid(out tittle);
+            }
+            else if (id == "ChangeList1")
+            {
+                return ChangeList1.getGrid(out tittle);
+            }
+            else if (id == "DataAdditional1")
+            {
+                return DataAdditional1.getGrid(out tittle);
+            }
+
+            else if (id == "LocalUsers1")
+            {
+                return LocalUsers1.getGrid(out tittle);
+            }
+
+            return null;
+        }
+
+        private void ExportDocument(int export)
+        {
+            string tittle = "";
+            RadGrid grid = loadGridToExport(out tittle);
+            grid.ExportSettings.FileName = tittle;
+            grid.ExportSettings.IgnorePaging = true;
+            grid.ExportSettings.OpenInNewWindow = true;
+            grid.ExportSettings.ExportOnlyData = true;
+            int valueofmenu = export;
+            switch (valueofmenu)
+            {
+                case (int)MenuApp.EXPORTWORD:
+                    grid.MasterTableView.ExportToWord();
+                    break;
+
+                case (int)MenuApp.EXPORTEXCEL:
+                    grid.MasterTableView.ExportToExcel();
+                    break;
+
+                case (int)MenuApp.EXPORTPDF:
+                    grid.ExportSettings.Pdf.PageHeight = Unit.Parse("162mm");
+                    grid.ExportSettings.Pdf.PageWidth = Unit.Parse("1200mm");
+                    grid.ExportSettings.Pdf.PageLeftMargin = Unit.Pixel(1);
+                    grid.ExportSettings.Pdf.AllowPrinting = true;
+                    grid.ExportSettings.Pdf.AllowCopy = true;
+                    grid.ExportSettings.Pdf.PaperSize = GridPaperSize.A1;
+                    grid.ExportSettings.Pdf.Title = tittle;
+                    grid.ExportSettings.Pdf.Author = "Renlaza Software Corporation";
+                    grid.ExportSettings.Pdf.Creator = "Renlaza Software Corporation";
+                    grid.ExportSettings.Pdf.Subject = (string)HttpContext.GetGlobalResourceObject("Resource", "Footer");
+                    grid.MasterTableView.ExportToPdf();
+                    break;
+
+                case (int)MenuApp.EXPORTCSV:
+                    grid.MasterTableView.ExportToCSV();
+                    break;
+
+                default:
+                    break;
+            }
+        }
+
+        private void Permissions()
+        {
+            var menur = (RadMenu)menu_app.FindControl("RadMenu1");
+            menur.Items[0].Items[0].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.ApplicationId == 1;
+            menur.Items[0].Items[1].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.ApplicationId != 10;
+            menur.Items[0].Items[3].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.Users));
+
+            menur.Items[0].Items[0].Items[0].Items[0].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(216);
+            menur.Items[0].Items[0].Items[0].Items[1].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(217);
+            menur.Items[0].Items[0].Items[0].Items[2].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(33);
+            menur.Items[0].Items[0].Items[1].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(34);
+            menur.Items[0].Items[0].Items[2].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(35);
+            menur.Items[0].Items[0].Items[3].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(37);
+            menur.Items[0].Items[0].Items[4].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(40);
+            menur.Items[0].Items[0].Items[5].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(36);
+            menur.Items[0].Items[0].Items[6].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(42);
+            menur.Items[0].Items[0].Items[7].Items[0].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionLocalService));
+            menur.Items[0].Items[0].Items[7].Items[1].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionNetworkService));
+            menur.Items[0].Items[0].Items[8].Items[0].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionLocalUsers));
+            menur.Items[0].Items[0].Items[8].Items[1].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionLocalGroups));
+            menur.Items[0].Items[0].Items[9].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(103);
+            menur.Items[0].Items[0].Items[10].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(114);
+            menur.Items[0].Items[0].Items[11].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(200);
+            menur.Items[0].Items[0].Items[12].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(118);
+            menur.Items[0].Items[0].Items[13].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(39);
+            menur.Items[0].Items[0].Items[14].Items[0].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(32);
+            menur.Items[0].Items[0].Items[15].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(218);
+            menur.Items[0].Items[0].Items[16].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(219);
+            menur.Items[0].Items[0].Items[17].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(220);
+            menur.Items[0].Items[0].Items[18].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(221);
+            menur.Items[0].Items[0].Items[19].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(222);
+            menur.Items[0].Items[0].Items[20].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(223);
+            menur.Items[0].Items[1].Items[0].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.ManagementRemote));
+            menur.Items[0].Items[1].Items[1].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.ManagementRemote));
+            menur.Items[0].Items[2].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.ChangePassword));
+            menur.Items[1].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.NewInformation));
+        }
+
+        private string PermissionsFirstControl()
+        {
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SystemSection)))
+            {
+                return "~/Controls/Sistema.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.OsSection)))
+            {
+                return "~/Controls/OS.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.BiosSection)))
+            {
+                return "~/Controls/BIOS.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.MemorySection)))
+            {
+                return "~/Controls/Memory.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.ProcessorSection)))
+            {
+                return "~/Controls/Processor.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.DiskSection)))
+            {
+                return "~/Controls/PhysicalDisks.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SharedResourcesSection)))
+            {
+                return "~/Controls/SharedResource.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionMaps)))
+            {
+                return "~/Controls/UnitMapping.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionStartup)))
+            {
+                return "~/Controls/RunCommands.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.PrintersSection)))
+            {
+                return "~/Controls/NetworkPrinters.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SoftwareSerialSection)))
+            {
+                return "~/Controls/RegisteredSoftware.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.FilesSection)))
+            {
+                return "~/Controls/Files.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SetupInformationSection)))
+            {
+                return "~/Controls/SetupInformation.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.VideoSection)))
+            {
+                return "~/Controls/Video.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.ServicesSection)))
+            {
+                return "~/Controls/Services.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionMonitor)))
+            {
+                return "~/Controls/Monitor.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.NetworkSection)))
+            {
+                return "~/Controls/Network.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionKeyboard)))
+            {
+                return "~/Controls/Keyboard.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionHardware)))
+            {
+                return "~/Controls/Hardware.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionSoftware)))
+            {
+                return "~/Controls/Software.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionAlarm)))
+            {
+                return "~/Controls/ChangeList.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.AdditionalInformation)))
+            {
+                return "~/Controls/DataAdditional.ascx";
+            }
+
+            if (Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.SectionLocalUser)))
+            {
+                return "~/Controls/LocalUsers.ascx";
+            }
+
+            return string.Empty;
+        }
+
+        private void ProcessMenuOptions(int valueofmenu)
+        {
+            App_Code.QueryString qs = new App_Code.QueryString();
+            string SeccionId;
+            string parameter = "";
+            SeccionId = loadStationsInSession(ref parameter);
+            int pcid = int.Parse(SelectOneStation(true));
+            string ptmPath = string.Empty;
+            int w = 0;
+            bool visibleWindow = false;
+            switch (valueofmenu)
+            {
+                case (int)MenuApp.DELETE:
+                case (int)MenuApp.UPDATEINVENTORY:
+                case (int)MenuApp.GETFIRSTINVENTORY:
+                case (int)MenuApp.SEDNMESSEGEUSER:
+                case (int)MenuApp.WAKEUP:
+                case (int)MenuApp.REMOTE:
+                case (int)MenuApp.MANAGER:
+                case (int)MenuApp.SHUTDOWN:
+                case (int)MenuApp.RESTART:
+                case (int)MenuApp.POWEROFF:
+                case (int)MenuApp.LOGOFF:
+                case (int)MenuApp.UPDATEGROUP:
+                case (int)MenuApp.CONFIGAGENT:
+                    visibleWindow = true;
+                    w = 1;
+                    qs.Add("type", valueofmenu.ToString());
+                    ptmPath = "RemoteAdministration.aspx" + qs.ToString();
+                    break;
+
+                case (int)MenuApp.INSTALLFILE:
+                case (int)MenuApp.UNINSTALLFILE:
+                case (int)MenuApp.STARTSERVICE:
+                case (int)MenuApp.STOPSERVICE:
+                case (int)MenuApp.DELETEPRINT:
+                case (int)MenuApp.UNSHARESHARED:
+                case (int)MenuApp.DELETESOFTWARE:
+                    if (parameter != "")
+                    {
+                        visibleWindow = true;
+                        w = 1;
+                        qs.Add("type", valueofmenu.ToString());
+                        qs.Add("parameter", parameter);
+                        ptmPath = "RemoteAdministration.aspx" + qs.ToString();
+                    }
+                    else
+                    {
+                        visibleWindow = false;
+                        switch (valueofmenu)
+                        {
+                            case (int)MenuApp.INSTALLFILE:
+                            case (int)MenuApp.UNINSTALLFILE:
+                                App_Code.MessageBox.ShowGlobal("SelectFile");
+                                break;
+                            case (int)MenuApp.STARTSERVICE:
+                            case (int)MenuApp.STOPSERVICE:
+                                App_Code.MessageBox.ShowGlobal("SelectService");
+                                break;
+                            case (int)MenuApp.DELETEPRINT:
+                                App_Code.MessageBox.ShowGlobal("SelectPrinter");
+                                break;
+                            case (int)MenuApp.UNSHARESHARED:
+                                App_Code.MessageBox.ShowGlobal("SelectSharedResource");
+                                break;
+                            case (int)MenuApp.DELETESOFTWARE:
+                                App_Code.MessageBox.ShowGlobal("SelectSoftware");
+                                break;
+                            default:
+                                break;
+                        }
+                    }
+                    break;
+                    
+                case (int)MenuApp.VIEWPROCESS:
+                    visibleWindow = true;
+                    w = 2;
+                    qs.Add("pcid", pcid.ToString());
+                    ptmPath = "Process.aspx" + qs.ToString();
+                    break;
+
+                case (int)MenuApp.VIEWCONNECTIONS:
+                    visibleWindow = true;
+                    w = 2;
+                    qs.Add("pcid", pcid.ToString());
+                    ptmPath = "Conections.aspx" + qs.ToString();
+                    break;
+
+                case (int)MenuApp.VIEWSERVICES:
+                    visibleWindow = true;
+                    w = 2;
+                    qs.Add("pcid", pcid.ToString());
+                    ptmPath = "Services.aspx" + qs.ToString();
+                    break;
+
+                case (int)MenuApp.VIEWSESSIONS:
+                    visibleWindow = true;
+                    w = 2;
+                    qs.Add("pcid", pcid.ToString());
+                    ptmPath = "Sessions.aspx" + qs.ToString();
+                    break;
+
+                case (int)MenuApp.CONTROLMOUSE:
+                    visibleWindow = true;
+                    w = 4;
+                    qs.Add("type", "1");
+                    qs.Add("pcid", pcid.ToString());
+                    ptmPath = "ControlRemote.aspx" + qs.ToString();
+                    break;
+
+                case (int)MenuApp.REMOTECONTROL:
+                    visibleWindow = true;
+                    w = 4;
+                    qs.Add("type", "2");
+                    qs.Add("pcid", pcid.ToString());
+                    ptmPath = "ControlRemote.aspx" + qs.ToString();
+                    break;
+
+                case (int)MenuApp.VIEWPROFILE:
+                    visibleWindow = true;
+                    w = 2;
+                    qs.Add("pcid", pcid.ToString());
+                    ptmPath = "StationProfile.aspx" + qs.ToString();
+                    break;
+
+                case (int)MenuApp.REMOTEFILES:
+                    visibleWindow = true;
+                    w = 2;
+                    qs.Add("pcid", pcid.ToString());
+                    ptmPath = "RemoteFiles.aspx" + qs.ToString();
+                    break;
+
+                case (int)MenuApp.REMOTEREGISTRY:
+                    visibleWindow = true;
+                    w = 2;
+                    qs.Add("pcid", pcid.ToString());
+                    ptmPath = "RemoteRegistry.aspx" + qs.ToString();
+                    break;
+
+                case 28:
+                    logApp(Convert.ToInt32(HistoryTypeEnum.OpenMobileSurvey));
+                    Response.Redirect("SurveyWizard.aspx");
+                    break;
+
+                case (int)MenuApp.ASSOCIATEGROUPING:
+                    visibleWindow = true;
+                    w = 6;
+                    ptmPath = "AssociateGrouping.aspx";
+                    break;
+                
+                default:                    
+                    break;
+            }
+
+            if (visibleWindow == true)
+            {
+                if (valueofmenu == 30 && !(SeccionId == "Sistema1") && !(SeccionId == "SearchStations1"))
+                {
+                    App_Code.MessageBox.Show((string)HttpContext.GetGlobalResourceObject("Resource", "PageToSelectStation"));
+                    return;
+                }
+
+                if (Session["StationByRemoteAdmin"] != null || valueofmenu == 23)// este el valor de la opcion remotect
+                {
+                    StringBuilder scriptString = new StringBuilder();
+                    scriptString.Append("<script Type=\"text/javascript\">showwindow(" + w + ",'" + ptmPath + "')</script>");
+                    ClientScript.RegisterStartupScript(typeof(string), "showwindow", scriptString.ToString());
+                }
+                else
+                {
+                    App_Code.MessageBox.Show((string)HttpContext.GetGlobalResourceObject("Resource", "SelectStation"));
+                }
+            }
+        }
+        #endregion [PrivateMethods]
+
+        #endregion [Events]
+
+        #region [Onetimemethod]
+
+        protected override void RaisePostBackEvent(IPostBackEventHandler sourceControl, string eventArgument)//evento post back
+        {
+            base.RaisePostBackEvent(sourceControl, eventArgument);
+        }
+
+        protected void RadMenuExport_ItemClick(object sender, RadMenuEventArgs e)
+        {
+            int valueofmenu = int.Parse(e.Item.Value);
+            ExportDocument(valueofmenu);
+        }
+
+        protected void RadMenuProcess_ItemClick(object sender, RadMenuEventArgs e)
+        {
+            int valuemenu = int.Parse(e.Item.Value);
+            ProcessMenuOptions(valuemenu);
+        }
+
+        protected void ajxManager_AjaxRequest(object sender, AjaxRequestEventArgs e)
+        {
+            switch (e.Argument)
+            {
+                case "GetFirstInventory":
+                    ProcessMenuOptions((int)MenuApp.GETFIRSTINVENTORY);
+                    break;
+            }
+        }
+
+        private string SelectOneStation(bool OneStation)
+        {
+            string station = "0";
+            if (Session["StationByRemoteAdmin"] != null)
+            {
+                if (OneStation)
+                {
+                    string[] stations = Session["StationByRemoteAdmin"].ToString().Split(',');
+                    station = stations[0];
+                }
+                else
+                {
+                    station = Session["StationByRemoteAdmin"].ToString();
+                }
+            }
+            return station;
+        }
+
+        #region [Busqueda General]
+
+        protected void OnSearch(object sender, Controls.SearchControl.SearchEventArgs e)
+        {
+            string sesion = "";
+            string id = "";
+            sesion = (string)Session["SeccionId"];
+            id = sesion.Replace("~/Controls/", "").Replace(".ascx", "") + "1";
+            SearchControl sw = new SearchControl();
+            int valor;
+
+            if (id == "Sistema1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        Sistema1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                    }
+                }
+
+                Sistema1.Filter(e.Text, 1, false);
+            }
+
+            else if (id == "OS1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            OS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            OS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 4);
+                        }
+                    }
+                    OS1.Filter(e.Text, 4, false);
+                }
+
+            }
+            else if (id == "BIOS1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            BIOS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            BIOS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 5);
+                        }
+                    }
+                    BIOS1.Filter(e.Text, 5, false);
+                }
+
+            }
+
+            else if (id == "Memory1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            Memory1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            Memory1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 19);
+                        }
+                    }
+                    Memory1.Filter(e.Text, 19, false);
+                }
+            }
+
+            else if (id == "Processor1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            Processor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            Processor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 6);
+                        }
+                    }
+                    Processor1.Filter(e.Text, 6, false);
+                }
+            }
+
+            else if (id == "Video1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            Video1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            Video1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 13);
+                        }
+                    }
+                    Video1.Filter(e.Text, 13, false);
+                }
+            }
+            else if (id == "PhysicalDisks1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            PhysicalDisks1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            PhysicalDisks1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 7);
+                        }
+                    }
+                    PhysicalDisks1.Filter(e.Text, 7, false);
+                }
+            }
+            else if (id == "Monitor1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            Monitor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            Monitor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 15);
+                        }
+                    }
+                    Monitor1.Filter(e.Text, 15, false);
+                }
+            }
+            else if (id == "Network1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            Network1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            Network1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 16);
+                        }
+                    }
+                    Network1.Filter(e.Text, 16, false);
+                }
+            }
+            else if (id == "Hardware1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            Hardware1.UpdateConfHardware(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            Hardware1.UpdateConfHardware(e.UserId, System.Convert.ToInt32(fld.Name), valor, 22);
+                        }
+                    }
+                    Hardware1.FilterHardware(e.Text, 22, false);
+                }
+            }
+            else if (id == "NetworkPrinters1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            NetworkPrinters1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            NetworkPrinters1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 11);
+                        }
+                    }
+                    NetworkPrinters1.Filter(e.Text, 11, false);
+                }
+            }
+            else if (id == "Keyboard1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            Keyboard1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            Keyboard1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 17);
+                        }
+                    }
+                    Keyboard1.Filter(e.Text, 17, false);
+                }
+            }
+            else if (id == "SetupInformation1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            SetupInformation1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            SetupInformation1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 12);
+                        }
+                    }
+                    SetupInformation1.Filter(e.Text, 12, false);
+                }
+            }
+            else if (id == "Services1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            Services1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            Services1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 14);
+                        }
+                    }
+
+                    Services1.Filter(e.Text, 14, false);
+                }
+            }
+            else if (id == "Software1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            Software1.UpdateConfSoftware(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            Software1.UpdateConfSoftware(e.UserId, System.Convert.ToInt32(fld.Name), valor, 23);
+                        }
+                    }
+                    Software1.FilterSoftware(e.Text, 23, false);
+                }
+            }
+            else if (id == "UnitMapping1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            UnitMapping1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            UnitMapping1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 9);
+                        }
+                    }
+                    UnitMapping1.Filter(e.Text, 9, false);
+                }
+            }
+            else if (id == "SharedResource1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            SharedResource1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            SharedResource1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 8);
+                        }
+                    }
+                    SharedResource1.Filter(e.Text, 8, false);
+                }
+            }
+            else if (id == "RunCommands1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            RunCommands1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            RunCommands1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 10);
+                        }
+                    }
+                    RunCommands1.Filter(e.Text, 10, false);
+                }
+            }
+            else if (id == "ChangeList1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            ChangeList1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            ChangeList1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 24);
+                        }
+                    }
+                }
+
+                ChangeList1.Filter(e.Text, 24, false);
+            }
+
+            else if (id == "DataAdditional1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            DataAdditional1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            DataAdditional1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 25);
+                        }
+                    }
+
+                    DataAdditional1.Filter(e.Text, 25, false);
+                }
+            }
+
+            else if (id == "RegisteredSoftware1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Renlaza.GALVARA.Web.Console.Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            RegisteredSoftware1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            RegisteredSoftware1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 18);
+                        }
+                    }
+
+                    RegisteredSoftware1.Filter(e.Text, 18, false);
+                }
+            }
+            else if (id == "Files1")
+            {
+                if (e.Fields != null)
+                {
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            Files1.UpdateConfFiles(e.UserId, System.Convert.ToInt32(fld.Name), valor , 1);
+                        }
+                        else
+                        {
+                            Files1.UpdateConfFiles(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)Session["idCategory"]);
+                        }
+                    }
+                    Files1.FilterFiles(e.Text, false);
+                }
+            }
+
+            else if (id == "LocalUsers1")
+            {
+                if (e.Fields != null)
+                {
+
+
+                    foreach (Controls.SearchControl.Field fld in e.Fields)
+                    {
+                        if (fld.IsChecked == true)
+                        {
+                            valor = 1;
+                        }
+                        else
+                        {
+                            valor = 0;
+                        }
+                        if (fld.Name == "1" || fld.Name == "2")
+                        {
+                            LocalUsers1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        }
+                        else
+                        {
+                            LocalUsers1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 43);
+                        }
+                    }
+
+                    LocalUsers1.Filter(e.Text, 43, false);
+                }
+            }
+        }
+
+        #endregion [Busqueda General]
+    }
+}
+#endregion [Methodonetime]
