@@ -73,6 +73,16 @@ namespace RemviewerLib
         void OnTimeOutWarning(uint remaining);
     }
 
+    [ComEventInterface(typeof(_IViewerEvents), typeof(_IViewerEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    [ComVisible(false)]
+    public interface _IViewerEvents_Event
+    {
+        event _IViewerEvents_OnStateChangeEventHandler OnStateChange;
+
+        event _IViewerEvents_OnTimeOutWarningEventHandler OnTimeOutWarning;
+    }
+
     /// <summary>
     /// The unattributed enums repeat the values of the te-prefixed ones, so a cast between a
     /// matching pair keeps the meaning.
@@ -83,6 +93,13 @@ namespace RemviewerLib
         te64Colors = 1,
         te256Colors = 2,
         teFullColor = 3,
+    }
+
+    /// <summary>
+    /// Session parameters handed to StartSession; the files read none of its members.
+    /// </summary>
+    public interface ConnectionConfig
+    {
     }
 
     public enum ConnectionMethod
@@ -151,6 +168,13 @@ namespace RemviewerLib
     }
 
     [ComImport]
+    [Guid("19F1564F-2760-4D4F-95D4-2D962121A900")]
+    [CoClass(typeof(ViewerClass))]
+    public interface Viewer : IViewer, _IViewerEvents_Event
+    {
+    }
+
+    [ComImport]
     [Guid("CCCE251F-5F76-4CE2-8715-B6D58A88C269")]
     [TypeLibType(TypeLibTypeFlags.FCanCreate | TypeLibTypeFlags.FControl)]
     [ClassInterface(ClassInterfaceType.None)]
@@ -175,6 +199,10 @@ namespace RemviewerLib
 
         [DispId(22)]
         public virtual extern void ResetTimeOutTimer();
+
+        public virtual extern event _IViewerEvents_OnStateChangeEventHandler OnStateChange;
+
+        public virtual extern event _IViewerEvents_OnTimeOutWarningEventHandler OnTimeOutWarning;
     }
 
     [ComVisible(false)]

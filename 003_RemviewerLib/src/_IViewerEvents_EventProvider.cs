@@ -105,7 +105,7 @@ namespace RemviewerLib {
                             // point is released and both fields are nulled, and the next add runs
                             // Init again.
                             if ((count == 1)) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                             }
@@ -157,7 +157,7 @@ namespace RemviewerLib {
                             m_aEventSinkHelpers.RemoveAt(index);
                             m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
                             if ((count == 1)) {
-                                System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+                                ReleaseComObject(m_ConnectionPoint);
                                 m_ConnectionPoint = null;
                                 m_aEventSinkHelpers = null;
                             }
@@ -179,9 +179,9 @@ namespace RemviewerLib {
         }
 
         public void Dispose() {
-            // Calls Finalize directly, then SuppressFinalize stops the garbage collector from
-            // calling it a second time.
-            this.Finalize();
+            // Releases what the finalizer would, then SuppressFinalize stops the garbage collector
+            // from doing it a second time.
+            this.Release();
             System.GC.SuppressFinalize(this);
         }
     }
