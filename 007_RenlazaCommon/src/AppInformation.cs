@@ -1,0 +1,10 @@
+namespace Renlaza.Common
+{
+    /// <summary>
+    /// Application ids.
+    /// </summary>
+    public enum AppInformation
+    {
+        RenlazaGALVARA = 1
+    }
+}
