@@ -217,7 +217,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             try
             {
-                Software software = new Software();
+                Renlaza.GALVARA.Business.Facade.Software software = new Renlaza.GALVARA.Business.Facade.Software();
 
                 if (Session["StationSharedId"] != null)
                 {

@@ -91,7 +91,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             if (this.grdSoftwareDetached.SelectedValue != null)
             {
                 int id = (int)this.grdSoftwareDetached.SelectedValue;
-                Software oSoftware = new Software();
+                Renlaza.GALVARA.Business.Facade.Software oSoftware = new Renlaza.GALVARA.Business.Facade.Software();
 
                 bool confirmDelet = oSoftware.DeleteSoftware(id);
                 if (confirmDelet)

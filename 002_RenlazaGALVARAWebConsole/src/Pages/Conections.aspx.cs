@@ -168,7 +168,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             }
 
 
-            StationProfile stationProfile = new StationProfile();            
+            Renlaza.GALVARA.Business.Facade.StationProfile stationProfile = new Renlaza.GALVARA.Business.Facade.StationProfile();            
             System.Collections.Generic.List<InfoStationRA> list = new System.Collections.Generic.List<InfoStationRA>();
             list = stationProfile.ListStationsRA(Pcid);
 

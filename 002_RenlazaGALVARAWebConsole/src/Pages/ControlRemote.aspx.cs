@@ -273,7 +273,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 
                 if (Type != -1)
                 {
-                    StationProfile objStationProfile = new StationProfile();
+                    Renlaza.GALVARA.Business.Facade.StationProfile objStationProfile = new Renlaza.GALVARA.Business.Facade.StationProfile();
                     if (Type == 1)
                     {
                         lblIp.Text = Resource.ChooseConnectionType;
@@ -375,12 +375,12 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             //<Description> Ajusta el evento para lectura o control
             int LevelPermitsId = -1;
             bool TakeControlPermission = true;
-            StationProfile stationProfile;
+            Renlaza.GALVARA.Business.Facade.StationProfile stationProfile;
             if (!IpSpecified)
             {
                 // Si la ip no se ha especificado manualmente implica que estoy abriendo un control remoto
                 // para una máquina que tiene inventario en GALVARA
-                stationProfile = new StationProfile();
+                stationProfile = new Renlaza.GALVARA.Business.Facade.StationProfile();
                 LevelPermitsId = stationProfile.Get(pcID).Levelpermitsid;
                 if (stationProfile.HasPermissionRemoteControl(
                     ((UserInfo)Session["User"]).ProfileId, LevelPermitsId,

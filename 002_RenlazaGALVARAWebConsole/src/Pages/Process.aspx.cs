@@ -222,7 +222,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 				_StationsByRemoteAdmin = pcID.ToString();
 			}
 
-			StationProfile _StationProfile = new StationProfile();
+			Renlaza.GALVARA.Business.Facade.StationProfile _StationProfile = new Renlaza.GALVARA.Business.Facade.StationProfile();
 			List<InfoStationRA> _lstInfoStationRemoteAdmin = new List<InfoStationRA>();
 
 			_lstInfoStationRemoteAdmin = _StationProfile.ListStationsRA(_StationsByRemoteAdmin);

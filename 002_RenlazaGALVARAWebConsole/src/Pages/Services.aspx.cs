@@ -271,7 +271,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 				_radUser = this.pcID.ToString();
 			}
 
-			StationProfile _stationProfile = new StationProfile();
+			Renlaza.GALVARA.Business.Facade.StationProfile _stationProfile = new Renlaza.GALVARA.Business.Facade.StationProfile();
 			List<InfoStationRA> _information = new List<InfoStationRA>();
 			_information = _stationProfile.ListStationsRA(_radUser);
 

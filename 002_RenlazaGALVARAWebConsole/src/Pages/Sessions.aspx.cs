@@ -181,7 +181,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             }
             
             //Get ipaddress and pcname
-            StationProfile stationControler = new StationProfile();
+            Renlaza.GALVARA.Business.Facade.StationProfile stationControler = new Renlaza.GALVARA.Business.Facade.StationProfile();
             List<InfoStationRA> stationsList = new List<InfoStationRA>();
             stationsList = stationControler.ListStationsRA(stationsselected);
             foreach (InfoStationRA item in stationsList)

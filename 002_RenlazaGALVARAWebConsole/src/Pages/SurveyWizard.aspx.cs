@@ -21,7 +21,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         #region Members Class
 
         Survey survey;
-        StationProfile stationProfile;
+        Renlaza.GALVARA.Business.Facade.StationProfile stationProfile;
         Renlaza.GALVARA.Common.Entities.InfoSurvey infoSurvey;
         Renlaza.GALVARA.Common.Entities.InfoSurveyDetailConfig infoSurveyDetailConfig;
         InfoFieldConfiguration infoFieldConfiguration;
@@ -362,7 +362,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     break;
                 case 2: // Datos Adicionales
 
-                    stationProfile = new StationProfile();
+                    stationProfile = new Renlaza.GALVARA.Business.Facade.StationProfile();
                     stationProfile.DeleteAdditionalFieldConfigurationByFieldSource(1);
 
                     for (int i = 0; i < grdDataAdditional.Items.Count; i++)

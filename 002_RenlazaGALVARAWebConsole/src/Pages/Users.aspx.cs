@@ -6,6 +6,7 @@ using Renlaza.GALVARA.Common.Objects.Resources;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.Common.Entities;
+using User = Renlaza.Common.Entities.User;
 
 namespace Renlaza.GALVARA.Web.Console.Pages
 {
