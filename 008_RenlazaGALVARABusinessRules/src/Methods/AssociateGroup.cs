@@ -1,0 +1,31 @@
+using System;
+using System.Collections.Generic;
+using Renlaza.Common.Entities;
+using Renlaza.Common.Interfaces;
+using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Interfaces;
+using Renlaza.GALVARA.Common.Objects.Interfaces;
+using Renlaza.GALVARA.Data.Access;
+
+namespace Renlaza.GALVARA.Business.Rules.Methods
+{
+    /// <summary>
+    /// Rules of the AssociateGroup module (IAssociateGroup) over the database.
+    /// </summary>
+    public class AssociateGroup : IAssociateGroup
+    {
+        private readonly Database db;
+
+        public AssociateGroup(Database db)
+        {
+            this.db = db;
+        }
+
+        #region IAssociateGroup
+        public bool Update(List<int> stationId, int groupId)
+        {
+            throw new NotImplementedException();
+        }
+        #endregion
+    }
+}
