@@ -87,7 +87,7 @@ for url in "$CONSOLE_URL" "$SURVEY_URL"; do
     [ -d "$RUN_DIR/www/$([ "$url" = "$CONSOLE_URL" ] && echo console || echo survey)" ] || continue
     for _ in $(seq 120); do
         code=$(curl -s -o /dev/null -w '%{http_code}' "$url" || true)
-        case $code in 2??|3??) break;; esac
+        case $code in 000|502|503|504) ;; *) break;; esac
         sleep 1
     done
 done
