@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using Renlaza.GALVARA.Common.Entities;
 
@@ -11,6 +10,8 @@ namespace Renlaza.GALVARA.Data.Access
     {
         private readonly Database db;
 
+        private static readonly string Rows = Inventory.Of("localusersandgroups");
+
         public LocalUsersAndGroups() : this(null)
         {
         }
@@ -21,19 +22,29 @@ namespace Renlaza.GALVARA.Data.Access
             db = new Database(database);
         }
 
+        /// <summary>
+        /// The local groups of a station.
+        /// </summary>
         public List<InfoLocalUsersAndGroups> ListGroupsLocalXPcId(int pcId)
         {
-            throw new NotImplementedException();
+            return db.Rows<InfoLocalUsersAndGroups>(Rows, "type = 'Group' and " + Inventory.ByStation, pcId);
         }
 
+        /// <summary>
+        /// Every local group (null), or the users and groups of the stations listed under a group (-2: all).
+        /// </summary>
         public List<InfoLocalUsersAndGroups> ListGroupsLocalAll(int? levelFilter)
         {
-            throw new NotImplementedException();
+            return levelFilter == null ? db.Rows<InfoLocalUsersAndGroups>(Rows, "type = 'Group'")
+                : db.Rows<InfoLocalUsersAndGroups>(Rows, "levelfilter = @p0 or @p0 = -2", levelFilter.Value);
         }
 
+        /// <summary>
+        /// The members of a local group (its id).
+        /// </summary>
         public List<InfoLocalUsersAndGroups> ListUsersDomain(int grpId)
         {
-            throw new NotImplementedException();
+            return db.Rows<InfoLocalUsersAndGroups>(Rows, "groupid = @p0", grpId);
         }
     }
 }

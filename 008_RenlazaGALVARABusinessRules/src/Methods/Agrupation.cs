@@ -16,6 +16,13 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     {
         private readonly Database db;
 
+        private const string Select = "select id, name, parentid from agrupation where ";
+
+        /// <summary>
+        /// Condition: the groups that user @p0 may see.
+        /// </summary>
+        private const string Visible = "id in (select id from useragrupation where userid = @p0)";
+
         public Agrupation(Database db)
         {
             this.db = db;
@@ -24,37 +31,37 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         #region IAgrupation
         public List<AgrupationInfo> List()
         {
-            throw new NotImplementedException();
+            return db.List<AgrupationInfo>(Select + "true order by id");
         }
 
         public List<AgrupationInfo> ListRoot()
         {
-            throw new NotImplementedException();
+            return db.List<AgrupationInfo>(Select + "parentid = 0 order by id");
         }
 
         public List<AgrupationInfo> ListRootbyUser(int userId)
         {
-            throw new NotImplementedException();
+            return db.List<AgrupationInfo>(Select + Visible + " and parentid not in (select id from useragrupation where userid = @p0) order by id", userId);
         }
 
         public List<AgrupationInfo> ListbyParent(int parentId)
         {
-            throw new NotImplementedException();
+            return db.List<AgrupationInfo>(Select + "parentid = @p0 order by id", parentId);
         }
 
         public List<AgrupationInfo> ListbyParentandUser(int userId, int parentId)
         {
-            throw new NotImplementedException();
+            return db.List<AgrupationInfo>(Select + Visible + " and parentid = @p1 order by id", userId, parentId);
         }
 
         public AgrupationInfo Get(int id)
         {
-            throw new NotImplementedException();
+            return db.Get<AgrupationInfo>(Select + "id = @p0", id);
         }
 
         public List<AgrupationInfo> ListbyUser(int userId)
         {
-            throw new NotImplementedException();
+            return db.List<AgrupationInfo>(Select + Visible + " order by id", userId);
         }
         #endregion
     }

@@ -24,7 +24,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         #region IAssociateGroup
         public bool Update(List<int> stationId, int groupId)
         {
-            throw new NotImplementedException();
+            db.Execute("insert into filtertree (ftr_index, pcid) select @p0, unnest(@p1) on conflict do nothing", groupId, stationId.ToArray());
+            return true;
         }
         #endregion
     }
