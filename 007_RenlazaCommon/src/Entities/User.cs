@@ -114,6 +114,7 @@ namespace Renlaza.Common.Entities
         public int? FloorId { get; set; }
         public int? ChargeId { get; set; }
         public int? CompanyId { get; set; }
+        public int ProjectId { get; set; }
         public DateTime? UserBirthDate { get; set; }
         public string IdentityType { get; set; }
         public string IdentityNumber { get; set; }

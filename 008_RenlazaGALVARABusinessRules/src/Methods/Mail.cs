@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Mail;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
 using Renlaza.GALVARA.Common.Entities;
@@ -14,6 +16,10 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// </summary>
     public class Mail : IMail
     {
+        private const string ServerSelect = "select id, host, port, username as \"User\", password, protocol from mail_server";
+
+        private const string TemplateSelect = "select id, serverid, sender, sendername from mail_template";
+
         private readonly Database db;
 
         public Mail(Database db)
@@ -24,88 +30,145 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         #region IMail
         public int AddServer(MailServer item)
         {
-            throw new NotImplementedException();
+            return (int)db.Scalar("insert into mail_server (host, port, username, password, protocol) values (@p0, @p1, @p2, @p3, @p4) returning id",
+                item.Host, item.Port, item.User, item.Password, item.Protocol);
         }
 
         public bool DeleteServer(int id)
         {
-            throw new NotImplementedException();
+            return db.Execute("delete from mail_server where id = @p0", id) > 0;
         }
 
+        /// <summary>
+        /// The first server.
+        /// </summary>
         public MailServer GetDefaultServer()
         {
-            throw new NotImplementedException();
+            return db.Get<MailServer>(ServerSelect + " order by id limit 1");
         }
 
         public MailServer GetServer(int id)
         {
-            throw new NotImplementedException();
+            return db.Get<MailServer>(ServerSelect + " where id = @p0", id);
         }
 
         public List<MailServer> ListServers()
         {
-            throw new NotImplementedException();
+            return db.List<MailServer>(ServerSelect + " order by id");
         }
 
         public bool UpdateServer(MailServer item)
         {
-            throw new NotImplementedException();
+            return db.Execute("update mail_server set host = @p1, port = @p2, username = @p3, password = @p4, protocol = @p5 where id = @p0",
+                item.Id, item.Host, item.Port, item.User, item.Password, item.Protocol) > 0;
         }
 
+        /// <summary>
+        /// The servers that the application's templates use.
+        /// </summary>
         public List<MailServer> ListServersByApplication(int applicationId)
         {
-            throw new NotImplementedException();
+            return db.List<MailServer>(ServerSelect + " where id in (select serverid from mail_template where applicationid = @p0) order by id", applicationId);
         }
 
         public List<MailServer> ListServersByApplicationProject(int applicationId, int projectId)
         {
-            throw new NotImplementedException();
+            return db.List<MailServer>(ServerSelect + " where id in (select serverid from mail_template where applicationid = @p0 and projectid = @p1) order by id",
+                applicationId, projectId);
         }
 
+        /// <summary>
+        /// Adds a template of the system (eMailTemplate.Sistema, project 0, type 0).
+        /// </summary>
         public bool AddTemplate(MailTemplate item)
         {
-            throw new NotImplementedException();
+            return db.Execute("insert into mail_template (serverid, sender, sendername) values (@p0, @p1, @p2)",
+                item.ServerId, item.Sender, item.SenderName) > 0;
         }
 
         public bool UpdateTemplate(MailTemplate item)
         {
-            throw new NotImplementedException();
+            return db.Execute("update mail_template set serverid = @p1, sender = @p2, sendername = @p3 where id = @p0",
+                item.Id, item.ServerId, item.Sender, item.SenderName) > 0;
         }
 
         public List<MailTemplate> ListTemplates()
         {
-            throw new NotImplementedException();
+            return db.List<MailTemplate>(TemplateSelect + " order by id");
         }
 
         public MailTemplate GetTemplate(int id)
         {
-            throw new NotImplementedException();
+            return db.Get<MailTemplate>(TemplateSelect + " where id = @p0", id);
         }
 
         public bool DeleteTemplate(int id)
         {
-            throw new NotImplementedException();
+            return db.Execute("delete from mail_template where id = @p0", id) > 0;
         }
 
+        /// <summary>
+        /// Sends the mail through its server (SSL when the protocol says so; Format 1 is HTML).
+        /// False when the server refuses it or cannot be reached, or an address is malformed.
+        /// </summary>
         public bool SendMail(MailInfo item)
         {
-            throw new NotImplementedException();
+            try
+            {
+                using (var message = new MailMessage())
+                using (var client = item.Port > 0 ? new SmtpClient(item.Server, item.Port) : new SmtpClient(item.Server))
+                {
+                    message.From = new MailAddress(item.Sender, item.SenderName);
+                    message.To.Add(item.Receiver);
+                    message.Subject = item.Subject;
+                    message.Body = item.Body;
+                    message.IsBodyHtml = item.Format == 1;
+                    client.EnableSsl = string.Equals(item.Protocol, "SSL", StringComparison.OrdinalIgnoreCase);
+                    if (!string.IsNullOrEmpty(item.UserAccount))
+                    {
+                        client.Credentials = new NetworkCredential(item.UserAccount, item.UserPassword);
+                    }
+                    client.Send(message);
+                }
+                return true;
+            }
+            catch (Exception e) when (e is SmtpException || e is FormatException)
+            {
+                return false;
+            }
         }
 
         public List<MailTemplate> ListTemplatesByApplication(int applicationId)
         {
-            throw new NotImplementedException();
+            return db.List<MailTemplate>(TemplateSelect + " where applicationid = @p0 order by id", applicationId);
         }
 
         public List<MailTemplate> ListTemplatesByApplicationProject(int applicationId, int projectId)
         {
-            throw new NotImplementedException();
+            return db.List<MailTemplate>(TemplateSelect + " where applicationid = @p0 and projectid = @p1 order by id", applicationId, projectId);
         }
 
         public List<MailTemplate> ListTemplatesByApplicationProjectType(int applicationId, int projectId, int type)
         {
-            throw new NotImplementedException();
+            return db.List<MailTemplate>(TemplateSelect + " where applicationid = @p0 and projectid = @p1 and type = @p2 order by id",
+                applicationId, projectId, type);
         }
         #endregion
+
+        /// <summary>
+        /// Sends a mail as the system's template (eMailTemplate.Sistema, project 0) says, as the
+        /// console's SendMail page does.
+        /// </summary>
+        internal bool SendSystemMail(string receiver, string subject, string body)
+        {
+            List<MailTemplate> templates = ListTemplatesByApplicationProject((int)eMailTemplate.Sistema, 0);
+            MailServer server = templates.Count > 0 ? GetServer(templates[0].ServerId) : null;
+            return server != null && SendMail(new MailInfo
+            {
+                Server = server.Host, Port = server.Port, UserAccount = server.User, UserPassword = server.Password,
+                Protocol = server.Protocol, Sender = templates[0].Sender, SenderName = templates[0].SenderName,
+                Receiver = receiver, Subject = subject, Body = body
+            });
+        }
     }
 }

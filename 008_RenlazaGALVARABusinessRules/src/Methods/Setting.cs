@@ -24,17 +24,20 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         #region ISetting
         public SettingInfo Get(int id)
         {
-            throw new NotImplementedException();
+            return db.Get<SettingInfo>("select id, value from setting where id = @p0", id);
         }
 
         public bool Update(SettingInfo item)
         {
-            throw new NotImplementedException();
+            return db.Execute("update setting set value = @p1 where id = @p0", item.Id, item.Value) > 0;
         }
 
+        /// <summary>
+        /// A TCP port setting (1: the stations' agent, 4: remote control).
+        /// </summary>
         public SettingInfo GetTcp(int id)
         {
-            throw new NotImplementedException();
+            return Get(id);
         }
         #endregion
     }
