@@ -39,6 +39,7 @@ deploy() { # name, part folder, fastcgi port
     tar -C "$2/src" --exclude='*.cs' -cf - . | tar -C "$www" -xf -
     cp "$2"/bin/Debug/net48/*.dll "$www/bin/"
     write_factory_file "$www"
+    [ "$1" != console ] || sed -i "s|key=\"urlSurvey\" value=\"[^\"]*\"|key=\"urlSurvey\" value=\"${SURVEY_URL}SurveyUser.aspx\"|" "$www/web.config"
     nohup fastcgi-mono-server4 /applications=/:"$www"/ /socket=tcp:127.0.0.1:"$3" \
         > "$RUN_DIR/logs/$1.log" 2>&1 &
     echo $! > "$pidfile"

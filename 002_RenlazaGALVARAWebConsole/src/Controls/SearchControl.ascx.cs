@@ -137,7 +137,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         /// <summary>
         /// Table of the shown section (Session["SeccionId"]): its report name; Files: its category.
         /// </summary>
-        private int TableId
+        public int TableId
         {
             get
             {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Security;
@@ -62,7 +63,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (!IsPostBack)
             {
-                rptSections.DataSource = List.Where(s => Controller.HasPermition(Convert.ToInt32(s[2]))).Select(s => new
+                // The sections whose control is there.
+                rptSections.DataSource = List.Where(s => Controller.HasPermition(Convert.ToInt32(s[2]))
+                    && File.Exists(Server.MapPath("~/Controls/" + s[0] + ".ascx"))).Select(s => new
                 {
                     Path = "~/Controls/" + s[0] + ".ascx",
                     Text = (string)GetGlobalResourceObject("Resource", (string)s[1])

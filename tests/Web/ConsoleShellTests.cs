@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Database = Renlaza.GALVARA.Data.Access.Database;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>
+    /// The console's shell through the running console (scripts/test.sh): sign-in, main page, station search,
+    /// sign-out. Rows of ids 5000-5099: group 5001 under "All stations" holding station 5002.
+    /// </summary>
+    public class ConsoleShellTests : IDisposable
+    {
+        private readonly Database db = new Database();
+
+        public ConsoleShellTests()
+        {
+            Dispose();
+            db.Execute("insert into agrupation (id, name, parentid) values (5001, 'Shell group', -2)");
+            db.Execute("insert into system (pcid, computername, pcaliasname, username, assetdate) values (5002, 'SHELL-5002', 'shell-alias', 'sam', now())");
+            db.Execute("insert into ipmacaddress (pcid, ipaddress, macaddress) values (5002, '127.0.0.52', '00-11')");
+            db.Execute("insert into filtertree (ftr_index, pcid) values (5001, 5002)");
+        }
+
+        public void Dispose()
+        {
+            db.Execute("delete from system where pcid between 5000 and 5099");
+            db.Execute("delete from agrupation where id between 5000 and 5099");
+        }
+
+        [Fact]
+        public void SignIn_AdministratorReachesMainPage()
+        {
+            var web = ConsoleWeb.SignIn();
+            Assert.EndsWith("/Pages/Default.aspx", web.Url.AbsolutePath);
+            Assert.Contains("Administrator", web.Html);
+            // the section list and the first section
+            Assert.Contains(">System</a>", web.Html);
+            Assert.Contains("grdSystem", web.Html);
+        }
+
+        [Fact]
+        public void SignIn_WrongPasswordOrEmptyFieldRefused()
+        {
+            var web = new WebSession(WebSession.ConsoleUrl);
+            web.Get("");
+            web.Click("btnSignIn", new Dictionary<string, string> { { "txtUser", "admin" }, { "txtPassword", "wrong" } });
+            Assert.EndsWith("/Index.aspx", web.Url.AbsolutePath);
+            Assert.Contains("The user name or the password is wrong.", web.Html);
+            web.Click("btnSignIn", new Dictionary<string, string> { { "txtUser", "admin" }, { "txtPassword", "" } });
+            Assert.Contains("Fill in the required fields.", web.Html);
+        }
+
+        [Fact]
+        public void MainPage_GroupTreeSelectsGroup()
+        {
+            var web = ConsoleWeb.SignIn();
+            Assert.Contains("All stations", web.Html);
+            Assert.Contains("Shell group", web.Html);
+            Assert.DoesNotContain("SHELL-5002", web.Html);
+            // a click on the group lists its station in the shown section, and the tree shows it below the group
+            var node = Regex.Match(web.Html, "__doPostBack\\('([^']*tvGroups)','([^']*5001)'\\)");
+            Assert.True(node.Success);
+            web.PostBack(node.Groups[1].Value, node.Groups[2].Value);
+            Assert.Contains("shell-alias", Regex.Match(web.Html, "id=\"[^\"]*grdSystem\".*?</table>", RegexOptions.Singleline).Value);
+        }
+
+        [Fact]
+        public void StationSearch_FindsStation()
+        {
+            var web = ConsoleWeb.SignIn();
+            web.Get("SearchStation.aspx");
+            web.PostBack(web.Target("RadToolbarButton3"), "", new Dictionary<string, string>
+            {
+                { web.Field("cmboCriteria1"), "SYSTEM.COMPUTERNAME" }, { web.Field("txtCriteria"), "shell-50" }
+            });
+            Assert.Matches("LblValueCount\">1<", web.Html);
+            Assert.Contains("SHELL-5002", web.Html);
+        }
+
+        [Fact]
+        public void SignOut_EndsSession()
+        {
+            var web = ConsoleWeb.SignIn();
+            web.Get("../Logout.aspx");
+            Assert.Contains("You have signed out.", web.Html);
+            Assert.Contains("Index.aspx", web.Html);
+            web.Get("Pages/Default.aspx");
+            Assert.EndsWith("/Logout.aspx", web.Url.AbsolutePath);
+            Assert.Contains("Your session has ended", web.Html);
+        }
+    }
+}
