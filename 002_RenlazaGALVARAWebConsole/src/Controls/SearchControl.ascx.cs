@@ -174,6 +174,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             Page.InitComplete += delegate { KeepShownColumns(Page); };
         }
 
+        /// <summary>
+        /// Walks the controls there are (Controls would create a control's children before its view state).
+        /// </summary>
         private void KeepShownColumns(Control control)
         {
             RadGrid grid = control as RadGrid;
@@ -181,9 +184,12 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             {
                 shownColumns[grid] = grid.Columns.Select(c => c.Visible).ToArray();
             }
-            foreach (Control child in control.Controls)
+            else if (control.HasControls())
             {
-                KeepShownColumns(child);
+                foreach (Control child in control.Controls)
+                {
+                    KeepShownColumns(child);
+                }
             }
         }
 
