@@ -13,4 +13,4 @@ scripts/start.sh --no-build --reset || exit 1
 write_factory_file tests/bin/Debug/net48
 export GALVARA_CONNECTION=$CONNECTION GALVARA_CONSOLE_URL=$CONSOLE_URL GALVARA_SURVEY_URL=$SURVEY_URL GALVARA_SMTP_PORT=$SMTP_PORT
 mono "${NUGET_PACKAGES:-$HOME/.nuget/packages}"/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
-    tests/bin/Debug/net48/Tests.dll -noappdomain -parallel none "$@"
+    tests/bin/Debug/net48/Tests.dll -parallel none "$@"
