@@ -27,7 +27,7 @@ namespace Renlaza.GALVARA.Common.Entities
         public string Description { get; set; }
 
         /// <summary>
-        /// 1 when the field may stay empty.
+        /// 1 when the field must be filled in (the survey app lists it as required).
         /// </summary>
         public int IsNull { get; set; }
 
