@@ -26,12 +26,6 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         private const string ProfileColumns = "departamentid, numberdepid, countryid, cityid, siteid, buildingid, floorid, "
             + "companyid, detailsstatusid, levelpermitsid, userid, userphone1, userphone2, userphone3, userext, useremail, comments";
 
-        /// <summary>
-        /// Additional data under a condition ({0}) on its station's group rows (stationgroup), each station once.
-        /// </summary>
-        private const string AdditionalData = "select distinct on (a.pcid) g.pcname, g.levelfilter, a.* from additionaldata a "
-            + "join stationgroup g on g.pcid = a.pcid where {0} order by a.pcid, g.levelfilter";
-
         private const string FieldConfigurations = "select id, name, number, source, typedata, visible from fieldconfiguration ";
 
         private static readonly PropertyInfo[] Fields = Enumerable.Range(1, 60).Select(n => typeof(InfoAdditionalData).GetProperty("Field" + n)).ToArray();
@@ -99,12 +93,12 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
 
         public List<InfoAdditionalData> ListAdditionalData()
         {
-            return db.List<InfoAdditionalData>(string.Format(AdditionalData, "true"));
+            return db.Rows<InfoAdditionalData>(Inventory.Of("additionaldata", "pcid"), "true");
         }
 
         public List<InfoAdditionalData> ListAdditionalDatabyStation(int stationId)
         {
-            return db.List<InfoAdditionalData>(string.Format(AdditionalData, "a.pcid = @p0"), stationId);
+            return db.Rows<InfoAdditionalData>(Inventory.Of("additionaldata", "pcid"), Inventory.ByStation, stationId);
         }
 
         /// <summary>
@@ -112,7 +106,7 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         /// </summary>
         public List<InfoAdditionalData> ListAdditionalDatabyGroup(int groupId, int userId)
         {
-            return db.List<InfoAdditionalData>(string.Format(AdditionalData, "(g.levelfilter = @p0 or @p0 = -2) and @p0 in (select id from useragrupation where userid = @p1)"), groupId, userId);
+            return db.Rows<InfoAdditionalData>(Inventory.Of("additionaldata", "pcid"), Inventory.ByGroup, groupId, userId);
         }
 
         /// <summary>

@@ -40,9 +40,12 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
 
         private readonly Database db;
 
+        private readonly Catalogs catalogs;
+
         public Survey(Database db)
         {
             this.db = db;
+            catalogs = new Catalogs(db);
         }
 
         #region ISurvey
@@ -134,12 +137,12 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
 
         public int InsertUserStatus(InfoUserStatus item)
         {
-            return InsertCatalog("STATUS_USER", item.Name, item.Description);
+            return catalogs.Add("STATUS_USER", new CatalogInfo { Additional = item.Name, Description = item.Description });
         }
 
         public int InsertStationStatus(InfoStationStatus item)
         {
-            item.Id = InsertCatalog("DETAILSSTATUS", item.Description, null);
+            item.Id = catalogs.Add("DETAILSSTATUS", new CatalogInfo { Additional = item.Description });
             SaveColors(item);
             return item.Id;
         }
@@ -194,15 +197,6 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
             return db.List<InfoSurveyDetailConfig>(Config, 2);
         }
         #endregion
-
-        /// <summary>
-        /// Adds a row to a catalog with the next id, which is also its value: the id.
-        /// </summary>
-        private int InsertCatalog(string name, string additional, string description)
-        {
-            return (int)db.Scalar("insert into catalog (name, id, value, additional, description) select @p0, n, n::text, @p1, @p2 "
-                + "from (select coalesce(max(id), 0) + 1 as n from catalog where name = @p0) m returning id", name, additional, description);
-        }
 
         private void SaveColors(InfoStationStatus item)
         {
