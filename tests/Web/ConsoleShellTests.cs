@@ -60,7 +60,7 @@ namespace Tests.Web
             Assert.Contains("Shell group", web.Html);
             Assert.DoesNotContain("SHELL-5002", web.Html);
             // a click on the group lists its station in the shown section, and the tree shows it below the group
-            var node = Regex.Match(web.Html, "__doPostBack\\('([^']*tvGroups)','([^']*5001)'\\)");
+            var node = Regex.Match(web.Html, "__doPostBack\\(&#39;([^&]*tvGroups)&#39;,&#39;([^&]*)&#39;\\)\">Shell group</a>");
             Assert.True(node.Success);
             web.PostBack(node.Groups[1].Value, node.Groups[2].Value);
             Assert.Contains("shell-alias", Regex.Match(web.Html, "id=\"[^\"]*grdSystem\".*?</table>", RegexOptions.Singleline).Value);
