@@ -183,9 +183,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (grdCondition.SelectedItems.Count > 0)
             {
-                for (int i = 0; i < grdCondition.SelectedItems.Count; i++)
+                foreach (int index in grdCondition.SelectedItems.Select(item => item.ItemIndex).OrderByDescending(i => i).ToList())
                 {
-                    int index = grdCondition.SelectedItems[i].ItemIndex;
                     dataSourceCond.RemoveAt(index);
                 }
                 grdCondition.Rebind();
