@@ -59,8 +59,9 @@
                         <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, RemoteControlStation %>" Value="22" />
                         <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, RemoteControlIp %>" Value="23" />
                     </rad:RadMenuItem>
-                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, ChangePassword %>" NavigateUrl="javascript:ajaxRequest('~/Controls/ChangePassword.ascx')" />
-                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Users %>" NavigateUrl="javascript:ajaxRequest('~/Controls/Users.ascx')" />
+                    <%-- Shown once their sections are added below (Visible="false" goes with the section's line in OnInit). --%>
+                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, ChangePassword %>" NavigateUrl="javascript:ajaxRequest('~/Controls/ChangePassword.ascx')" Visible="false" />
+                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Users %>" NavigateUrl="javascript:ajaxRequest('~/Controls/Users.ascx')" Visible="false" />
                 </rad:RadMenuItem>
                 <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Survey %>" Value="28" />
             </rad:RadMenu>
