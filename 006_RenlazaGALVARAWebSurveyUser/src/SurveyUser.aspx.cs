@@ -52,22 +52,26 @@ namespace Renlaza.GALVARA.Web.SurveyUser
             {
                 if (Request.QueryString["sid"] == null)
                 {
-                    Response.Redirect("Default.aspx");
+                    Response.Redirect("Pages/Default.aspx");
                 }
                 if (Request.QueryString["sid"] == "")
                 {
-                    Response.Redirect("Default.aspx");
+                    Response.Redirect("Pages/Default.aspx");
                 }
                 if (Request.QueryString["x"] == null)
                 {
-                    Response.Redirect("Default.aspx");
+                    Response.Redirect("Pages/Default.aspx");
                 }
                 if (Request.QueryString["x"] == "")
                 {
-                    Response.Redirect("Default.aspx");
+                    Response.Redirect("Pages/Default.aspx");
                 }
                 commonr.DecryptDB(Request.QueryString["x"].ToString(), out db);
                 listStationProfile = stationProfile.ListStationProfileByAliasName(db);
+                if (listStationProfile.Count == 0 || !survey.ListSurvey().Exists(s => s.Id.ToString() == Request.QueryString["sid"]))
+                {
+                    Response.Redirect("Pages/Default.aspx");
+                }
                 if (listStationProfile.Count != 0)
                 {
                     Session["Stage"] = 0;
@@ -765,12 +769,9 @@ namespace Renlaza.GALVARA.Web.SurveyUser
                 }
                 return;
             }
-            if (nameField.Contains("User_birthdate"))
+            if (nameField.Contains("cboUserBirthdate"))
             {
-                if (cboUserBirthdate.Visible)
-                {
-                    infoUser.UserBirthDate = cboUserBirthdate.SelectedDate.Value;
-                }
+                infoUser.UserBirthDate = cboUserBirthdate.SelectedDate;
                 return;
             }
         }

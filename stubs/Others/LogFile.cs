@@ -1,4 +1,4 @@
-// Shared by the stand-ins that write a log (Enterprise Library, service desk): appends lines to a file
+// Shared by the stand-ins that write a log (Enterprise Library, service desk, agent): appends lines to a file
 // named by an appSettings key, or to a default file in the temp folder.
 using System;
 using System.Configuration;

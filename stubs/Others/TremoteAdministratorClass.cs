@@ -1,8 +1,10 @@
 // Stand-in for the remoteAdministration COM agent (TremoteAdministratorClass) that runs on each
 // workstation. This machine plays the workstation: processes, connections, drives, folders, files and
 // the registry (Mono's store) are its real ones; services, sessions and requests (messages, chat,
-// inventory, power, printers, shares, uninstall, survey) live in an in-memory table. Power actions are
-// recorded, never done. Replies are quoted, comma-separated records.
+// inventory, power, printers, shares, uninstall, survey) live in an in-memory table, and each recorded
+// request is also a line "<client> <request>" of the log file named by appSettings "AgentLogFile"
+// (default agent.log in the temp folder). Power actions are recorded, never done. Replies are quoted,
+// comma-separated records.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -60,11 +62,13 @@ namespace remoteAdministration
         #endregion
 
         private bool online;
+        private string client;
 
         #region Connection
         public void ConnectSocket(string host, int port, int secondPort, int timeout)
         {
             IPAddress address;
+            client = host;
             online = IPAddress.TryParse(host, out address) ? IPAddress.IsLoopback(address)
                 : string.Equals(host, "localhost", StringComparison.OrdinalIgnoreCase)
                   || string.Equals(host, Dns.GetHostName(), StringComparison.OrdinalIgnoreCase)
@@ -549,6 +553,7 @@ namespace remoteAdministration
             {
                 lock (sync)
                     recorded.Add(request + " " + argument);
+                Stubs.LogFile.Append("AgentLogFile", "agent.log", client + " " + request + " " + argument);
                 return Done;
             });
         }

@@ -120,7 +120,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
             }
             catch (Exception)
             {
-                App_Code.MessageBox.Show("ErrorSearcher");
+                App_Code.MessageBox.ShowGlobal("ErrorSearcher");
                 msg(2);
             }
         }
@@ -411,7 +411,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
                     Cond_Value_View = cmbCatalog.SelectedItem.Text;
                 }
 
-                if (Cond_Value != "")
+                if (Cond_Value != "" && !dataSourceCond.Exists(c => c.FieldName == Cond_Type && c.Operator == Cond_Op && c.Value == Cond_Value))
                 {
                     SearchCondition condSearch = new SearchCondition(Cond_Op, Cond_Type, Cond_Value_View, Cond_Operator, CondView_Field, Cond_Value);
                     this.dataSourceCond.Add(condSearch);
@@ -457,7 +457,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
             int index;
             if (this.grdCondition.SelectedItems.Count > 0)
             {
-                for (int i = 0; i < grdCondition.SelectedItems.Count; i++)
+                for (int i = grdCondition.SelectedItems.Count - 1; i >= 0; i--)
                 {
                     index = grdCondition.SelectedItems[i].ItemIndex;
                     this.dataSourceCond.RemoveAt(index);
