@@ -57,29 +57,17 @@
         </table>
         <rad:RadAjaxPanel ID="RadAjaxPanel1" runat="server">
             <div id="pnlUsersContent" runat="server"></div>
-            <table class="fields" style="width:100%;">
-                <tr><td style="width:20%;"></td><td style="width:80%;"></td></tr>
-                    <tr><td><asp:Label ID="lblDepartament" runat="server" CssClass="labelsbold" /></td>
-                        <td><asp:DropDownList ID="cboDepartament" runat="server" CssClass="textbox" Width="70%" /> &nbsp; <asp:Image ID="imgDepartament" runat="server" ImageUrl="~/images/ayuda.gif" /></td></tr>
-                    <tr><td><asp:Label ID="lblCharges" runat="server" CssClass="labelsbold" /></td>
-                        <td><asp:DropDownList ID="cboCharges" runat="server" CssClass="textbox" Width="70%" /> &nbsp; <asp:Image ID="imgCharges" runat="server" ImageUrl="~/images/ayuda.gif" /></td></tr>
-                    <tr><td><asp:Label ID="lblNumberDep" runat="server" CssClass="labelsbold" /></td>
-                        <td><asp:DropDownList ID="cboNumberDep" runat="server" CssClass="textbox" Width="70%" /> &nbsp; <asp:Image ID="imgNumberDep" runat="server" ImageUrl="~/images/ayuda.gif" /></td></tr>
-                    <tr><td><asp:Label ID="lblCountry" runat="server" CssClass="labelsbold" /></td>
-                        <td><asp:DropDownList ID="cboCountry" runat="server" CssClass="textbox" Width="70%" /> &nbsp; <asp:Image ID="imgCountry" runat="server" ImageUrl="~/images/ayuda.gif" /></td></tr>
-                    <tr><td><asp:Label ID="lblCity" runat="server" CssClass="labelsbold" /></td>
-                        <td><asp:DropDownList ID="cboCity" runat="server" CssClass="textbox" Width="70%" /> &nbsp; <asp:Image ID="imgCity" runat="server" ImageUrl="~/images/ayuda.gif" /></td></tr>
-                    <tr><td><asp:Label ID="lblSite" runat="server" CssClass="labelsbold" /></td>
-                        <td><asp:DropDownList ID="cboSite" runat="server" CssClass="textbox" Width="70%" /> &nbsp; <asp:Image ID="imgSite" runat="server" ImageUrl="~/images/ayuda.gif" /></td></tr>
-                    <tr><td><asp:Label ID="lblBuilding" runat="server" CssClass="labelsbold" /></td>
-                        <td><asp:DropDownList ID="cboBuilding" runat="server" CssClass="textbox" Width="70%" /> &nbsp; <asp:Image ID="imgBuilding" runat="server" ImageUrl="~/images/ayuda.gif" /></td></tr>
-                    <tr><td><asp:Label ID="lblFloor" runat="server" CssClass="labelsbold" /></td>
-                        <td><asp:DropDownList ID="cboFloor" runat="server" CssClass="textbox" Width="70%" /> &nbsp; <asp:Image ID="imgFloor" runat="server" ImageUrl="~/images/ayuda.gif" /></td></tr>
-                    <tr><td><asp:Label ID="lblCompany" runat="server" CssClass="labelsbold" /></td>
-                        <td><asp:DropDownList ID="cboCompany" runat="server" CssClass="textbox" Width="70%" /> &nbsp; <asp:Image ID="imgCompany" runat="server" ImageUrl="~/images/ayuda.gif" /></td></tr>
-                <tr><td><asp:Label ID="lblUserBirthdate" runat="server" CssClass="labelsbold" /></td>
-                    <td><rad:RadDatePicker ID="cboUserBirthdate" runat="server" CssClass="textbox" Visible="false" /></td></tr>
-            </table>
+            <%-- Lookup fields of the users' table and the birth date: hidden unless the survey asks for them. --%>
+            <div class="field"><asp:Label ID="lblDepartament" runat="server" CssClass="labelsbold" /><asp:DropDownList ID="cboDepartament" runat="server" CssClass="textbox" /><asp:Image ID="imgDepartament" runat="server" ImageUrl="~/images/ayuda.gif" /></div>
+            <div class="field"><asp:Label ID="lblCharges" runat="server" CssClass="labelsbold" /><asp:DropDownList ID="cboCharges" runat="server" CssClass="textbox" /><asp:Image ID="imgCharges" runat="server" ImageUrl="~/images/ayuda.gif" /></div>
+            <div class="field"><asp:Label ID="lblNumberDep" runat="server" CssClass="labelsbold" /><asp:DropDownList ID="cboNumberDep" runat="server" CssClass="textbox" /><asp:Image ID="imgNumberDep" runat="server" ImageUrl="~/images/ayuda.gif" /></div>
+            <div class="field"><asp:Label ID="lblCountry" runat="server" CssClass="labelsbold" /><asp:DropDownList ID="cboCountry" runat="server" CssClass="textbox" /><asp:Image ID="imgCountry" runat="server" ImageUrl="~/images/ayuda.gif" /></div>
+            <div class="field"><asp:Label ID="lblCity" runat="server" CssClass="labelsbold" /><asp:DropDownList ID="cboCity" runat="server" CssClass="textbox" /><asp:Image ID="imgCity" runat="server" ImageUrl="~/images/ayuda.gif" /></div>
+            <div class="field"><asp:Label ID="lblSite" runat="server" CssClass="labelsbold" /><asp:DropDownList ID="cboSite" runat="server" CssClass="textbox" /><asp:Image ID="imgSite" runat="server" ImageUrl="~/images/ayuda.gif" /></div>
+            <div class="field"><asp:Label ID="lblBuilding" runat="server" CssClass="labelsbold" /><asp:DropDownList ID="cboBuilding" runat="server" CssClass="textbox" /><asp:Image ID="imgBuilding" runat="server" ImageUrl="~/images/ayuda.gif" /></div>
+            <div class="field"><asp:Label ID="lblFloor" runat="server" CssClass="labelsbold" /><asp:DropDownList ID="cboFloor" runat="server" CssClass="textbox" /><asp:Image ID="imgFloor" runat="server" ImageUrl="~/images/ayuda.gif" /></div>
+            <div class="field"><asp:Label ID="lblCompany" runat="server" CssClass="labelsbold" /><asp:DropDownList ID="cboCompany" runat="server" CssClass="textbox" /><asp:Image ID="imgCompany" runat="server" ImageUrl="~/images/ayuda.gif" /></div>
+            <div class="field"><asp:Label ID="lblUserBirthdate" runat="server" CssClass="labelsbold" /><rad:RadDatePicker ID="cboUserBirthdate" runat="server" CssClass="textbox" Visible="false" /></div>
             <div class="buttons"><asp:Button ID="cmdUsersNext" runat="server" Text="<%$ Resources:Resource, Next %>" OnClick="cmdUsersNext_Click" /></div>
             <input type="hidden" id="txtUsers" runat="server" />
         </rad:RadAjaxPanel>

@@ -279,7 +279,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
         protected void cmdStationNext_Click(object sender, EventArgs e)
         {
             stationProfile = new StationProfile();
-            infoStationProfile = new InfoStationProfile();
+            infoStationProfile = stationProfile.ListStationProfile(int.Parse(txtPcId.Value))[0];
             infoStationProfile.Pcid = int.Parse(txtPcId.Value);
             if (Session["cliente"] != null && Session["cliente"].ToString() != "")
             {

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AXCommonr;
+using Renlaza.Common.Entities;
+using Renlaza.GALVARA.Business.Facade;
+using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Data.Access;
+using Xunit;
+using User = Renlaza.Common.Entities.User;
+
+namespace Tests.Web
+{
+    /// <summary>
+    /// The survey app (006) through its link (ids 4000–4499): station 4001, named after this machine so that
+    /// the agent stand-in answers, with alias "survey-ws1", its user 4001 and a country 4001 in the catalog.
+    /// </summary>
+    public class SurveyTests : IDisposable
+    {
+        private readonly Database db = new Database();
+        private readonly Survey survey = new Survey();
+
+        public SurveyTests()
+        {
+            Dispose();
+            db.Execute("insert into system (pcid, computername, pcaliasname) values (4001, @p0, 'survey-ws1')", Environment.MachineName);
+            db.Execute("insert into users (coduser, uname, username, phone1) values (4001, 'Sam Survey', 'survey-sam', '100')");
+            new StationProfile().Update(new InfoStationProfile { Pcid = 4001, Userid = 4001, Cityid = 7, Comments = "survey-desk" });
+            new Catalogs().Add("COUNTRY", new CatalogInfo { Value = "4001", Additional = "Surveyland", Description = "survey-test" });
+        }
+
+        public void Dispose()
+        {
+            db.Execute("delete from survey; delete from system where pcid between 4000 and 4499; delete from workstationprofile where pcid between 4000 and 4499; "
+                + "delete from additionaldata where pcid between 4000 and 4499; delete from users where coduser between 4000 and 4499; "
+                + "delete from catalog where description = 'survey-test'");
+        }
+
+        /// <summary>
+        /// The survey generated as the console's wizard does is the one the link shows: its texts, then the
+        /// fields it includes, and no others.
+        /// </summary>
+        [Fact]
+        public void ConfiguredSurveyIsShown()
+        {
+            WebSession web = Open(Generate());
+            Assert.Contains("survey-title", web.Html);
+            Assert.Contains("survey-welcome", web.Html);
+            web.Click(web.Field("cmdWelcomeNext"));
+            Assert.Contains("Phone*", web.Html);
+            Assert.Contains("Surveyland", web.Html);
+            Assert.DoesNotContain("Fax", web.Html);
+            Assert.Equal("Sam Survey", web.Value("UName"));
+        }
+
+        /// <summary>
+        /// A user's answers go to the user record, the station's profile (which keeps what the survey does not
+        /// ask) and its additional data.
+        /// </summary>
+        [Fact]
+        public void AnswersAreSaved()
+        {
+            WebSession web = Open(Generate());
+            web.Click(web.Field("cmdWelcomeNext"));
+            web.Click(web.Field("cmdUsersNext"), new Dictionary<string, string>
+            {
+                { "UName", "Sam Answer" }, { "Phone1", "555-4001" }, { web.Field("cboCountry"), "4001" }, { web.Field("cboUserBirthdate"), "1980-05-04" }
+            });
+            web.Click(web.Field("cmdStationNext"), new Dictionary<string, string> { { "CountryId", "4001" } });
+            web.Click(web.Field("cmdAdditionalNext"), new Dictionary<string, string> { { "FIELD3", "blue" }, { "FIELD56", "42" } });
+            Assert.Contains("survey-farewell", web.Html);
+
+            User user = new Renlaza.GALVARA.Business.Facade.User().GetObject(4001);
+            Assert.Equal(new object[] { "Sam Answer", "555-4001", 4001, new DateTime(1980, 5, 4) },
+                new object[] { user.Uname, user.Phone1, user.CountryId, user.UserBirthDate });
+            InfoStationProfile profile = new StationProfile().ListStationProfile(4001).Single();
+            Assert.Equal(new object[] { 4001, 4001, "555-4001", 7, "survey-desk" },
+                new object[] { profile.Userid, profile.Countryid, profile.Userphone1, profile.Cityid, profile.Comments });
+            InfoAdditionalData data = new StationProfile().ListAdditionalDatabyStation(4001).Single();
+            Assert.Equal(new[] { "blue", "42" }, new[] { data.Field3, data.Field56 });
+        }
+
+        /// <summary>
+        /// A link without sid, with an alias of no station or with a survey that is not the current one lands on Default.aspx.
+        /// </summary>
+        [Fact]
+        public void BadLinkLandsOnDefault()
+        {
+            int id = Generate();
+            foreach (string link in new[] { "SurveyUser.aspx?x=" + Alias("survey-ws1"), "SurveyUser.aspx?sid=" + id + "&x=" + Alias("survey-none"),
+                "SurveyUser.aspx?sid=" + (id + 1) + "&x=" + Alias("survey-ws1") })
+            {
+                WebSession web = new WebSession(WebSession.SurveyUrl);
+                web.Get(link);
+                Assert.EndsWith("/Pages/Default.aspx", web.Url.AbsolutePath);
+                Assert.Contains("not valid", web.Html);
+            }
+        }
+
+        /// <summary>
+        /// A survey that asks nothing goes from welcome to farewell; Finish tells the station's agent (its log: the
+        /// default of AgentLogFile, as the survey app's web.config leaves it).
+        /// </summary>
+        [Fact]
+        public void AgentRecordsCompletedSurvey()
+        {
+            survey.DeleteSurvey();
+            WebSession web = Open(survey.InsertSurvey(new InfoSurvey { Title = "survey-title", Farewell = "survey-farewell" }));
+            web.Click(web.Field("cmdWelcomeNext"));
+            Assert.Contains("survey-farewell", web.Html);
+            string log = Path.Combine(Path.GetTempPath(), "agent.log");
+            long start = File.Exists(log) ? new FileInfo(log).Length : 0;
+            web.Click(web.Field("cmdFarewellEnd"));
+            using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                reader.BaseStream.Seek(start, SeekOrigin.Begin);
+                Assert.Contains("\t" + Environment.MachineName + " SurveyCompleted", reader.ReadToEnd());
+            }
+        }
+
+        /// <summary>
+        /// A survey as the console's wizard generates it: users UName, Phone1 (required, relabelled), the
+        /// country and the birth date; the station's country; additional FIELD3 and the number FIELD56.
+        /// </summary>
+        private int Generate()
+        {
+            survey.DeleteSurvey();
+            int id = survey.InsertSurvey(new InfoSurvey { Url = WebSession.SurveyUrl + "SurveyUser.aspx", Title = "survey-title",
+                Welcome = "survey-welcome", Farewell = "survey-farewell" });
+            Include(id, 0, survey.ListUsersConfig(), "UName", "Phone1", "CountryId", "User_birthdate");
+            Include(id, 1, survey.ListStationProfileConfig(), "CountryId");
+            Include(id, 2, survey.ListAdditionalConfig(), "FIELD3", "FIELD56");
+            return id;
+        }
+
+        private void Include(int id, int type, List<InfoSurveyDetailConfig> fields, params string[] included)
+        {
+            foreach (InfoSurveyDetailConfig field in fields)
+            {
+                field.SurveyId = id;
+                field.Include = included.Contains(field.DataInternal);
+                field.Obligatory = field.DataInternal == "Phone1";
+                field.Label += field.Obligatory ? "*" : "";
+            }
+            survey.InsertSurveyDetail(fields, type);
+        }
+
+        /// <summary>
+        /// The survey link of station 4001 for survey <paramref name="id"/>, opened in a new browser session.
+        /// </summary>
+        private static WebSession Open(int id)
+        {
+            WebSession web = new WebSession(WebSession.SurveyUrl);
+            web.Get("SurveyUser.aspx?sid=" + id + "&x=" + Alias("survey-ws1"));
+            return web;
+        }
+
+        private static string Alias(string alias)
+        {
+            string encrypted;
+            new TCommonrAXClass().EncryptDB(alias, out encrypted);
+            return Uri.EscapeDataString(encrypted);
+        }
+    }
+}
