@@ -58,6 +58,9 @@ namespace Telerik.WebControls
 
         public string ImageUrl { get; set; }
 
+        /// <summary>Script run on a click instead of the postback.</summary>
+        public string OnClientClick { get; set; }
+
         protected override void Render(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID);
@@ -66,7 +69,7 @@ namespace Telerik.WebControls
             writer.AddAttribute(HtmlTextWriterAttribute.Title, string.IsNullOrEmpty(ToolTip) ? Text : ToolTip);
             if (IsEnabled)
             {
-                writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Page.ClientScript.GetPostBackEventReference(this, ""));
+                writer.AddAttribute(HtmlTextWriterAttribute.Onclick, OnClientClick ?? Page.ClientScript.GetPostBackEventReference(this, ""));
             }
             else
             {
@@ -86,6 +89,7 @@ namespace Telerik.WebControls
             RadToolbar toolbar = RadUtil.Ancestor<RadToolbar>(this);
             if (IsEnabled && Visible && toolbar != null)
             {
+                Page.Validate();
                 toolbar.OnClick(this);
             }
         }
