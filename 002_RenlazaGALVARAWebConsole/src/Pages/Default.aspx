@@ -64,6 +64,7 @@
                     <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Users %>" NavigateUrl="javascript:ajaxRequest('~/Controls/Users.ascx')" Visible="false" />
                 </rad:RadMenuItem>
                 <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Survey %>" Value="28" />
+                <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, NamedUsers %>" NavigateUrl="Users.aspx" />
             </rad:RadMenu>
         </rad:RadToolbarTemplateButton>
         <rad:RadToolbarTemplateButton ID="combo_address" runat="server">

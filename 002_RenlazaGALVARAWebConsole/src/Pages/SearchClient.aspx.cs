@@ -132,7 +132,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			}
 			catch (Exception ex)
 			{
-				Renlaza.GALVARA.Web.Console.App_Code.MessageBox.Show("ErrorSearcher");
+				Renlaza.GALVARA.Web.Console.App_Code.MessageBox.ShowGlobal("ErrorSearcher");
 				this.msg(2);
 			}
 		}
@@ -403,7 +403,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					toEnd = cmbCatalog.SelectedItem.Text;
 				}
 				
-				if (_fieldValue != "")
+				if (_fieldValue != "" && !dataSourceCond.Exists(c => c.FieldName == _operator && c.Operator == _classOperator && c.Value == _fieldValue))
 				{
 					SearchCondition _condition = new SearchCondition(_classOperator, _operator, toEnd, _operatorText, _fieldText, _fieldValue);
 					this.dataSourceCond.Add(_condition);
@@ -442,7 +442,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			int _itemIndex;
 			if (this.grdCondition.SelectedItems.Count > 0)
 			{
-				for (int i = 0; i < this.grdCondition.SelectedItems.Count; i++)
+				for (int i = this.grdCondition.SelectedItems.Count - 1; i >= 0; i--)
 				{
 					_itemIndex = this.grdCondition.SelectedItems[i].ItemIndex;
 					this.dataSourceCond.RemoveAt(_itemIndex);

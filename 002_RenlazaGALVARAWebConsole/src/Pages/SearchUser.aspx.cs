@@ -404,8 +404,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     lblResultsTitle.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "SelectSearchCriteriaNoResult");
 
                 //CLEAN THE CONDITIONS GRID
-                if (dataSourceCond.Count > 0)
-                    for (int i = conditions.Count; i <= conditions.Count; i++)
+                if (criterio != "")
+                    for (int i = dataSourceCond.Count; i <= dataSourceCond.Count; i++)
                         dataSourceCond.RemoveAt(i - 1);
                 grdCondition.Rebind();
             }
@@ -422,7 +422,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         {
             if (grdCondition.SelectedItems.Count > 0)
             {
-                for (int i = 0; i < grdCondition.SelectedItems.Count; i++)
+                for (int i = grdCondition.SelectedItems.Count - 1; i >= 0; i--)
                 {
                     int indice = grdCondition.SelectedItems[i].ItemIndex;
                     dataSourceCond.RemoveAt(indice);

@@ -108,8 +108,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 txtStationWork.Text = listStationProfile[0].Pcaliasname;
                 cboStatePhysical.SelectedValue = listStationProfile[0].Detailstatusid.ToString();
                 cboLevel.SelectedValue = listStationProfile[0].Levelpermitsid.ToString();
-                txtDateLoadInitial.Text = stationInfo.LoadingDate.ToString("dd/MM/yyyy hh:mm:ss");
-                txtDateInventory.Text = stationInfo.AssetDate.ToString("dd/MM/yyyy hh:mm:ss");
+                txtDateLoadInitial.Text = stationInfo.LoadingDate.ToString("dd/MM/yyyy HH:mm:ss");
+                txtDateInventory.Text = stationInfo.AssetDate.ToString("dd/MM/yyyy HH:mm:ss");
 
                 // Información del usuario
                 txtUserId.Value = listStationProfile[0].Userid.ToString();

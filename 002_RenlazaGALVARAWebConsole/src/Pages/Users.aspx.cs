@@ -36,7 +36,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             if (!Controller.HasPermition((int)Constants.DataBaseEventLog.AccederAdministradorDeUsuario))
             {
                 Session["Error"] = (string)GetGlobalResourceObject("Resource", "ErrorPermits");
-                Response.Redirect("Index.aspx");
+                Response.Redirect("~/Index.aspx");
             }
             else
                 logApp((int)Constants.DataBaseEventLog.AccederAdministradorDeUsuario);
@@ -86,7 +86,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                             {
                                 foreach (User user in lstUser)
                                 {
-                                    Licenses.AddNamed(Controller.ProductId, user.UserName);
+                                    if (!Licenses.AddNamed(Controller.ProductId, user.UserName)) MessageBox.ShowGlobal("Resource", "NotAddLicences");
                                 }
                             }
                             catch (Exception ex)
