@@ -175,7 +175,7 @@ namespace Tests.Rules
         /// <summary>
         /// Speaks just enough SMTP to take one mail; gives the commands and the data it got.
         /// </summary>
-        private static Task<string> ReceiveOneMail(TcpListener listener)
+        internal static Task<string> ReceiveOneMail(TcpListener listener)
         {
             return Task.Run(() =>
             {

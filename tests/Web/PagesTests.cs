@@ -1,0 +1,201 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Database = Renlaza.GALVARA.Data.Access.Database;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>
+    /// Station profile, user records, named users, group association and mail through the running console
+    /// (scripts/test.sh). Rows of ids 7000-7499, logins "pages…": group 7001 holding station 7002, group 7003,
+    /// user 7004, catalog rows 7005-7006.
+    /// </summary>
+    public class PagesTests : IDisposable
+    {
+        private readonly Database db = new Database();
+
+        public PagesTests()
+        {
+            Dispose();
+            db.Execute("insert into agrupation (id, name, parentid) values (7001, 'Pages group', -2), (7003, 'Pages target', -2)");
+            db.Execute("insert into system (pcid, computername, pcaliasname, username, assetdate) values (7002, 'PAGES-7002', 'pages-alias', 'pam', now())");
+            db.Execute("insert into filtertree (ftr_index, pcid) values (7001, 7002)");
+            db.Execute("insert into users (coduser, uname, username, phone1, state) values (7004, 'Pages User', 'pages7004', '555-7004', 1)");
+            db.Execute("insert into catalog (name, id, value, additional) values ('DETAILSSTATUS', 7005, '7005', 'Pages working'), ('IDENTIFICATIONTYPE', 7006, 'PGS', 'Pages card')");
+        }
+
+        public void Dispose()
+        {
+            db.Execute("delete from system where pcid between 7000 and 7499");
+            db.Execute("delete from workstationprofile where pcid between 7000 and 7499");
+            db.Execute("delete from agrupation where id between 7000 and 7499");
+            db.Execute("delete from users where username like 'pages%'");
+            db.Execute("delete from license_named where username like 'pages%'");
+            db.Execute("delete from catalog where id between 7000 and 7499");
+        }
+
+        [Fact]
+        public void StationProfile_EditedAndReadBack()
+        {
+            var web = ConsoleWeb.SignIn();
+            // the user is chosen in the user search (Session["cliente"]) ...
+            Search(web, "SearchClient.aspx", "USERNAME", "pages7004");
+            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
+            Assert.Contains("CloseAndRebind()", web.Html);
+            // ... and taken by the station's profile, opened from the main page's menu
+            string profile = OpenFromMenu(web, "Station profile");
+            Assert.Contains("pages-alias", web.Html);
+            web.Click(web.Field("cmdEdit"));
+            web.PostBack(web.Target("ajxManager"), "RefreshUser");
+            Assert.Contains("Pages User", web.Html);
+            web.Click(web.Field("cmdApply"), new Dictionary<string, string>
+            {
+                { web.Field("txtDescription"), "pages desk" }, { web.Field("txtTelephoneTwo"), "555-2" }, { web.Field("cboStatePhysical"), "7005" }
+            });
+            Assert.Contains("The station profile was saved.", web.Html);
+            web.Get(profile);
+            Assert.Contains("value=\"pages desk\"", web.Html);
+            Assert.Contains("value=\"555-2\"", web.Html);
+            Assert.Contains("Pages User", web.Html);
+            Assert.Contains("<option value=\"7005\" selected=\"selected\">", web.Html);
+        }
+
+        [Fact]
+        public void UserRecord_CreatedThenFoundAndViewed()
+        {
+            var web = ConsoleWeb.SignIn();
+            Assert.Contains("CloseAndRebind()", NewUser(web, "pw7100", "Street 7100"));
+
+            Search(web, "SearchClient.aspx", "IDENTITY_TYPE", "PGS");
+            Assert.Contains("Pages Created", web.Html);
+            web.PostBack(web.Target("RadToolbarButton6"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
+            string id = Regex.Match(web.Html, "<script>ShowEditForm\\((\\d+)\\)").Groups[1].Value;
+            web.Get("DetailClient.aspx?Id=" + id + "&view=true");
+            Assert.Contains("value=\"pages7100@localhost\"", web.Html);
+            Assert.Contains("readonly", web.Html);
+            string stored;
+            new AXCommonr.TCommonrAXClass().EncryptDB("pw7100", out stored);
+            Assert.Equal(stored, db.Scalar("select password from users where coduser = " + id));
+        }
+
+        [Fact]
+        public void UserRecord_MissingFieldOrUnconfirmedPasswordRefused()
+        {
+            var web = ConsoleWeb.SignIn();
+            Assert.Contains("Fill in the required fields.", NewUser(web, "pw7100", ""));
+            Assert.Contains("The password and its confirmation do not match.", NewUser(web, "other", "Street 7100"));
+            Assert.Null(db.Scalar("select coduser from users where username = 'pages7100'"));
+        }
+
+        [Fact]
+        public void NamedUsers_ListedAndDeleted()
+        {
+            db.Execute("insert into license_named (applicationid, username) values (1, 'pages7004')");
+            var web = ConsoleWeb.SignIn();
+            web.Get("Users.aspx");
+            var row = Regex.Match(web.Html, "data-i=\"(\\d+)\"[^>]*>\\s*<td>pages7004</td><td>Pages User</td>");
+            Assert.True(row.Success);
+            web.PostBack(web.Target("RadAjaxManager1"), "Delete", new Dictionary<string, string> { { web.Field("radUser"), row.Groups[1].Value } });
+            Assert.DoesNotContain(">pages7004<", web.Html);
+            Assert.Null(db.Scalar("select username from license_named where username = 'pages7004'"));
+        }
+
+        [Fact]
+        public void NamedUsers_AddRefusedWithoutLicence()
+        {
+            var web = ConsoleWeb.SignIn();
+            Search(web, "SearchUser.aspx", "USERNAME", "pages7004");
+            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
+            web.Get("Users.aspx");
+            web.PostBack(web.Field("radUser"), "RebindGridUser");
+            Assert.Contains("The named user could not be added: no licence allows it.", web.Html);
+            Assert.Null(db.Scalar("select username from license_named where username = 'pages7004'"));
+        }
+
+        [Fact]
+        public void AssociateGrouping_StationsJoinTheChosenGroup()
+        {
+            var web = ConsoleWeb.SignIn();
+            OpenFromMenu(web, "Associate the stations with a group");
+            var node = Regex.Match(web.Html, "__doPostBack\\(&#39;([^&]*tvGroups)&#39;,&#39;([^&]*)&#39;\\)\">Pages target</a>");
+            web.PostBack(node.Groups[1].Value, node.Groups[2].Value);
+            web.Click("btnGuardar");
+            Assert.Contains("CloseAndRebind()", web.Html);
+            Assert.NotNull(db.Scalar("select pcid from filtertree where ftr_index = 7003 and pcid = 7002"));
+        }
+
+        [Fact]
+        public async Task SendMail_ReachesTheMailServer()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, Convert.ToInt32(db.Scalar("select port from mail_server where host = '127.0.0.1' order by id limit 1")));
+            listener.Start();
+            try
+            {
+                Task<string> received = Tests.Rules.SecurityDataTests.ReceiveOneMail(listener);
+                var web = ConsoleWeb.SignIn();
+                web.Get("SendMail.aspx");
+                web.PostBack(web.Target("ajxManager"), "send", new Dictionary<string, string>
+                {
+                    { "txtToAddress", "pages7300@localhost" }, { "txtSubject", "Alarm 7300" }, { "txtBody", "disk changed" }
+                });
+                Assert.Contains("closeWindow()", web.Html);
+                string mail = await received;
+                Assert.Contains("RCPT TO:<pages7300@localhost>", mail);
+                Assert.Contains("Subject: Alarm 7300", mail);
+                Assert.Contains("disk changed", mail);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        /// <summary>
+        /// Posts a new user record (pages7100) in DetailClient.aspx.
+        /// </summary>
+        private static string NewUser(WebSession web, string confirmation, string address)
+        {
+            web.Get("DetailClient.aspx");
+            var fields = new Dictionary<string, string>
+            {
+                { "txtNombre", "Pages Created" }, { "txtUserName", "pages7100" }, { "txtClave", "pw7100" }, { "txtConfirmeClave", confirmation },
+                { "chkBoxUsuario", "on" }, { "txtMail", "pages7100@localhost" }, { "txtIdentification", "7100" }, { "cmbTypeId", "PGS" },
+                { "txtMobil", "7100" }, { "txtAddress1", address }, { "txtPhone1", "555-7100" }, { "txtExt", "71" }
+            };
+            var form = new Dictionary<string, string>();
+            foreach (var pair in fields) form[web.Field("$" + pair.Key)] = pair.Value;
+            return web.PostBack(web.Target("RadToolbarButton1"), "", form);
+        }
+
+        private static void Search(WebSession web, string page, string field, string value)
+        {
+            web.Get(page);
+            if (web.Value(web.Field("cmboCriteria1")) != field)
+            {
+                web.PostBack(web.Field("cmboCriteria1"), "", new Dictionary<string, string> { { web.Field("cmboCriteria1"), field } });
+            }
+            var fields = new Dictionary<string, string> { { web.Field(web.Html.Contains("$cmbCatalog\"") ? "cmbCatalog" : "txtCriteria"), value } };
+            web.PostBack(web.Target("RadToolbarButton3"), "", fields);
+        }
+
+        /// <summary>
+        /// On the main page: the group 7001, its station selected in the System section, then the menu item;
+        /// opens the pop-up that the item shows (showwindow) and gives its address.
+        /// </summary>
+        private static string OpenFromMenu(WebSession web, string item)
+        {
+            web.Get("Default.aspx");
+            var node = Regex.Match(web.Html, "__doPostBack\\(&#39;([^&]*tvGroups)&#39;,&#39;([^&]*)&#39;\\)\">Pages group</a>");
+            web.PostBack(node.Groups[1].Value, node.Groups[2].Value);
+            string target = Regex.Match(web.Html, "__doPostBack\\('([^']*)',''\\)\">" + item + "<").Groups[1].Value;
+            web.PostBack(target, "", new Dictionary<string, string> { { web.Field("grdSystem"), "0" } });
+            string url = Regex.Match(web.Html, "showwindow\\(\\d+,'([^']*)'\\)").Groups[1].Value;
+            web.Get(url);
+            return url;
+        }
+    }
+}
