@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
@@ -77,6 +78,11 @@ namespace Tests.Web
             web.Get("DetailClient.aspx?Id=" + id + "&view=true");
             Assert.Contains("value=\"pages7100@localhost\"", web.Html);
             Assert.Contains("readonly", web.Html);
+            // edited: the photo stays when none is sent
+            db.Execute("update users set photo = 'pages.png' where coduser = " + id);
+            web.Get("DetailClient.aspx?Id=" + id);
+            web.PostBack(web.Target("RadToolbarButton2"), "", new Dictionary<string, string> { { web.Field("txtMobil"), "7101" } });
+            Assert.Equal("7101 pages.png", db.Scalar("select mobil || ' ' || photo from users where coduser = " + id));
             string stored;
             new AXCommonr.TCommonrAXClass().EncryptDB("pw7100", out stored);
             Assert.Equal(stored, db.Scalar("select password from users where coduser = " + id));
@@ -86,9 +92,40 @@ namespace Tests.Web
         public void UserRecord_MissingFieldOrUnconfirmedPasswordRefused()
         {
             var web = ConsoleWeb.SignIn();
+            // a user chosen before (Session["cliente"]) does not turn the confirmation off
+            Search(web, "SearchClient.aspx", "USERNAME", "pages7004");
+            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
             Assert.Contains("Fill in the required fields.", NewUser(web, "pw7100", ""));
             Assert.Contains("The password and its confirmation do not match.", NewUser(web, "other", "Street 7100"));
             Assert.Null(db.Scalar("select coduser from users where username = 'pages7100'"));
+        }
+
+        [Theory]
+        [InlineData("SearchClient.aspx")]
+        [InlineData("SearchUser.aspx")]
+        public void UserSearch_DeletesTheSelectedConditionsAndRepeatsNone(string page)
+        {
+            var web = ConsoleWeb.SignIn();
+            web.Get(page);
+            foreach (string value in new[] { "pagesa", "pagesb", "pagesc" })
+            {
+                web.PostBack(web.Target("RadToolbarButton1"), "", new Dictionary<string, string> { { web.Field("txtCriteria"), value } });
+            }
+            web.PostBack(web.Target("RadToolbarButton2"), "", new Dictionary<string, string> { { web.Field("grdCondition"), "0,1" } });
+            Assert.Equal("PAGESC", Conditions(web));
+            web.PostBack(web.Target("RadToolbarButton3"));
+            Assert.Equal("PAGESC", Conditions(web));
+            // the typed value joins the search once: it stays (SearchClient) or goes (SearchUser)
+            web.PostBack(web.Target("RadToolbarButton3"), "", new Dictionary<string, string> { { web.Field("txtCriteria"), "pagesx" } });
+            web.PostBack(web.Target("RadToolbarButton3"), "", new Dictionary<string, string> { { web.Field("txtCriteria"), "pagesx" } });
+            Assert.Equal(page == "SearchClient.aspx" ? "PAGESC PAGESX" : "PAGESC", Conditions(web));
+        }
+
+        /// <summary>The values of the conditions grid.</summary>
+        private static string Conditions(WebSession web)
+        {
+            var grid = Regex.Match(web.Html, "id=\"[^\"]*grdCondition\".*?</table>", RegexOptions.Singleline).Value;
+            return string.Join(" ", Regex.Matches(grid.ToUpper(), ">(PAGES\\w)<").Cast<Match>().Select(m => m.Groups[1].Value));
         }
 
         [Fact]

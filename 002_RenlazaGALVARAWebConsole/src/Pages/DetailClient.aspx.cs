@@ -97,7 +97,6 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 }
                 else if (Session["cliente"] != null)
                 {
-                    CompareValidator1.Enabled = false;
                     List<User> lstUsuario = (List<User>)(Session["cliente"]);
                     UserId = lstUsuario[0].CodeUser;
                     if (Directory.Exists(Server.MapPath("..\\TempFiles\\Photos\\" + UserId)))
@@ -282,7 +281,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                             string Mail = null;
                             string Mobil = null;
                             string JoinedTimeSheet = null;
-                            string UserBName = "sinfoto.jpg";
+                            string UserBName = Id > 0 ? new Renlaza.GALVARA.Business.Facade.User().GetObject(Id).Photo : "sinfoto.jpg";
                             string IdentificationNumber = null;
                             string TypeId = null;
                             string AduField1 = null;
