@@ -156,7 +156,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 		{
 			string _IPAddress = "";
 			int _Result = 0;
-			_IPAddress = this.LabelIpValue.Text;
+			_IPAddress = this.LabelIpValue.Text != "" ? this.LabelIpValue.Text : this.LabelHostValue.Text;
 
 			Settings _setting = new Settings();
 			int _ServiceTCP = _setting.GetSettingTCP(1);

@@ -168,7 +168,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			// Variables para el paso de parametros
 			string _pcip = "";
 
-			_pcip = this.LabelIpValue.Text;
+			_pcip = this.LabelIpValue.Text != "" ? this.LabelIpValue.Text : this.LabelHostValue.Text;
 			int _result = 0;
 
 			Renlaza.GALVARA.Business.Facade.Settings _settingsfacade = new Renlaza.GALVARA.Business.Facade.Settings();

@@ -125,7 +125,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             string IpAdress = "";
             int Response=0;
             //Get Ip
-            IpAdress = LabelIpValue.Text;
+            IpAdress = LabelIpValue.Text != "" ? LabelIpValue.Text : LabelHostValue.Text;
             Renlaza.GALVARA.Business.Facade.Settings settings = new Renlaza.GALVARA.Business.Facade.Settings();
             //Get Port
             int port = settings.GetSettingTCP(1);
