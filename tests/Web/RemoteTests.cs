@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Text.RegularExpressions;
+using Database = Renlaza.GALVARA.Data.Access.Database;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>
+    /// Remote administration from the main page's menu through the running console, against the agent stand-in
+    /// (ids 6500-6999): group 6500 holding station "remote-ws" (127.0.0.65, this machine), "remote-host" (no
+    /// address, this machine's name) and "remote-off" (no address, a name that is not this machine: offline).
+    /// </summary>
+    public class RemoteTests : IDisposable
+    {
+        private readonly Database db = new Database();
+        private readonly string unique = "rt" + Guid.NewGuid().ToString("N").Substring(0, 10);
+
+        public RemoteTests()
+        {
+            Dispose();
+            db.Execute("insert into agrupation (id, name, parentid) values (6500, 'Remote group', -2)");
+            db.Execute("insert into system (pcid, computername, pcaliasname, assetdate) values (6501, @p0, 'remote-ws', now()), "
+                + "(6502, 'offline-station.invalid', 'remote-off', now()), (6503, @p0, 'remote-host', now())", Environment.MachineName);
+            db.Execute("insert into ipmacaddress (pcid, ipaddress, macaddress) values (6501, '127.0.0.65', '00-11-22-33-44-65')");
+            db.Execute("insert into network (pcid, ipaddress) values (6501, '127.0.0.65')");
+            db.Execute("insert into filtertree (ftr_index, pcid) values (6500, 6501), (6500, 6502), (6500, 6503)");
+        }
+
+        public void Dispose()
+        {
+            db.Execute("delete from system where pcid between 6500 and 6999; delete from agrupation where id between 6500 and 6999");
+        }
+
+        /// <summary>
+        /// A process that the test starts is listed and killed.
+        /// </summary>
+        [Fact]
+        public void ProcessListedAndKilled()
+        {
+            string program = Path.Combine(Path.GetTempPath(), unique);
+            File.Copy("/bin/sleep", program);
+            Process process = Process.Start(new ProcessStartInfo(program, "60") { UseShellExecute = false });
+            try
+            {
+                WebSession web = Open("remote-ws", "Processes of the station");
+                Assert.Contains("ShowAndClose", web.Html);
+                web.PostBack("RadToolbarButtonKill", "", Select(web, "grdProcess", unique));
+                Assert.Contains("The process was ended.", web.Html);
+                Assert.True(process.WaitForExit(5000));
+            }
+            finally
+            {
+                if (!process.HasExited) process.Kill();
+                File.Delete(program);
+            }
+        }
+
+        /// <summary>
+        /// The connections list holds the console's own listening port.
+        /// </summary>
+        [Fact]
+        public void ConnectionsListed()
+        {
+            WebSession web = Open("remote-ws", "Network connections of the station");
+            Assert.Matches("<td>TCP</td><td>[^<]*</td><td>" + new Uri(WebSession.ConsoleUrl).Port + "</td>", web.Html);
+        }
+
+        /// <summary>
+        /// A service is stopped, then started.
+        /// </summary>
+        [Fact]
+        public void ServiceStoppedAndStarted()
+        {
+            WebSession web = Open("remote-ws", "Services of the station");
+            web.PostBack("RadToolbarButtonStop", "", Select(web, "grdServices", "<td>cron</td>"));
+            Assert.Contains("The service was stopped.", web.Html);
+            web.PostBack("RadToolbarButtonRefresh");
+            Assert.Contains("<td>cron</td><td>Regular background program processing</td><td>Stopped</td>", web.Html);
+            web.PostBack("RadToolbarButtonStart", "", Select(web, "grdServices", "<td>cron</td>"));
+            Assert.Contains("The service was started.", web.Html);
+        }
+
+        /// <summary>
+        /// A session is closed on a station that has no address (the agent is called by the station's name).
+        /// </summary>
+        [Fact]
+        public void SessionClosed()
+        {
+            WebSession web = Open("remote-host", "Sessions of the station");
+            string id = Regex.Match(web.Html, "data-i=\"\\d+\"[^>]*>\\s*<td>(\\d+)</td>", RegexOptions.RightToLeft).Groups[1].Value;
+            web.PostBack("RadToolbarButtonKill", "", Select(web, "grdSessions", "<td>" + id + "</td>"));
+            Assert.Contains("The session was closed.", web.Html);
+            web.PostBack("RadToolbarButtonRefresh");
+            Assert.DoesNotContain("<td>" + id + "</td>", web.Html);
+        }
+
+        /// <summary>
+        /// A folder is created and listed among the folder's subfolders.
+        /// </summary>
+        [Fact]
+        public void FolderCreatedAndListed()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), unique);
+            Directory.CreateDirectory(folder);
+            try
+            {
+                WebSession web = Open("remote-ws", "Files of the station");
+                web.Click("cmdOpen", new Dictionary<string, string> { { "txtPath", folder } });
+                web.Click("cmdCreateFolder", new Dictionary<string, string> { { "txtFolder", "rf6500" } });
+                Assert.Contains("Done", web.Html);
+                Assert.Matches("lstFolders.*>rf6500</a>", web.Html);
+                Assert.True(Directory.Exists(Path.Combine(folder, "rf6500")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// A registry key is created, listed, then deleted.
+        /// </summary>
+        [Fact]
+        public void RegistryKeyCreatedAndDeleted()
+        {
+            WebSession web = Open("remote-ws", "Registry of the station");
+            web.PostBack("cboHive", "", new Dictionary<string, string> { { "cboHive", "HKEY_CURRENT_USER" } });
+            web.Click("cmdCreateKey", new Dictionary<string, string> { { "txtKeyName", unique } });
+            Match key = Regex.Match(web.Html, "Open\\$(\\d+)&#39;\\)\">" + unique + "<", RegexOptions.IgnoreCase);
+            Assert.True(key.Success);
+            web.PostBack("grdKeys", "Remove$" + key.Groups[1].Value);
+            Assert.Contains("Done", web.Html);
+            Assert.DoesNotContain(">" + unique + "<", web.Html.ToLowerInvariant());
+        }
+
+        /// <summary>
+        /// A shutdown reaches the station's agent (its log) and is audited with the agent's answer.
+        /// </summary>
+        [Fact]
+        public void ShutdownRecorded()
+        {
+            WebSession web = Open("remote-ws", "Shut down");
+            string log = Path.Combine(Path.GetTempPath(), "agent.log");
+            long start = File.Exists(log) ? new FileInfo(log).Length : 0;
+            web.Click("cmdAccept");
+            Assert.Contains("<td>Online</td><td>Done (1)</td>", web.Html);
+            Assert.Contains("\t127.0.0.65 ShutdownWorkstation", Tail(log, start));
+            Assert.Equal("Online Done (1)", db.Scalar("select auxiliary from event_log where actionid = 8 and ipdestination = '127.0.0.65' order by id desc limit 1"));
+        }
+
+        /// <summary>
+        /// An offline station: the action is refused and the pop-ups keep their "connecting" notice.
+        /// </summary>
+        [Fact]
+        public void OfflineStationRefused()
+        {
+            WebSession web = Open("remote-off", "Shut down");
+            web.Click("cmdAccept");
+            Assert.Contains("<td>Offline</td><td>&nbsp;</td>", web.Html);
+            web = Open("remote-off", "Processes of the station");
+            Assert.DoesNotContain("ShowAndClose", web.Html);
+            Assert.Contains("<div class=\"content\" style=\"display:none\">", web.Html);
+        }
+
+        /// <summary>
+        /// Remote control of the station hands over to the viewer's link, with the settings' port and recording folder.
+        /// </summary>
+        [Fact]
+        public void RemoteControlLink()
+        {
+            WebSession web = Open("remote-ws", "Remote control of the station");
+            web.Click("cmdAccept");
+            web.Get(Regex.Match(web.Html, "radopen\\('([^']*)'").Groups[1].Value);
+            Assert.Contains("window.location.href = 'aamrc://localhost/?Host=" + Environment.MachineName + "&RequestPermission=1&Port=5900&", web.Html);
+            Assert.Contains("&Mode=0&PermissionKind=1&Audit=1&Operator=admin&Path=", web.Html);
+        }
+
+        /// <summary>
+        /// A typed IP address that is empty or malformed is refused; a valid one is handed over.
+        /// </summary>
+        [Fact]
+        public void RemoteControlTypedIpChecked()
+        {
+            WebSession web = Open("remote-ws", "Remote control of an IP address");
+            web.Click("cmdAccept", new Dictionary<string, string> { { "txtIp", "" } });
+            Assert.Contains("Type the IP address.", web.Html);
+            web.Click("cmdAccept", new Dictionary<string, string> { { "txtIp", "127.0.0" } });
+            Assert.Contains("Type a valid IP address.", web.Html);
+            web.Click("cmdAccept", new Dictionary<string, string> { { "txtIp", "127.0.0.66" } });
+            Assert.Contains("radopen('ConsoleControlRemote.aspx?host=127.0.0.66&remote=1&", web.Html);
+        }
+
+        /// <summary>
+        /// Signs in, shows the group, selects the station's row in the System section and opens the pop-up of
+        /// the menu item.
+        /// </summary>
+        private static WebSession Open(string alias, string menuItem)
+        {
+            WebSession web = ConsoleWeb.SignIn();
+            Match node = Regex.Match(web.Html, "__doPostBack\\(&#39;([^&]*tvGroups)&#39;,&#39;([^&]*)&#39;\\)\">Remote group</a>");
+            web.PostBack(node.Groups[1].Value, node.Groups[2].Value);
+            Match item = Regex.Match(web.Html, "__doPostBack\\('([^']*)',''\\)\">" + menuItem + "<");
+            web.PostBack(item.Groups[1].Value, "", Select(web, "grdSystem", "<td>" + alias + "</td>"));
+            web.Get(Regex.Match(web.Html, "showwindow\\(\\d+,'([^']*)'\\)").Groups[1].Value);
+            return web;
+        }
+
+        /// <summary>
+        /// The form field that selects the grid's row holding the text.
+        /// </summary>
+        private static Dictionary<string, string> Select(WebSession web, string grid, string text)
+        {
+            Match row = Regex.Match(web.Html, "data-i=\"(\\d+)\"(?:(?!</tr>).)*" + Regex.Escape(text), RegexOptions.Singleline);
+            Assert.True(row.Success, text + " not listed");
+            return new Dictionary<string, string> { { web.Field(grid), row.Groups[1].Value } };
+        }
+
+        private static string Tail(string file, long start)
+        {
+            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            {
+                reader.BaseStream.Seek(start, SeekOrigin.Begin);
+                return reader.ReadToEnd();
+            }
+        }
+    }
+}
