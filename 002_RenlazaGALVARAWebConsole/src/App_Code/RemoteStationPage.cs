@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Renlaza.Common.Entities;
@@ -52,7 +53,7 @@ namespace Renlaza.GALVARA.Web.Console.App_Code
             {
                 QueryString qs = QueryString.FromCurrent();
                 string pcid = qs != null && qs.GetValue("pcid") != null ? qs.GetValue("pcid") : Convert.ToString(Session["StationByRemoteAdmin"]).Split(',')[0];
-                InfoStationRA station = new StationProfile().ListStationsRA(pcid).Find(s => true) ?? new InfoStationRA();
+                InfoStationRA station = new StationProfile().ListStationsRA(pcid).FirstOrDefault() ?? new InfoStationRA();
                 ViewState["Station"] = station;
                 LabelHostValue.Text = station.Pcname;
                 LabelIpValue.Text = station.Ipaddress;
