@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -13,7 +10,7 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the AFS module (IAFS) over the database.
     /// </summary>
-    public class AFS : IAFS
+    public class AFS : Module, IAFS
     {
         private const int DefaultSetting = 300;
 
@@ -21,11 +18,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
 
         private const string Select = "select id, url, path, url = (select value from setting where id = 300) as isdefault from afs_server";
 
-        private readonly Database db;
-
-        public AFS(Database db)
+        public AFS(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IAFS

@@ -1,10 +1,6 @@
-using System;
 using System.Collections.Generic;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -12,10 +8,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Agrupation module (IAgrupation) over the database.
     /// </summary>
-    public class Agrupation : IAgrupation
+    public class Agrupation : Module, IAgrupation
     {
-        private readonly Database db;
-
         private const string Select = "select id, name, parentid from agrupation where ";
 
         /// <summary>
@@ -23,9 +17,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         /// </summary>
         private const string Visible = "id in (select id from useragrupation where userid = @p0)";
 
-        public Agrupation(Database db)
+        public Agrupation(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IAgrupation

@@ -1,9 +1,4 @@
-using System;
 using System.Collections.Generic;
-using Renlaza.Common.Entities;
-using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
 using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
@@ -12,13 +7,10 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the AssociateGroup module (IAssociateGroup) over the database.
     /// </summary>
-    public class AssociateGroup : IAssociateGroup
+    public class AssociateGroup : Module, IAssociateGroup
     {
-        private readonly Database db;
-
-        public AssociateGroup(Database db)
+        public AssociateGroup(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IAssociateGroup

@@ -1,12 +1,8 @@
-using System;
 using System.Collections.Generic;
 using AXCommonr;
 using Novell.Directory.Ldap;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -15,7 +11,7 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// Rules of the Authentication module (IAuthentication) over the database. A refused sign-in
     /// (unknown user, wrong password, inactive user, directory refusal) returns null.
     /// </summary>
-    public class Authentication : IAuthentication
+    public class Authentication : Module, IAuthentication
     {
         /// <summary>
         /// The signed-in user's fields: id, login, name, language and console profile.
@@ -27,11 +23,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
 
         private const string LdapSelect = "select id, server, port, domain from ldap_server";
 
-        private readonly Database db;
-
-        public Authentication(Database db)
+        public Authentication(Database db) : base(db)
         {
-            this.db = db;
         }
 
         /// <summary>

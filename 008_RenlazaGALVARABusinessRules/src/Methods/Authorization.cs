@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using Renlaza.Common;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -13,13 +10,10 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Authorization module (IAuthorization) over the database.
     /// </summary>
-    public class Authorization : IAuthorization
+    public class Authorization : Module, IAuthorization
     {
-        private readonly Database db;
-
-        public Authorization(Database db)
+        public Authorization(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IAuthorization

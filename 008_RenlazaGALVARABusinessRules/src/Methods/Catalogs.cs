@@ -1,10 +1,6 @@
-using System;
 using System.Collections.Generic;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -12,15 +8,12 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Catalogs module (ICatalogs) over the database.
     /// </summary>
-    public class Catalogs : ICatalogs
+    public class Catalogs : Module, ICatalogs
     {
         private const string Select = "select id, value, description, additional from catalog where name = @p0";
 
-        private readonly Database db;
-
-        public Catalogs(Database db)
+        public Catalogs(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region ICatalogs

@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Renlaza.Common.Entities;
-using Renlaza.Common.Interfaces;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -12,10 +9,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Change module (IChange) over the database.
     /// </summary>
-    public class Change : IChange
+    public class Change : Module, IChange
     {
-        private readonly Database db;
-
         /// <summary>
         /// Alarm reports: by station, by category, newest first.
         /// </summary>
@@ -26,9 +21,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         /// </summary>
         private static readonly string LastByCategory = "select distinct on (category) * from (" + Inventory.Of("alarms") + ") r order by category, date desc";
 
-        public Change(Database db)
+        public Change(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IChange

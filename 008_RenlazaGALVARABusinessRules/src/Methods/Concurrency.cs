@@ -1,10 +1,4 @@
-using System;
-using System.Collections.Generic;
-using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -12,13 +6,10 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Concurrency module (IConcurrency) over the database.
     /// </summary>
-    public class Concurrency : IConcurrency
+    public class Concurrency : Module, IConcurrency
     {
-        private readonly Database db;
-
-        public Concurrency(Database db)
+        public Concurrency(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IConcurrency

@@ -1,11 +1,7 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using Renlaza.Common.Entities;
-using Renlaza.Common.Interfaces;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -13,18 +9,15 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Hardware module (IHardware) over the database.
     /// </summary>
-    public class Hardware : IHardware
+    public class Hardware : Module, IHardware
     {
-        private readonly Database db;
-
         /// <summary>
         /// The hardware types of the listed stations.
         /// </summary>
         private static readonly string Types = "select distinct type from (" + Inventory.Of("hardwarelist") + ") r order by type";
 
-        public Hardware(Database db)
+        public Hardware(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IHardware

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -12,13 +9,10 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Licenses module (ILicenses) over the database.
     /// </summary>
-    public class Licenses : ILicenses
+    public class Licenses : Module, ILicenses
     {
-        private readonly Database db;
-
-        public Licenses(Database db)
+        public Licenses(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region ILicenses

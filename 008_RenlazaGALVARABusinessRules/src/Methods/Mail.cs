@@ -4,9 +4,6 @@ using System.Net;
 using System.Net.Mail;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -14,17 +11,14 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Mail module (IMail) over the database.
     /// </summary>
-    public class Mail : IMail
+    public class Mail : Module, IMail
     {
         private const string ServerSelect = "select id, host, port, username as \"User\", password, protocol from mail_server";
 
         private const string TemplateSelect = "select id, serverid, sender, sendername from mail_template";
 
-        private readonly Database db;
-
-        public Mail(Database db)
+        public Mail(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IMail

@@ -1,10 +1,5 @@
-using System;
-using System.Collections.Generic;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -12,13 +7,10 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Setting module (ISetting) over the database.
     /// </summary>
-    public class Setting : ISetting
+    public class Setting : Module, ISetting
     {
-        private readonly Database db;
-
-        public Setting(Database db)
+        public Setting(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region ISetting

@@ -1,10 +1,6 @@
-using System;
 using System.Collections.Generic;
-using Renlaza.Common.Entities;
-using Renlaza.Common.Interfaces;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -12,10 +8,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Software module (ISoftware) over the database.
     /// </summary>
-    public class Software : ISoftware
+    public class Software : Module, ISoftware
     {
-        private readonly Database db;
-
         /// <summary>
         /// Known software of a type (@p0: 1 programs, 2 updates).
         /// </summary>
@@ -41,9 +35,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         /// </summary>
         private static readonly string FilesByExtension = "select extension, count(*) as total, sum(size) as size from (" + Inventory.Of("files") + ") r group by extension order by extension";
 
-        public Software(Database db)
+        public Software(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region ISoftware

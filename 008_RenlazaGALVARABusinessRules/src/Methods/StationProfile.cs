@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using Renlaza.Common.Entities;
-using Renlaza.Common.Interfaces;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -15,7 +13,7 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// Rules of the StationProfile module (IStationProfile) over the database. A station of SYSTEM
     /// without a WORKSTATIONPROFILE row has an empty profile (ids 0); Update adds the row.
     /// </summary>
-    public class StationProfile : IStationProfile
+    public class StationProfile : Module, IStationProfile
     {
         #region SQL
         private const string Profiles = "select s.pcid, s.computername as pcname, s.pcaliasname, w.comments, "
@@ -39,11 +37,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
             + string.Join(", ", Fields.Select(f => f.Name + " = coalesce(excluded." + f.Name + ", additionaldata." + f.Name + ")"));
         #endregion
 
-        private readonly Database db;
-
-        public StationProfile(Database db)
+        public StationProfile(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IStationProfile

@@ -1,10 +1,6 @@
-using System;
 using System.Collections.Generic;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -12,10 +8,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Stations module (IStations) over the database.
     /// </summary>
-    public class Stations : IStations
+    public class Stations : Module, IStations
     {
-        private readonly Database db;
-
         /// <summary>
         /// Stations with their addresses and groups.
         /// </summary>
@@ -27,9 +21,8 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         /// </summary>
         private const string Joins = " left join workstationprofile on workstationprofile.pcid = system.pcid left join so on so.pcid = system.pcid";
 
-        public Stations(Database db)
+        public Stations(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IStations

@@ -1,10 +1,7 @@
-using System;
 using System.Collections.Generic;
 using Renlaza.Common.Entities;
-using Renlaza.Common.Interfaces;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -14,7 +11,7 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// (0 users, 1 station profile, 2 additional data). User and station statuses are the catalog's
     /// STATUS_USER and DETAILSSTATUS rows (value = id), a station status's colours in stationstatus.
     /// </summary>
-    public class Survey : ISurvey
+    public class Survey : Module, ISurvey
     {
         #region SQL
         /// <summary>
@@ -38,13 +35,10 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         private const string LookUpValues = "select v.id, v.idlookup, v.value as \"values\" from informationlookadditionaldata v ";
         #endregion
 
-        private readonly Database db;
-
         private readonly Catalogs catalogs;
 
-        public Survey(Database db)
+        public Survey(Database db) : base(db)
         {
-            this.db = db;
             catalogs = new Catalogs(db);
         }
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using Renlaza.Common.Entities;
 using Renlaza.Common.Interfaces;
-using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Common.Interfaces;
-using Renlaza.GALVARA.Common.Objects.Interfaces;
 using Renlaza.GALVARA.Data.Access;
 
 namespace Renlaza.GALVARA.Business.Rules.Methods
@@ -12,13 +9,10 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
     /// <summary>
     /// Rules of the Users module (IUser) over the database.
     /// </summary>
-    public class Users : IUser
+    public class Users : Module, IUser
     {
-        private readonly Database db;
-
-        public Users(Database db)
+        public Users(Database db) : base(db)
         {
-            this.db = db;
         }
 
         #region IUser
