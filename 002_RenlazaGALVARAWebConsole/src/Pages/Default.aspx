@@ -1,6 +1,21 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPages/Detail.Master" AutoEventWireup="true" Inherits="Renlaza.GALVARA.Web.Console.Pages.Default" Title="GALVARA" %>
 <%@ Register TagPrefix="uc" TagName="SearchStations" Src="~/Controls/SearchStations.ascx" %>
 <%@ Register TagPrefix="uc" TagName="Sistema" Src="~/Controls/Sistema.ascx" %>
+<%@ Register TagPrefix="uc" TagName="OS" Src="~/Controls/OS.ascx" %>
+<%@ Register TagPrefix="uc" TagName="BIOS" Src="~/Controls/BIOS.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Memory" Src="~/Controls/Memory.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Processor" Src="~/Controls/Processor.ascx" %>
+<%@ Register TagPrefix="uc" TagName="PhysicalDisks" Src="~/Controls/PhysicalDisks.ascx" %>
+<%@ Register TagPrefix="uc" TagName="SharedResource" Src="~/Controls/SharedResource.ascx" %>
+<%@ Register TagPrefix="uc" TagName="UnitMapping" Src="~/Controls/UnitMapping.ascx" %>
+<%@ Register TagPrefix="uc" TagName="RunCommands" Src="~/Controls/RunCommands.ascx" %>
+<%@ Register TagPrefix="uc" TagName="NetworkPrinters" Src="~/Controls/NetworkPrinters.ascx" %>
+<%@ Register TagPrefix="uc" TagName="SetupInformation" Src="~/Controls/SetupInformation.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Video" Src="~/Controls/Video.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Monitor" Src="~/Controls/Monitor.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Network" Src="~/Controls/Network.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Keyboard" Src="~/Controls/Keyboard.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Hardware" Src="~/Controls/Hardware.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <rad:RadAjaxManager ID="ajxManager" runat="server" OnAjaxRequest="ajxManager_AjaxRequest" />
     <%-- showwindow(n, url) opens url in RadWindow<n>. --%>
@@ -83,6 +98,21 @@
     <%-- The sections: Session["SeccionId"] = ~/Controls/<Name>.ascx shows <Name>1. --%>
     <uc:SearchStations ID="SearchStations1" runat="server" />
     <uc:Sistema ID="Sistema1" runat="server" />
+    <uc:OS ID="OS1" runat="server" />
+    <uc:BIOS ID="BIOS1" runat="server" />
+    <uc:Memory ID="Memory1" runat="server" />
+    <uc:Processor ID="Processor1" runat="server" />
+    <uc:PhysicalDisks ID="PhysicalDisks1" runat="server" />
+    <uc:SharedResource ID="SharedResource1" runat="server" />
+    <uc:UnitMapping ID="UnitMapping1" runat="server" />
+    <uc:RunCommands ID="RunCommands1" runat="server" />
+    <uc:NetworkPrinters ID="NetworkPrinters1" runat="server" />
+    <uc:SetupInformation ID="SetupInformation1" runat="server" />
+    <uc:Video ID="Video1" runat="server" />
+    <uc:Monitor ID="Monitor1" runat="server" />
+    <uc:Network ID="Network1" runat="server" />
+    <uc:Keyboard ID="Keyboard1" runat="server" />
+    <uc:Hardware ID="Hardware1" runat="server" />
 </asp:Content>
 <script runat="server">
     /// <summary>
@@ -91,24 +121,9 @@
     /// </summary>
     protected override void OnInit(EventArgs e)
     {
-        OS1 = OS1 ?? new Renlaza.GALVARA.Web.Console.Controls.OS();
-        BIOS1 = BIOS1 ?? new Renlaza.GALVARA.Web.Console.Controls.BIOS();
-        Memory1 = Memory1 ?? new Renlaza.GALVARA.Web.Console.Controls.Memory();
-        Processor1 = Processor1 ?? new Renlaza.GALVARA.Web.Console.Controls.Processor();
-        PhysicalDisks1 = PhysicalDisks1 ?? new Renlaza.GALVARA.Web.Console.Controls.PhysicalDisks();
-        SharedResource1 = SharedResource1 ?? new Renlaza.GALVARA.Web.Console.Controls.SharedResource();
-        UnitMapping1 = UnitMapping1 ?? new Renlaza.GALVARA.Web.Console.Controls.UnitMapping();
-        RunCommands1 = RunCommands1 ?? new Renlaza.GALVARA.Web.Console.Controls.RunCommands();
-        NetworkPrinters1 = NetworkPrinters1 ?? new Renlaza.GALVARA.Web.Console.Controls.NetworkPrinters();
         RegisteredSoftware1 = RegisteredSoftware1 ?? new Renlaza.GALVARA.Web.Console.Controls.RegisteredSoftware();
         Files1 = Files1 ?? new Renlaza.GALVARA.Web.Console.Controls.Files();
-        SetupInformation1 = SetupInformation1 ?? new Renlaza.GALVARA.Web.Console.Controls.SetupInformation();
-        Video1 = Video1 ?? new Renlaza.GALVARA.Web.Console.Controls.Video();
         Services1 = Services1 ?? new Renlaza.GALVARA.Web.Console.Controls.Services();
-        Monitor1 = Monitor1 ?? new Renlaza.GALVARA.Web.Console.Controls.Monitor();
-        Network1 = Network1 ?? new Renlaza.GALVARA.Web.Console.Controls.Network();
-        Keyboard1 = Keyboard1 ?? new Renlaza.GALVARA.Web.Console.Controls.Keyboard();
-        Hardware1 = Hardware1 ?? new Renlaza.GALVARA.Web.Console.Controls.Hardware();
         Software1 = Software1 ?? new Renlaza.GALVARA.Web.Console.Controls.Software();
         ChangeList1 = ChangeList1 ?? new Renlaza.GALVARA.Web.Console.Controls.ChangeList();
         DataAdditional1 = DataAdditional1 ?? new Renlaza.GALVARA.Web.Console.Controls.DataAdditional();

@@ -1,0 +1,15 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Renlaza.GALVARA.Web.Console.Controls.NetworkPrinters" %>
+<asp:Label ID="lblTitulo" runat="server" CssClass="title" Text="<%$ Resources:Resource, Printers %>" />
+<asp:Label ID="lblSubTitulo" runat="server" CssClass="subtitle" />
+<%-- Column 1 is the station name and column 2 its id (not offered): the search stores fields 1-2 under table 1. --%>
+<rad:RadGrid ID="grdNetworkPrinters" runat="server" AllowPaging="true" PageSize="15">
+    <MasterTableView DataKeyNames="Pcid">
+        <Columns>
+            <rad:GridBoundColumn DataField="Pcname" UniqueName="Pcname" HeaderText="<%$ Resources:Resource, StationName %>" />
+            <rad:GridBoundColumn DataField="Pcid" UniqueName="PcId" Visible="false" />
+            <rad:GridBoundColumn DataField="Name" UniqueName="Name" HeaderText="<%$ Resources:Resource, Name %>" />
+            <rad:GridBoundColumn DataField="Port" UniqueName="Port" HeaderText="<%$ Resources:Resource, Port %>" />
+            <rad:GridBoundColumn DataField="Driver" UniqueName="Driver" HeaderText="<%$ Resources:Resource, Driver %>" />
+        </Columns>
+    </MasterTableView>
+</rad:RadGrid>
