@@ -413,9 +413,25 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             {
                 parameter = OS1.loadStation();
             }
+            else if (id == "BIOS1")
+            {
+                parameter = BIOS1.loadStation();
+            }
+            else if (id == "Memory1")
+            {
+                parameter = Memory1.loadStation();
+            }
             else if (id == "Processor1")
             {
                 parameter = Processor1.loadStation();
+            }
+            else if (id == "PhysicalDisks1")
+            {
+                parameter = PhysicalDisks1.loadStation();
+            }
+            else if (id == "SharedResource1")
+            {
+                parameter = SharedResource1.loadStation();
             }
             else if (id == "UnitMapping1")
             {
