@@ -618,6 +618,10 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         {
             string tittle = "";
             RadGrid grid = loadGridToExport(out tittle);
+            if (grid == null)
+            {
+                return;
+            }
             grid.ExportSettings.FileName = tittle;
             grid.ExportSettings.IgnorePaging = true;
             grid.ExportSettings.OpenInNewWindow = true;
