@@ -618,10 +618,6 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         {
             string tittle = "";
             RadGrid grid = loadGridToExport(out tittle);
-            if (grid == null)
-            {
-                return;
-            }
             grid.ExportSettings.FileName = tittle;
             grid.ExportSettings.IgnorePaging = true;
             grid.ExportSettings.OpenInNewWindow = true;
