@@ -25,6 +25,11 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
         public event GroupsHandler ChangeEvent;
 
+        /// <summary>
+        /// The tree is being built: Mono's TreeView raises SelectedNodeChanged when the code selects a node.
+        /// </summary>
+        private bool filling;
+
         #endregion
 
         #region Methods
@@ -79,7 +84,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             {
                 if (node.Value == selected)
                 {
+                    filling = true;
                     node.Select();
+                    filling = false;
                 }
             }
         }
@@ -123,6 +130,10 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
         protected void tvGroups_SelectedNodeChanged(object sender, EventArgs e)
         {
+            if (filling)
+            {
+                return;
+            }
             Select(tvGroups.SelectedNode);
             if (ChangeEvent != null)
             {

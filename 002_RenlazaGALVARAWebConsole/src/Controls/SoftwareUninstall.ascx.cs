@@ -155,7 +155,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         /// <param name="e">objeto con información sobre el evento</param>
         protected void Page_Load(object sender, EventArgs e)
         {
-            var sessionGroupId = Session["GroupId"].ToString();
+            var sessionGroupId = Convert.ToString(Session["GroupId"]);
             var viewStateGroupId = ViewState["SessionGroupId"] == null ? string.Empty : ViewState["SessionGroupId"].ToString();
             if (viewStateGroupId != sessionGroupId)
             {
