@@ -28,7 +28,15 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             else
             {
-                bool changed = new Authentication().UpdateUserPassword(((UserInfo)Session["User"]).Id, txtNewPassword.Text, txtOldPassword.Text);
+                int userId = ((UserInfo)Session["User"]).Id;
+                // the password rules: "" when the new one may be set, else the reason (a resource key)
+                string refusal = new Renlaza.GALVARA.Business.Facade.User().PasswCanbeChanged(userId, txtNewPassword.Text);
+                if (refusal != "")
+                {
+                    MessageBox.ShowGlobal(refusal);
+                    return;
+                }
+                bool changed = new Authentication().UpdateUserPassword(userId, txtNewPassword.Text, txtOldPassword.Text);
                 MessageBox.ShowGlobal(changed ? "PasswordChanged" : "PasswordNotChanged");
             }
         }

@@ -61,6 +61,15 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         }
 
         /// <summary>
+        /// Puts the selected row's station in Session["StationByRemoteAdmin"] and gives its file's path.
+        /// </summary>
+        public new string loadStation()
+        {
+            base.loadStation();
+            return Grid.SelectedItems.Count == 0 ? "" : ((GridDataItem)Grid.SelectedItems[0])["Path"].Text;
+        }
+
+        /// <summary>
         /// Fills the categories, the chosen one selected.
         /// </summary>
         public void fillCategory()

@@ -29,13 +29,37 @@ namespace Renlaza.Common.Controls
 
         public int IdApplication { get; set; }
 
-        public bool AllowSetNamedLicense { get; set; }
+        /// <summary>
+        /// The Allow… flags are set on the first request and kept in the view state.
+        /// </summary>
+        public bool AllowSetNamedLicense
+        {
+            get { return Allowed("AllowSetNamedLicense"); }
+            set { ViewState["AllowSetNamedLicense"] = value; }
+        }
 
-        public bool AllowDeleteLicense { get; set; }
+        public bool AllowDeleteLicense
+        {
+            get { return Allowed("AllowDeleteLicense"); }
+            set { ViewState["AllowDeleteLicense"] = value; }
+        }
 
-        public bool AllowFreeLicense { get; set; }
+        public bool AllowFreeLicense
+        {
+            get { return Allowed("AllowFreeLicense"); }
+            set { ViewState["AllowFreeLicense"] = value; }
+        }
 
-        public bool AllowReleaseInactiveLicense { get; set; }
+        public bool AllowReleaseInactiveLicense
+        {
+            get { return Allowed("AllowReleaseInactiveLicense"); }
+            set { ViewState["AllowReleaseInactiveLicense"] = value; }
+        }
+
+        private bool Allowed(string flag)
+        {
+            return (bool)(ViewState[flag] ?? false);
+        }
 
         #endregion
 

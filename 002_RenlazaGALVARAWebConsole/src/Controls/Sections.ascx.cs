@@ -48,7 +48,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             new object[] { "Software", "Software", FunctionalityEnum.SectionSoftware },
             new object[] { "ChangeList", "Alarms", FunctionalityEnum.SectionAlarm },
             new object[] { "DataAdditional", "Additionaldata", FunctionalityEnum.AdditionalInformation },
-            new object[] { "LocalUsers", "LocalUsersAndGroups", FunctionalityEnum.SectionLocalUsers }
+            new object[] { "LocalUsers", "LocalUsersAndGroups", FunctionalityEnum.SectionLocalUsers },
+            new object[] { "WorkStationProfile", "StationProfile", FunctionalityEnum.SystemSection }
         };
 
         protected Repeater rptSections;

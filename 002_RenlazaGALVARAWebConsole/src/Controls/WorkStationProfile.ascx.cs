@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Web.Console.App_Code;
 
 namespace Renlaza.GALVARA.Web.Console.Controls
 {
@@ -10,9 +13,28 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         protected FormView FormView1;
         protected ObjectDataSource ObjectDataSource1;
 
+        /// <summary>
+        /// The profile of the chosen station (pcid of the address, else Session["StationId"]); none for a group.
+        /// </summary>
+        public static List<InfoStationProfile> ListProfile()
+        {
+            QueryString qs = QueryString.FromCurrent();
+            object station = qs != null && qs.GetValue("pcid") != null ? qs.GetValue("pcid") : HttpContext.Current.Session["StationId"];
+            return station == null ? new List<InfoStationProfile>() : new Renlaza.GALVARA.Business.Facade.StationProfile().ListStationProfile(Convert.ToInt32(station));
+        }
+
         protected void Page_Load(object sender, EventArgs e)
         {
             FormView1.ChangeMode(FormViewMode.Edit);
+        }
+
+        /// <summary>
+        /// The main page's code does not hide this section: it shows while it is the chosen one.
+        /// </summary>
+        protected override void OnPreRender(EventArgs e)
+        {
+            Visible = (string)Session["SeccionId"] == "~/Controls/WorkStationProfile.ascx";
+            base.OnPreRender(e);
         }
 
         protected void FormView1_ItemInserting(object sender, FormViewInsertEventArgs e)

@@ -1,6 +1,16 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPages/Detail.Master" AutoEventWireup="true" Inherits="Renlaza.GALVARA.Web.Console.Pages.Default" Title="GALVARA" %>
 <%@ Register TagPrefix="uc" TagName="SearchStations" Src="~/Controls/SearchStations.ascx" %>
 <%@ Register TagPrefix="uc" TagName="Sistema" Src="~/Controls/Sistema.ascx" %>
+<%@ Register TagPrefix="uc" TagName="RegisteredSoftware" Src="~/Controls/RegisteredSoftware.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Files" Src="~/Controls/Files.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Services" Src="~/Controls/Services.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Software" Src="~/Controls/Software.ascx" %>
+<%@ Register TagPrefix="uc" TagName="ChangeList" Src="~/Controls/ChangeList.ascx" %>
+<%@ Register TagPrefix="uc" TagName="DataAdditional" Src="~/Controls/DataAdditional.ascx" %>
+<%@ Register TagPrefix="uc" TagName="LocalUsers" Src="~/Controls/LocalUsers.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Users" Src="~/Controls/Users.ascx" %>
+<%@ Register TagPrefix="uc" TagName="ChangePassword" Src="~/Controls/ChangePassword.ascx" %>
+<%@ Register TagPrefix="uc" TagName="WorkStationProfile" Src="~/Controls/WorkStationProfile.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <rad:RadAjaxManager ID="ajxManager" runat="server" OnAjaxRequest="ajxManager_AjaxRequest" />
     <%-- showwindow(n, url) opens url in RadWindow<n>. --%>
@@ -59,9 +69,8 @@
                         <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, RemoteControlStation %>" Value="22" />
                         <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, RemoteControlIp %>" Value="23" />
                     </rad:RadMenuItem>
-                    <%-- Shown once their sections are added below (Visible="false" goes with the section's line in OnInit). --%>
-                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, ChangePassword %>" NavigateUrl="javascript:ajaxRequest('~/Controls/ChangePassword.ascx')" Visible="false" />
-                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Users %>" NavigateUrl="javascript:ajaxRequest('~/Controls/Users.ascx')" Visible="false" />
+                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, ChangePassword %>" NavigateUrl="javascript:ajaxRequest('~/Controls/ChangePassword.ascx')" />
+                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Users %>" NavigateUrl="javascript:ajaxRequest('~/Controls/Users.ascx')" />
                 </rad:RadMenuItem>
                 <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Survey %>" Value="28" />
             </rad:RadMenu>
@@ -83,6 +92,17 @@
     <%-- The sections: Session["SeccionId"] = ~/Controls/<Name>.ascx shows <Name>1. --%>
     <uc:SearchStations ID="SearchStations1" runat="server" />
     <uc:Sistema ID="Sistema1" runat="server" />
+    <uc:RegisteredSoftware ID="RegisteredSoftware1" runat="server" />
+    <uc:Files ID="Files1" runat="server" />
+    <uc:Services ID="Services1" runat="server" />
+    <uc:Software ID="Software1" runat="server" />
+    <uc:ChangeList ID="ChangeList1" runat="server" />
+    <uc:DataAdditional ID="DataAdditional1" runat="server" />
+    <uc:LocalUsers ID="LocalUsers1" runat="server" />
+    <uc:Users ID="Users1" runat="server" />
+    <uc:ChangePassword ID="ChangePassword1" runat="server" />
+    <%-- Not in the page's code, which does not hide it: it shows only while it is the chosen section. --%>
+    <uc:WorkStationProfile ID="WorkStationProfile1" runat="server" Visible="false" />
 </asp:Content>
 <script runat="server">
     /// <summary>
@@ -100,21 +120,12 @@
         UnitMapping1 = UnitMapping1 ?? new Renlaza.GALVARA.Web.Console.Controls.UnitMapping();
         RunCommands1 = RunCommands1 ?? new Renlaza.GALVARA.Web.Console.Controls.RunCommands();
         NetworkPrinters1 = NetworkPrinters1 ?? new Renlaza.GALVARA.Web.Console.Controls.NetworkPrinters();
-        RegisteredSoftware1 = RegisteredSoftware1 ?? new Renlaza.GALVARA.Web.Console.Controls.RegisteredSoftware();
-        Files1 = Files1 ?? new Renlaza.GALVARA.Web.Console.Controls.Files();
         SetupInformation1 = SetupInformation1 ?? new Renlaza.GALVARA.Web.Console.Controls.SetupInformation();
         Video1 = Video1 ?? new Renlaza.GALVARA.Web.Console.Controls.Video();
-        Services1 = Services1 ?? new Renlaza.GALVARA.Web.Console.Controls.Services();
         Monitor1 = Monitor1 ?? new Renlaza.GALVARA.Web.Console.Controls.Monitor();
         Network1 = Network1 ?? new Renlaza.GALVARA.Web.Console.Controls.Network();
         Keyboard1 = Keyboard1 ?? new Renlaza.GALVARA.Web.Console.Controls.Keyboard();
         Hardware1 = Hardware1 ?? new Renlaza.GALVARA.Web.Console.Controls.Hardware();
-        Software1 = Software1 ?? new Renlaza.GALVARA.Web.Console.Controls.Software();
-        ChangeList1 = ChangeList1 ?? new Renlaza.GALVARA.Web.Console.Controls.ChangeList();
-        DataAdditional1 = DataAdditional1 ?? new Renlaza.GALVARA.Web.Console.Controls.DataAdditional();
-        ChangePassword1 = ChangePassword1 ?? new Renlaza.GALVARA.Web.Console.Controls.ChangePassword();
-        Users1 = Users1 ?? new Renlaza.GALVARA.Web.Console.Controls.Users();
-        LocalUsers1 = LocalUsers1 ?? new Renlaza.GALVARA.Web.Console.Controls.LocalUsers();
         base.OnInit(e);
     }
 </script>
