@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using System.Web;
+using Database = Renlaza.GALVARA.Data.Access.Database;
+using Xunit;
+
+namespace Tests.Web
+{
+    /// <summary>
+    /// Sections of the main page (software, services, files, alarms, additional data, local users, station
+    /// profile, licences, change password) through the running console. Rows of ids 6000-6499: group 6001
+    /// holding stations 6002 (alias secb-a) and 6003, each with a row in every section that names its pcid.
+    /// </summary>
+    public class SectionsBTests : IDisposable
+    {
+        private readonly Database db = new Database();
+
+        public SectionsBTests()
+        {
+            Dispose();
+            db.Execute("insert into agrupation (id, name, parentid) values (6001, 'SecB group', -2); "
+                + "insert into system (pcid, computername, pcaliasname) values (6002, 'SECB-6002', 'secb-a'), (6003, 'SECB-6003', 'secb-b'); "
+                + "insert into filtertree (ftr_index, pcid) values (6001, 6002), (6001, 6003); "
+                + "insert into software (swid, name) values (6002, 'Soft-6002'), (6003, 'Soft-6003'), (6004, 'Lonely-6004'); "
+                + "insert into fieldconfiguration (id, name, number) values (6001, 'Asset tag', 'FIELD1')");
+            foreach (int pcid in new[] { 6002, 6003 })
+            {
+                db.Execute("insert into registeredsoftware (pcid, serialnumber) values (@p0, 'SER-' || @p0); "
+                    + "insert into services (pcid, name) values (@p0, 'svc' || @p0); "
+                    + "insert into softwarelist (pcid, swid) values (@p0, @p0); "
+                    + "insert into files (pcid, category, name, path) values (@p0, 'Music', 'song' || @p0, 'C:\\song' || @p0); "
+                    + "insert into alarms (pcid, description) values (@p0, 'Alarm-' || @p0); "
+                    + "insert into additionaldata (pcid, field1) values (@p0, 'Tag-' || @p0); "
+                    + "insert into localusersandgroups (pcid, name) values (@p0, 'user' || @p0)", pcid);
+            }
+            db.Execute("insert into workstationprofile (pcid, comments) values (6002, 'Profile-6002')");
+        }
+
+        public void Dispose()
+        {
+            db.Execute("delete from system where pcid between 6000 and 6499; delete from agrupation where id between 6000 and 6499; "
+                + "delete from software where swid between 6000 and 6499; delete from fieldconfiguration where id between 6000 and 6499; "
+                + "delete from workstationprofile where pcid between 6000 and 6499; delete from additionaldata where pcid between 6000 and 6499; "
+                + "delete from user_profile where coduser between 6000 and 6499; delete from users where coduser between 6000 and 6499");
+        }
+
+        [Theory]
+        [InlineData("Software serials", "grdRegisteredSoftware", "SER-")]
+        [InlineData("Files", "grdFiles", "song")]
+        [InlineData("Services", "grdServices", "svc")]
+        [InlineData("Software", "grdSoftware", "Soft-")]
+        [InlineData("Alarms", "grdChangeList", "Alarm-")]
+        [InlineData("Additional data", "grdDataAdditional", "Tag-")]
+        [InlineData("Local users and groups", "grdLocalUsers", "user")]
+        public void Section_ListsRowsOfGroupAndStation_SelectedStationReachesMenu(string section, string grid, string row)
+        {
+            var web = ConsoleWeb.SignIn();
+            Click(web, "SecB group");
+            Click(web, section);
+            Assert.Contains(row + "6002", Grid(web, grid));
+            Assert.Contains(row + "6003", Grid(web, grid));
+            Click(web, "secb-a");
+            Assert.Contains(row + "6002", Grid(web, grid));
+            Assert.DoesNotContain(row + "6003", Grid(web, grid));
+            // a menu action needs a station: the section's selected row gives it (Session["StationByRemoteAdmin"])
+            Click(web, "Processes of the station");
+            Assert.Contains("Select a station.", web.Html);
+            Click(web, "Processes of the station", new Dictionary<string, string> { { web.Field(grid), "0" } });
+            Assert.Contains("showwindow(2,'Process.aspx?", web.Html);
+        }
+
+        [Fact]
+        public void Software_HostsSummariesDetachedAndUninstall()
+        {
+            var web = ConsoleWeb.SignIn();
+            Click(web, "SecB group");
+            Click(web, "Software");
+            Assert.Contains("secb-a", Grid(web, "grdSoftwaresummarystation"));
+            Assert.Contains("Soft-6003", Grid(web, "grdSoftwaresummary"));
+            Assert.Contains("Lonely-6004", Grid(web, "grdSoftwareDetached"));
+            web.Click(web.Field("SoftwareUninstall1$Search"), new Dictionary<string, string> { { web.Field("DropSoftware"), "6003" } });
+            Assert.Contains(">secb-b</label>", web.Html);
+        }
+
+        [Fact]
+        public void Services_StopOpensRemoteAdministration()
+        {
+            var web = ConsoleWeb.SignIn();
+            Click(web, "SecB group");
+            Click(web, "Services");
+            web.PostBack(web.Target("RadMenuItemStopServices"), "", new Dictionary<string, string> { { web.Field("grdServices"), "1" } });
+            Assert.Contains("showwindow(1,'../Pages/RemoteAdministration.aspx?", web.Html);
+        }
+
+        [Fact]
+        public void Alarms_SelectedAlarmGoesToSendMail()
+        {
+            var web = ConsoleWeb.SignIn();
+            Click(web, "SecB group");
+            Click(web, "Alarms");
+            Click(web, "Send the alarm by mail");
+            Assert.Contains("Select a record.", web.Html);
+            Click(web, "Send the alarm by mail", new Dictionary<string, string> { { web.Field("grdChangeList"), "1" } });
+            Assert.Contains("showwindow(3, '../Pages/SendMail.aspx')", web.Html);
+        }
+
+        [Fact]
+        public void StationProfile_ShowsChosenStationsProfile()
+        {
+            var web = ConsoleWeb.SignIn();
+            Click(web, "SecB group");
+            Click(web, "Station profile");
+            Assert.Contains("Select a station.", web.Html);
+            Click(web, "secb-a");
+            Assert.Contains("Profile-6002", web.Html);
+        }
+
+        [Fact]
+        public void Licences_NoLicenceRefusesNamedUser()
+        {
+            var web = ConsoleWeb.SignIn();
+            web.PostBack("ctl00$RadAjaxManager1", "~/Controls/Users.ascx");
+            Assert.Matches("lblTotal\">0<", web.Html);
+            web.Click(web.Field("btnAddNamed"), new Dictionary<string, string> { { web.Field("txtUserName"), "admin" } });
+            Assert.Contains("The named user could not be added: no licence allows it.", web.Html);
+            Assert.Matches("lblTotalNamed\">0<", web.Html);
+            Assert.Contains("btnAddNamed", web.Html);
+        }
+
+        [Fact]
+        public void ChangePassword_ChangedThenSignsInWithIt_WrongOldRefused()
+        {
+            // a user with admin's password (the seed's stored form of "admin") and profile
+            db.Execute("insert into users (coduser, uname, username, password, state, language) select 6001, 'SecB', 'secb-user', password, 1, 'en' from users where username = 'admin'; "
+                + "insert into user_profile (coduser, profileid) select 6001, profileid from user_profile join users using (coduser) where username = 'admin'");
+            var web = ConsoleWeb.SignIn("secb-user", "admin");
+            web.PostBack("ctl00$RadAjaxManager1", "~/Controls/ChangePassword.ascx");
+            Change(web, "wrong", "secb-new1");
+            Assert.Contains("The password was not changed: check the old password.", web.Html);
+            Change(web, "admin", "secb-new1");
+            Assert.Contains("The password was changed.", web.Html);
+            Assert.EndsWith("/Pages/Default.aspx", ConsoleWeb.SignIn("secb-user", "secb-new1").Url.AbsolutePath);
+            Assert.EndsWith("/Index.aspx", ConsoleWeb.SignIn("secb-user", "admin").Url.AbsolutePath);
+        }
+
+        private static void Change(WebSession web, string oldPassword, string newPassword)
+        {
+            web.Click(web.Field("btnChange"), new Dictionary<string, string>
+            {
+                { web.Field("txtOldPassword"), oldPassword }, { web.Field("txtNewPassword"), newPassword }, { web.Field("txtConfirmPassword"), newPassword }
+            });
+        }
+
+        /// <summary>
+        /// Follows the postback link (section, group tree node, menu item) whose text is <paramref name="text"/>.
+        /// </summary>
+        private static void Click(WebSession web, string text, IDictionary<string, string> fields = null)
+        {
+            var link = Regex.Match(web.Html, "__doPostBack\\((?:'|&#39;)([^'&]*)(?:'|&#39;),(?:'|&#39;)([^'&]*)(?:'|&#39;)\\)\"[^>]*>" + Regex.Escape(text) + "</a>");
+            Assert.True(link.Success, "No link " + text);
+            web.PostBack(HttpUtility.HtmlDecode(link.Groups[1].Value), HttpUtility.HtmlDecode(link.Groups[2].Value), fields);
+        }
+
+        private static string Grid(WebSession web, string id)
+        {
+            return Regex.Match(web.Html, "id=\"[^\"]*" + id + "\".*?</table>", RegexOptions.Singleline).Value;
+        }
+    }
+}
