@@ -55,9 +55,7 @@ namespace Tests.Web
         [InlineData("Local users and groups", "grdLocalUsers", "user")]
         public void Section_ListsRowsOfGroupAndStation_SelectedStationReachesMenu(string section, string grid, string row)
         {
-            var web = ConsoleWeb.SignIn();
-            Click(web, "SecB group");
-            Click(web, section);
+            var web = Open(section);
             Assert.Contains(row + "6002", Grid(web, grid));
             Assert.Contains(row + "6003", Grid(web, grid));
             Click(web, "secb-a");
@@ -73,9 +71,7 @@ namespace Tests.Web
         [Fact]
         public void Software_HostsSummariesDetachedAndUninstall()
         {
-            var web = ConsoleWeb.SignIn();
-            Click(web, "SecB group");
-            Click(web, "Software");
+            var web = Open("Software");
             Assert.Contains("secb-a", Grid(web, "grdSoftwaresummarystation"));
             Assert.Contains("Soft-6003", Grid(web, "grdSoftwaresummary"));
             Assert.Contains("Lonely-6004", Grid(web, "grdSoftwareDetached"));
@@ -86,9 +82,7 @@ namespace Tests.Web
         [Fact]
         public void Services_StopOpensRemoteAdministration()
         {
-            var web = ConsoleWeb.SignIn();
-            Click(web, "SecB group");
-            Click(web, "Services");
+            var web = Open("Services");
             web.PostBack(web.Target("RadMenuItemStopServices"), "", new Dictionary<string, string> { { web.Field("grdServices"), "1" } });
             Assert.Contains("showwindow(1,'../Pages/RemoteAdministration.aspx?", web.Html);
         }
@@ -96,9 +90,7 @@ namespace Tests.Web
         [Fact]
         public void Alarms_SelectedAlarmGoesToSendMail()
         {
-            var web = ConsoleWeb.SignIn();
-            Click(web, "SecB group");
-            Click(web, "Alarms");
+            var web = Open("Alarms");
             Click(web, "Send the alarm by mail");
             Assert.Contains("Select a record.", web.Html);
             Click(web, "Send the alarm by mail", new Dictionary<string, string> { { web.Field("grdChangeList"), "1" } });
@@ -108,9 +100,7 @@ namespace Tests.Web
         [Fact]
         public void StationProfile_ShowsChosenStationsProfile()
         {
-            var web = ConsoleWeb.SignIn();
-            Click(web, "SecB group");
-            Click(web, "Station profile");
+            var web = Open("Station profile");
             Assert.Contains("Select a station.", web.Html);
             Click(web, "secb-a");
             Assert.Contains("Profile-6002", web.Html);
@@ -142,6 +132,17 @@ namespace Tests.Web
             Assert.Contains("The password was changed.", web.Html);
             Assert.EndsWith("/Pages/Default.aspx", ConsoleWeb.SignIn("secb-user", "secb-new1").Url.AbsolutePath);
             Assert.EndsWith("/Index.aspx", ConsoleWeb.SignIn("secb-user", "admin").Url.AbsolutePath);
+        }
+
+        /// <summary>
+        /// Signed in, the group SecB group chosen, on a section.
+        /// </summary>
+        private static WebSession Open(string section)
+        {
+            var web = ConsoleWeb.SignIn();
+            Click(web, "SecB group");
+            Click(web, section);
+            return web;
         }
 
         private static void Change(WebSession web, string oldPassword, string newPassword)
