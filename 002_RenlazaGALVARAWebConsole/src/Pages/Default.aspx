@@ -16,6 +16,16 @@
 <%@ Register TagPrefix="uc" TagName="Network" Src="~/Controls/Network.ascx" %>
 <%@ Register TagPrefix="uc" TagName="Keyboard" Src="~/Controls/Keyboard.ascx" %>
 <%@ Register TagPrefix="uc" TagName="Hardware" Src="~/Controls/Hardware.ascx" %>
+<%@ Register TagPrefix="uc" TagName="RegisteredSoftware" Src="~/Controls/RegisteredSoftware.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Files" Src="~/Controls/Files.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Services" Src="~/Controls/Services.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Software" Src="~/Controls/Software.ascx" %>
+<%@ Register TagPrefix="uc" TagName="ChangeList" Src="~/Controls/ChangeList.ascx" %>
+<%@ Register TagPrefix="uc" TagName="DataAdditional" Src="~/Controls/DataAdditional.ascx" %>
+<%@ Register TagPrefix="uc" TagName="LocalUsers" Src="~/Controls/LocalUsers.ascx" %>
+<%@ Register TagPrefix="uc" TagName="Users" Src="~/Controls/Users.ascx" %>
+<%@ Register TagPrefix="uc" TagName="ChangePassword" Src="~/Controls/ChangePassword.ascx" %>
+<%@ Register TagPrefix="uc" TagName="WorkStationProfile" Src="~/Controls/WorkStationProfile.ascx" %>
 <asp:Content ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <rad:RadAjaxManager ID="ajxManager" runat="server" OnAjaxRequest="ajxManager_AjaxRequest" />
     <%-- showwindow(n, url) opens url in RadWindow<n>. --%>
@@ -74,9 +84,8 @@
                         <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, RemoteControlStation %>" Value="22" />
                         <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, RemoteControlIp %>" Value="23" />
                     </rad:RadMenuItem>
-                    <%-- Shown once their sections are added below (Visible="false" goes with the section's line in OnInit). --%>
-                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, ChangePassword %>" NavigateUrl="javascript:ajaxRequest('~/Controls/ChangePassword.ascx')" Visible="false" />
-                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Users %>" NavigateUrl="javascript:ajaxRequest('~/Controls/Users.ascx')" Visible="false" />
+                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, ChangePassword %>" NavigateUrl="javascript:ajaxRequest('~/Controls/ChangePassword.ascx')" />
+                    <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Users %>" NavigateUrl="javascript:ajaxRequest('~/Controls/Users.ascx')" />
                 </rad:RadMenuItem>
                 <rad:RadMenuItem runat="server" Text="<%$ Resources:Resource, Survey %>" Value="28" />
             </rad:RadMenu>
@@ -113,23 +122,15 @@
     <uc:Network ID="Network1" runat="server" />
     <uc:Keyboard ID="Keyboard1" runat="server" />
     <uc:Hardware ID="Hardware1" runat="server" />
+    <uc:RegisteredSoftware ID="RegisteredSoftware1" runat="server" />
+    <uc:Files ID="Files1" runat="server" />
+    <uc:Services ID="Services1" runat="server" />
+    <uc:Software ID="Software1" runat="server" />
+    <uc:ChangeList ID="ChangeList1" runat="server" />
+    <uc:DataAdditional ID="DataAdditional1" runat="server" />
+    <uc:LocalUsers ID="LocalUsers1" runat="server" />
+    <uc:Users ID="Users1" runat="server" />
+    <uc:ChangePassword ID="ChangePassword1" runat="server" />
+    <%-- Not in the page's code, which does not hide it: it shows only while it is the chosen section. --%>
+    <uc:WorkStationProfile ID="WorkStationProfile1" runat="server" Visible="false" />
 </asp:Content>
-<script runat="server">
-    /// <summary>
-    /// Sections whose markup is not written yet: instances outside the page, so that the page's code finds
-    /// them (and the section list leaves them out). A section's line goes when its control is added above.
-    /// </summary>
-    protected override void OnInit(EventArgs e)
-    {
-        RegisteredSoftware1 = RegisteredSoftware1 ?? new Renlaza.GALVARA.Web.Console.Controls.RegisteredSoftware();
-        Files1 = Files1 ?? new Renlaza.GALVARA.Web.Console.Controls.Files();
-        Services1 = Services1 ?? new Renlaza.GALVARA.Web.Console.Controls.Services();
-        Software1 = Software1 ?? new Renlaza.GALVARA.Web.Console.Controls.Software();
-        ChangeList1 = ChangeList1 ?? new Renlaza.GALVARA.Web.Console.Controls.ChangeList();
-        DataAdditional1 = DataAdditional1 ?? new Renlaza.GALVARA.Web.Console.Controls.DataAdditional();
-        ChangePassword1 = ChangePassword1 ?? new Renlaza.GALVARA.Web.Console.Controls.ChangePassword();
-        Users1 = Users1 ?? new Renlaza.GALVARA.Web.Console.Controls.Users();
-        LocalUsers1 = LocalUsers1 ?? new Renlaza.GALVARA.Web.Console.Controls.LocalUsers();
-        base.OnInit(e);
-    }
-</script>
