@@ -33,5 +33,45 @@ namespace Tests.Web
             }
             return HttpUtility.HtmlDecode(m.Groups[1].Value);
         }
+
+        /// <summary>
+        /// Follows the postback link (group tree node, section, menu item) whose text is <paramref name="text"/>
+        /// (and whose target holds <paramref name="within"/>).
+        /// </summary>
+        public static void Follow(this WebSession web, string text, IDictionary<string, string> fields = null, string within = "")
+        {
+            var link = Regex.Match(web.Html, "__doPostBack\\((?:'|&#39;)([^'&]*" + within + "[^'&]*)(?:'|&#39;),(?:'|&#39;)([^'&]*)(?:'|&#39;)\\)\"[^>]*>" + Regex.Escape(text) + "</a>");
+            if (!link.Success)
+            {
+                throw new InvalidOperationException("No link " + text + " on " + web.Url);
+            }
+            web.PostBack(HttpUtility.HtmlDecode(link.Groups[1].Value), HttpUtility.HtmlDecode(link.Groups[2].Value), fields);
+        }
+
+        /// <summary>
+        /// The form field that selects the grid's row holding the text.
+        /// </summary>
+        public static Dictionary<string, string> Select(this WebSession web, string grid, string text)
+        {
+            var row = Regex.Match(web.Html, "data-i=\"(\\d+)\"(?:(?!</tr>).)*" + Regex.Escape(text), RegexOptions.Singleline);
+            if (!row.Success)
+            {
+                throw new InvalidOperationException(text + " not listed on " + web.Url);
+            }
+            return new Dictionary<string, string> { { web.Field(grid), row.Groups[1].Value } };
+        }
+
+        /// <summary>
+        /// On the main page: shows the group, selects the station's row in the System section and opens the
+        /// pop-up of the menu item (its showwindow address, which it gives).
+        /// </summary>
+        public static string OpenFromMenu(this WebSession web, string group, string alias, string menuItem)
+        {
+            web.Follow(group);
+            web.Follow(menuItem, web.Select("grdSystem", "<td>" + alias + "</td>"), "menu_app");
+            string url = Regex.Match(web.Html, "showwindow\\(\\d+,'([^']*)'\\)").Groups[1].Value;
+            web.Get(url);
+            return url;
+        }
     }
 }

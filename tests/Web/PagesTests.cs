@@ -13,7 +13,7 @@ namespace Tests.Web
     /// <summary>
     /// Station profile, user records, named users, group association and mail through the running console
     /// (scripts/test.sh). Rows of ids 7000-7499, logins "pages…": group 7001 holding station 7002, group 7003,
-    /// user 7004, catalog rows 7005-7006.
+    /// user 7004 (pages7004), catalog rows 7005-7006, an alarm of the station.
     /// </summary>
     public class PagesTests : IDisposable
     {
@@ -25,6 +25,7 @@ namespace Tests.Web
             db.Execute("insert into agrupation (id, name, parentid) values (7001, 'Pages group', -2), (7003, 'Pages target', -2)");
             db.Execute("insert into system (pcid, computername, pcaliasname, username, assetdate) values (7002, 'PAGES-7002', 'pages-alias', 'pam', now())");
             db.Execute("insert into filtertree (ftr_index, pcid) values (7001, 7002)");
+            db.Execute("insert into alarms (pcid, description) values (7002, 'Pages disk changed')");
             db.Execute("insert into users (coduser, uname, username, phone1, state) values (7004, 'Pages User', 'pages7004', '555-7004', 1)");
             db.Execute("insert into catalog (name, id, value, additional) values ('DETAILSSTATUS', 7005, '7005', 'Pages working'), ('IDENTIFICATIONTYPE', 7006, 'PGS', 'Pages card')");
         }
@@ -48,7 +49,8 @@ namespace Tests.Web
             web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
             Assert.Contains("CloseAndRebind()", web.Html);
             // ... and taken by the station's profile, opened from the main page's menu
-            string profile = OpenFromMenu(web, "Station profile");
+            web.Get("Default.aspx");
+            string profile = web.OpenFromMenu("Pages group", "pages-alias", "Station profile");
             Assert.Contains("pages-alias", web.Html);
             web.Click(web.Field("cmdEdit"));
             web.PostBack(web.Target("ajxManager"), "RefreshUser");
@@ -134,9 +136,7 @@ namespace Tests.Web
             db.Execute("insert into license_named (applicationid, username) values (1, 'pages7004')");
             var web = ConsoleWeb.SignIn();
             web.Get("Users.aspx");
-            var row = Regex.Match(web.Html, "data-i=\"(\\d+)\"[^>]*>\\s*<td>pages7004</td><td>Pages User</td>");
-            Assert.True(row.Success);
-            web.PostBack(web.Target("RadAjaxManager1"), "Delete", new Dictionary<string, string> { { web.Field("radUser"), row.Groups[1].Value } });
+            web.PostBack(web.Target("RadAjaxManager1"), "Delete", web.Select("radUser", "<td>pages7004</td><td>Pages User</td>"));
             Assert.DoesNotContain(">pages7004<", web.Html);
             Assert.Null(db.Scalar("select username from license_named where username = 'pages7004'"));
         }
@@ -157,9 +157,8 @@ namespace Tests.Web
         public void AssociateGrouping_StationsJoinTheChosenGroup()
         {
             var web = ConsoleWeb.SignIn();
-            OpenFromMenu(web, "Associate the stations with a group");
-            var node = Regex.Match(web.Html, "__doPostBack\\(&#39;([^&]*tvGroups)&#39;,&#39;([^&]*)&#39;\\)\">Pages target</a>");
-            web.PostBack(node.Groups[1].Value, node.Groups[2].Value);
+            web.OpenFromMenu("Pages group", "pages-alias", "Associate the stations with a group");
+            web.Follow("Pages target");
             web.Click("btnGuardar");
             Assert.Contains("CloseAndRebind()", web.Html);
             Assert.NotNull(db.Scalar("select pcid from filtertree where ftr_index = 7003 and pcid = 7002"));
@@ -173,17 +172,21 @@ namespace Tests.Web
             try
             {
                 Task<string> received = Tests.Rules.SecurityDataTests.ReceiveOneMail(listener);
+                // the alarm chosen in the Alarms section of the main page
                 var web = ConsoleWeb.SignIn();
+                web.Follow("Pages group");
+                web.Follow("Alarms");
+                web.Follow("Send the alarm by mail", web.Select("grdChangeList", "Pages disk changed"));
                 web.Get("SendMail.aspx");
                 web.PostBack(web.Target("ajxManager"), "send", new Dictionary<string, string>
                 {
-                    { "txtToAddress", "pages7300@localhost" }, { "txtSubject", "Alarm 7300" }, { "txtBody", "disk changed" }
+                    { "txtToAddress", "pages7300@localhost" }, { "txtSubject", "Alarm 7300" }
                 });
                 Assert.Contains("closeWindow()", web.Html);
                 string mail = await received;
                 Assert.Contains("RCPT TO:<pages7300@localhost>", mail);
                 Assert.Contains("Subject: Alarm 7300", mail);
-                Assert.Contains("disk changed", mail);
+                Assert.Contains("Pages disk changed", mail);
             }
             finally
             {
@@ -217,22 +220,6 @@ namespace Tests.Web
             }
             var fields = new Dictionary<string, string> { { web.Field(web.Html.Contains("$cmbCatalog\"") ? "cmbCatalog" : "txtCriteria"), value } };
             web.PostBack(web.Target("RadToolbarButton3"), "", fields);
-        }
-
-        /// <summary>
-        /// On the main page: the group 7001, its station selected in the System section, then the menu item;
-        /// opens the pop-up that the item shows (showwindow) and gives its address.
-        /// </summary>
-        private static string OpenFromMenu(WebSession web, string item)
-        {
-            web.Get("Default.aspx");
-            var node = Regex.Match(web.Html, "__doPostBack\\(&#39;([^&]*tvGroups)&#39;,&#39;([^&]*)&#39;\\)\">Pages group</a>");
-            web.PostBack(node.Groups[1].Value, node.Groups[2].Value);
-            string target = Regex.Match(web.Html, "__doPostBack\\('([^']*)',''\\)\">" + item + "<").Groups[1].Value;
-            web.PostBack(target, "", new Dictionary<string, string> { { web.Field("grdSystem"), "0" } });
-            string url = Regex.Match(web.Html, "showwindow\\(\\d+,'([^']*)'\\)").Groups[1].Value;
-            web.Get(url);
-            return url;
         }
     }
 }

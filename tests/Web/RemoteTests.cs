@@ -47,7 +47,7 @@ namespace Tests.Web
             {
                 WebSession web = Open("remote-ws", "Processes of the station");
                 Assert.Contains("ShowAndClose", web.Html);
-                web.PostBack("RadToolbarButtonKill", "", Select(web, "grdProcess", unique));
+                web.PostBack("RadToolbarButtonKill", "", web.Select("grdProcess", unique));
                 Assert.Contains("The process was ended.", web.Html);
                 Assert.True(process.WaitForExit(5000));
             }
@@ -75,11 +75,11 @@ namespace Tests.Web
         public void ServiceStoppedAndStarted()
         {
             WebSession web = Open("remote-ws", "Services of the station");
-            web.PostBack("RadToolbarButtonStop", "", Select(web, "grdServices", "<td>cron</td>"));
+            web.PostBack("RadToolbarButtonStop", "", web.Select("grdServices", "<td>cron</td>"));
             Assert.Contains("The service was stopped.", web.Html);
             web.PostBack("RadToolbarButtonRefresh");
             Assert.Contains("<td>cron</td><td>Regular background program processing</td><td>Stopped</td>", web.Html);
-            web.PostBack("RadToolbarButtonStart", "", Select(web, "grdServices", "<td>cron</td>"));
+            web.PostBack("RadToolbarButtonStart", "", web.Select("grdServices", "<td>cron</td>"));
             Assert.Contains("The service was started.", web.Html);
         }
 
@@ -91,7 +91,7 @@ namespace Tests.Web
         {
             WebSession web = Open("remote-host", "Sessions of the station");
             string id = Regex.Match(web.Html, "data-i=\"\\d+\"[^>]*>\\s*<td>(\\d+)</td>", RegexOptions.RightToLeft).Groups[1].Value;
-            web.PostBack("RadToolbarButtonKill", "", Select(web, "grdSessions", "<td>" + id + "</td>"));
+            web.PostBack("RadToolbarButtonKill", "", web.Select("grdSessions", "<td>" + id + "</td>"));
             Assert.Contains("The session was closed.", web.Html);
             web.PostBack("RadToolbarButtonRefresh");
             Assert.DoesNotContain("<td>" + id + "</td>", web.Html);
@@ -194,28 +194,13 @@ namespace Tests.Web
         }
 
         /// <summary>
-        /// Signs in, shows the group, selects the station's row in the System section and opens the pop-up of
-        /// the menu item.
+        /// Signs in and opens the pop-up of the menu item for the station of the group.
         /// </summary>
         private static WebSession Open(string alias, string menuItem)
         {
             WebSession web = ConsoleWeb.SignIn();
-            Match node = Regex.Match(web.Html, "__doPostBack\\(&#39;([^&]*tvGroups)&#39;,&#39;([^&]*)&#39;\\)\">Remote group</a>");
-            web.PostBack(node.Groups[1].Value, node.Groups[2].Value);
-            Match item = Regex.Match(web.Html, "__doPostBack\\('([^']*)',''\\)\">" + menuItem + "<");
-            web.PostBack(item.Groups[1].Value, "", Select(web, "grdSystem", "<td>" + alias + "</td>"));
-            web.Get(Regex.Match(web.Html, "showwindow\\(\\d+,'([^']*)'\\)").Groups[1].Value);
+            web.OpenFromMenu("Remote group", alias, menuItem);
             return web;
-        }
-
-        /// <summary>
-        /// The form field that selects the grid's row holding the text.
-        /// </summary>
-        private static Dictionary<string, string> Select(WebSession web, string grid, string text)
-        {
-            Match row = Regex.Match(web.Html, "data-i=\"(\\d+)\"(?:(?!</tr>).)*" + Regex.Escape(text), RegexOptions.Singleline);
-            Assert.True(row.Success, text + " not listed");
-            return new Dictionary<string, string> { { web.Field(grid), row.Groups[1].Value } };
         }
 
         private static string Tail(string file, long start)

@@ -58,13 +58,13 @@ namespace Tests.Web
             var web = Open(section);
             Assert.Contains(row + "6002", Grid(web, grid));
             Assert.Contains(row + "6003", Grid(web, grid));
-            Click(web, "secb-a");
+            web.Follow("secb-a");
             Assert.Contains(row + "6002", Grid(web, grid));
             Assert.DoesNotContain(row + "6003", Grid(web, grid));
             // a menu action needs a station: the section's selected row gives it (Session["StationByRemoteAdmin"])
-            Click(web, "Processes of the station");
+            web.Follow("Processes of the station");
             Assert.Contains("Select a station.", web.Html);
-            Click(web, "Processes of the station", new Dictionary<string, string> { { web.Field(grid), "0" } });
+            web.Follow("Processes of the station", new Dictionary<string, string> { { web.Field(grid), "0" } });
             Assert.Contains("showwindow(2,'Process.aspx?", web.Html);
         }
 
@@ -91,9 +91,9 @@ namespace Tests.Web
         public void Alarms_SelectedAlarmGoesToSendMail()
         {
             var web = Open("Alarms");
-            Click(web, "Send the alarm by mail");
+            web.Follow("Send the alarm by mail");
             Assert.Contains("Select a record.", web.Html);
-            Click(web, "Send the alarm by mail", new Dictionary<string, string> { { web.Field("grdChangeList"), "1" } });
+            web.Follow("Send the alarm by mail", new Dictionary<string, string> { { web.Field("grdChangeList"), "1" } });
             Assert.Contains("showwindow(3, '../Pages/SendMail.aspx')", web.Html);
         }
 
@@ -102,7 +102,7 @@ namespace Tests.Web
         {
             var web = Open("Station profile");
             Assert.Contains("Select a station.", web.Html);
-            Click(web, "secb-a");
+            web.Follow("secb-a");
             Assert.Contains("Profile-6002", web.Html);
         }
 
@@ -140,8 +140,8 @@ namespace Tests.Web
         private static WebSession Open(string section)
         {
             var web = ConsoleWeb.SignIn();
-            Click(web, "SecB group");
-            Click(web, section);
+            web.Follow("SecB group");
+            web.Follow(section);
             return web;
         }
 
@@ -151,16 +151,6 @@ namespace Tests.Web
             {
                 { web.Field("txtOldPassword"), oldPassword }, { web.Field("txtNewPassword"), newPassword }, { web.Field("txtConfirmPassword"), newPassword }
             });
-        }
-
-        /// <summary>
-        /// Follows the postback link (section, group tree node, menu item) whose text is <paramref name="text"/>.
-        /// </summary>
-        private static void Click(WebSession web, string text, IDictionary<string, string> fields = null)
-        {
-            var link = Regex.Match(web.Html, "__doPostBack\\((?:'|&#39;)([^'&]*)(?:'|&#39;),(?:'|&#39;)([^'&]*)(?:'|&#39;)\\)\"[^>]*>" + Regex.Escape(text) + "</a>");
-            Assert.True(link.Success, "No link " + text);
-            web.PostBack(HttpUtility.HtmlDecode(link.Groups[1].Value), HttpUtility.HtmlDecode(link.Groups[2].Value), fields);
         }
 
         private static string Grid(WebSession web, string id)
