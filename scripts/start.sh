@@ -26,13 +26,12 @@ psql="psql -h 127.0.0.1 -p $PG_PORT -U postgres -v ON_ERROR_STOP=1 -q"
 if ! $psql -d postgres -tAc "select 1 from pg_database where datname = '$DB_NAME'" | grep -q 1; then
     $psql -d postgres -c "create database $DB_NAME"
     sql=008_RenlazaGALVARABusinessRules/sql
-    [ ! -f $sql/schema.sql ] || $psql -d $DB_NAME -f $sql/schema.sql
-    [ ! -f $sql/seed.sql ] || $psql -d $DB_NAME -v afs_url="$AFS_URL" -v afs_dir="$RUN_DIR/afs" -v smtp_port="$SMTP_PORT" -f $sql/seed.sql
+    $psql -d $DB_NAME -f $sql/schema.sql
+    $psql -d $DB_NAME -v afs_url="$AFS_URL" -v afs_dir="$RUN_DIR/afs" -v smtp_port="$SMTP_PORT" -f $sql/seed.sql
 fi
 
 # Web roots: a copy of each app's src/ without the .cs files (see STACK.md), with the build's bin/
 deploy() { # name, part folder, fastcgi port
-    ls "$2"/bin/Debug/net48/*.dll > /dev/null 2>&1 || return 0
     local www=$RUN_DIR/www/$1 pidfile=$RUN_DIR/$1-fcgi.pid
     [ ! -f "$pidfile" ] || kill "$(cat "$pidfile")" 2>/dev/null || true
     rm -rf "$www" && mkdir -p "$www/bin"
@@ -85,7 +84,6 @@ nginx -c "$RUN_DIR/nginx.conf"
 
 # The first request of each app compiles its pages: wait for both to answer.
 for url in "$CONSOLE_URL" "$SURVEY_URL"; do
-    [ -d "$RUN_DIR/www/$([ "$url" = "$CONSOLE_URL" ] && echo console || echo survey)" ] || continue
     for _ in $(seq 120); do
         code=$(curl -s -o /dev/null -w '%{http_code}' "$url" || true)
         case $code in 000|502|503|504) ;; *) break;; esac
