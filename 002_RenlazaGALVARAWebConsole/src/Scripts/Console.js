@@ -39,3 +39,9 @@ function ActiveChecks(n) {
     if (a && b) (n == 0 ? b : a).checked = !(n == 0 ? a : b).checked;
     return true;
 }
+
+/* SetupLookUp, UpdateDefaults: the toolbar's Delete asks the page (ajax "delete") and Close closes the pop-up. */
+function LookUpToolbar() {
+    document.getElementById('cmdDelete').onclick = function () { ajaxRequest('delete'); };
+    document.getElementById('cmdExit').onclick = function () { Close(); };
+}
