@@ -120,6 +120,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             grdLookUp.Columns[5].Visible = false;
             grdLookUp.Columns[6].Visible = false;
             grdLookUp.Columns[9].Visible = false;
+            grdLookUp.Columns[4].HeaderText = lblDescriptionOrCode.Text = Resources.Resource.Description;
 
             switch (cboTable.SelectedValue)
             {
@@ -566,7 +567,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         }
                         catch
                         {
-                            (e.Item as GridDataItem).Cells[numberRows + 7].BackColor = System.Drawing.Color.FromName("#FFFFFF");
+                            (e.Item as GridDataItem).Cells[numberRows + 8].BackColor = System.Drawing.Color.FromName("#FFFFFF");
                         }
                     }
                 }
@@ -678,7 +679,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     case "COST_CENTER":
                         txtDescriptionOrCode.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Value"].Text.Replace("&nbsp;", "");
                         break;                    
-                    case "CI_PROFILE":
+                    default:
                         txtDescriptionOrCode.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Description"].Text.Replace("&nbsp;", "");
                         break;                    
                 }
