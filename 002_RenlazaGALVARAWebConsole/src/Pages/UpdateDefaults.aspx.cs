@@ -94,7 +94,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                     LoadList();
                     txtValue.Text = "";
-                    lstFields.SelectedValue = null;
+                    lstFields.ClearSelection();
                     break;
                 case "cmdNew":
                     {
@@ -105,7 +105,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         }
 
                         txtValue.Text = "";
-                        lstFields.SelectedValue = null;
+                        lstFields.ClearSelection();
 
                         break;
                     }
