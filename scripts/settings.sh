@@ -15,6 +15,9 @@ SURVEY_URL="http://127.0.0.1:$SURVEY_PORT/"
 AFS_URL="${CONSOLE_URL}afs/"
 export MONO_IOMAP=all
 
+# Runs a command as the postgres user when run as root (PostgreSQL refuses root), else as is.
+as_postgres() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
+
 # Writes the facade's factory file (GALVARA.Business.Facade.xml) into the folder $1.
 write_factory_file() {
     cat > "$1/GALVARA.Business.Facade.xml" <<XML

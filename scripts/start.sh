@@ -10,7 +10,6 @@ build=1; reset=0
 for a in "$@"; do case $a in --no-build) build=0;; --reset) reset=1;; esac; done
 [ $build = 0 ] || dotnet build GALVARA.slnx -nologo -v q
 mkdir -p "$RUN_DIR/logs" "$RUN_DIR/afs" "$RUN_DIR/nginx"
-as_postgres() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi; }
 
 # PostgreSQL in a folder of its own
 pgdata=$RUN_DIR/pg

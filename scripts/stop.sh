@@ -3,8 +3,5 @@
 . "$(dirname "$0")/settings.sh"
 [ ! -f "$RUN_DIR/nginx.pid" ] || nginx -c "$RUN_DIR/nginx.conf" -s stop 2>/dev/null
 for f in "$RUN_DIR"/*-fcgi.pid; do [ ! -f "$f" ] || { kill "$(cat "$f")" 2>/dev/null; rm -f "$f"; }; done
-if [ -f "$RUN_DIR/pg/postmaster.pid" ]; then
-    if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$PG_BIN/pg_ctl" -D "$RUN_DIR/pg" -m fast stop > /dev/null
-    else "$PG_BIN/pg_ctl" -D "$RUN_DIR/pg" -m fast stop > /dev/null; fi
-fi
+[ ! -f "$RUN_DIR/pg/postmaster.pid" ] || as_postgres "$PG_BIN/pg_ctl" -D "$RUN_DIR/pg" -m fast stop > /dev/null
 exit 0
