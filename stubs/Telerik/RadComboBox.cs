@@ -126,7 +126,7 @@ namespace Telerik.WebControls
         public override void DataBind()
         {
             OnDataBinding(EventArgs.Empty);
-            IEnumerable rows = DataSource is IListSource ? ((IListSource)DataSource).GetList() : DataSource as IEnumerable;
+            IEnumerable rows = RadUtil.Rows(DataSource);
             if (rows != null)
             {
                 Items.Clear();

@@ -525,7 +525,7 @@ function rgAll(g, on) {
             {
                 NeedDataSource(this, new GridNeedDataSourceEventArgs());
             }
-            IEnumerable source = DataSource is IListSource ? ((IListSource)DataSource).GetList() : DataSource as IEnumerable;
+            IEnumerable source = RadUtil.Rows(DataSource);
             List<object> rows = source == null ? new List<object>() : source.Cast<object>().ToList();
             int total = AllowCustomPaging ? VirtualItemCount : rows.Count;
             ViewState["Total"] = total;

@@ -1,5 +1,6 @@
 // Stands in for Telerik RadControls (Telerik.WebControls): helpers shared by the stand-in controls.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -26,6 +27,14 @@ namespace Telerik.WebControls
             }
             PropertyDescriptor property = TypeDescriptor.GetProperties(row).Find(field, true);
             return property == null ? null : property.GetValue(row);
+        }
+
+        /// <summary>
+        /// The rows of a DataSource (a DataTable or DataSet through IListSource, or any IEnumerable); null for anything else.
+        /// </summary>
+        public static IEnumerable Rows(object dataSource)
+        {
+            return dataSource is IListSource ? ((IListSource)dataSource).GetList() : dataSource as IEnumerable;
         }
 
         /// <summary>
