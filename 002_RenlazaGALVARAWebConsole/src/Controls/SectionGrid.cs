@@ -178,21 +178,6 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         }
 
         /// <summary>
-        /// Header of the column whose UniqueName is the alias.
-        /// </summary>
-        public string GetDisplayName(string AliasName)
-        {
-            foreach (GridColumn column in Grid.Columns)
-            {
-                if (column.UniqueName.ToUpper() == AliasName.ToUpper())
-                {
-                    return column.HeaderText;
-                }
-            }
-            return "";
-        }
-
-        /// <summary>
         /// Saves whether the user sees a column (value 1 shown, 0 hidden).
         /// </summary>
         public void UpdateConf(int userId, int fieldId, int value, int tableId)
