@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Web;
 using System.Web.Security;
@@ -64,9 +63,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (!IsPostBack)
             {
-                // The sections whose control is there.
-                rptSections.DataSource = List.Where(s => Controller.HasPermition(Convert.ToInt32(s[2]))
-                    && File.Exists(Server.MapPath("~/Controls/" + s[0] + ".ascx"))).Select(s => new
+                rptSections.DataSource = List.Where(s => Controller.HasPermition(Convert.ToInt32(s[2]))).Select(s => new
                 {
                     Path = "~/Controls/" + s[0] + ".ascx",
                     Text = (string)GetGlobalResourceObject("Resource", (string)s[1])
