@@ -103,7 +103,17 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         }
 
         /// <summary>
-        /// Lists the rows of the station (pcid of the address, else Session["StationId"]) or of the group (Session["GroupId"]; -2 all).
+        /// The chosen station: pcid of the address, else Session["StationId"]; null when a group is chosen.
+        /// </summary>
+        public static int? ChosenStation()
+        {
+            QueryString qs = QueryString.FromCurrent();
+            object station = qs != null && qs.GetValue("pcid") != null ? qs.GetValue("pcid") : HttpContext.Current.Session["StationId"];
+            return station == null ? (int?)null : Convert.ToInt32(station);
+        }
+
+        /// <summary>
+        /// Lists the rows of the chosen station (ChosenStation) or of the group (Session["GroupId"]; -2 all).
         /// </summary>
         /// <param name="txtsearch">search text</param>
         /// <param name="tableId">table of the search</param>
@@ -118,14 +128,10 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
                 int pageFrom = Grid.CurrentPageIndex * Grid.PageSize + 1, totalRows;
                 string condition;
-                QueryString qs = QueryString.FromCurrent();
-                if (qs != null && qs.GetValue("pcid") != null)
+                int? station = ChosenStation();
+                if (station != null)
                 {
-                    condition = "pcid = " + int.Parse(qs.GetValue("pcid"));
-                }
-                else if (Session["StationId"] != null)
-                {
-                    condition = "pcid = " + int.Parse(Session["StationId"].ToString());
+                    condition = "pcid = " + station;
                 }
                 else if (Session["GroupId"] == null)
                 {

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Renlaza.GALVARA.Common.Entities;
-using Renlaza.GALVARA.Web.Console.App_Code;
 
 namespace Renlaza.GALVARA.Web.Console.Controls
 {
@@ -14,13 +13,12 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         protected ObjectDataSource ObjectDataSource1;
 
         /// <summary>
-        /// The profile of the chosen station (pcid of the address, else Session["StationId"]); none for a group.
+        /// The profile of the chosen station (SectionGrid.ChosenStation); none for a group.
         /// </summary>
         public static List<InfoStationProfile> ListProfile()
         {
-            QueryString qs = QueryString.FromCurrent();
-            object station = qs != null && qs.GetValue("pcid") != null ? qs.GetValue("pcid") : HttpContext.Current.Session["StationId"];
-            return station == null ? new List<InfoStationProfile>() : new Renlaza.GALVARA.Business.Facade.StationProfile().ListStationProfile(Convert.ToInt32(station));
+            int? station = SectionGrid.ChosenStation();
+            return station == null ? new List<InfoStationProfile>() : new Renlaza.GALVARA.Business.Facade.StationProfile().ListStationProfile(station.Value);
         }
 
         protected void Page_Load(object sender, EventArgs e)
