@@ -20,8 +20,6 @@ namespace Tests.Rules
         public InventoryTests()
         {
             Dispose();
-            // the search's given SQL joins the station profile table (rules-profiles' schema)
-            db.Execute("create table if not exists workstationprofile (pcid int)");
             db.Execute("insert into system (pcid, computername, pcaliasname, username, assetdate) values "
                 + "(1001, 'INV-A', 'alias-a', 'ann', now()), (1002, 'INV-B', 'alias-b', 'bob', now()), (1003, 'INV-C', 'alias-c', 'cid', now())");
             db.Execute("insert into ipmacaddress (pcid, ipaddress, macaddress) values (1001, '127.0.0.11', 'AA'), (1002, '127.0.0.12', 'BB')");
