@@ -63,7 +63,7 @@ namespace Tests.Web
             var node = Regex.Match(web.Html, "__doPostBack\\(&#39;([^&]*tvGroups)&#39;,&#39;([^&]*)&#39;\\)\">Shell group</a>");
             Assert.True(node.Success);
             web.PostBack(node.Groups[1].Value, node.Groups[2].Value);
-            Assert.Contains("shell-alias", Regex.Match(web.Html, "id=\"[^\"]*grdSystem\".*?</table>", RegexOptions.Singleline).Value);
+            Assert.Contains("shell-alias", web.Grid("grdSystem"));
         }
 
         [Fact]

@@ -49,6 +49,14 @@ namespace Tests.Web
         }
 
         /// <summary>
+        /// The last page's grid (its table) whose id ends with _<paramref name="id"/>.
+        /// </summary>
+        public static string Grid(this WebSession web, string id)
+        {
+            return Regex.Match(web.Html, "id=\"[^\"]*_" + id + "\".*?</table>", RegexOptions.Singleline).Value;
+        }
+
+        /// <summary>
         /// The form field that selects the grid's row holding the text.
         /// </summary>
         public static Dictionary<string, string> Select(this WebSession web, string grid, string text)

@@ -126,8 +126,7 @@ namespace Tests.Web
         /// <summary>The values of the conditions grid.</summary>
         private static string Conditions(WebSession web)
         {
-            var grid = Regex.Match(web.Html, "id=\"[^\"]*grdCondition\".*?</table>", RegexOptions.Singleline).Value;
-            return string.Join(" ", Regex.Matches(grid.ToUpper(), ">(PAGES\\w)<").Cast<Match>().Select(m => m.Groups[1].Value));
+            return string.Join(" ", Regex.Matches(web.Grid("grdCondition").ToUpper(), ">(PAGES\\w)<").Cast<Match>().Select(m => m.Groups[1].Value));
         }
 
         [Fact]

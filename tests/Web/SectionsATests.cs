@@ -59,11 +59,6 @@ namespace Tests.Web
             web.PostBack(link.Groups[1].Value, HttpUtility.HtmlDecode(link.Groups[2].Value), fields);
         }
 
-        private static string Grid(WebSession web, string grid)
-        {
-            return Regex.Match(web.Html, "id=\"[^\"]*_" + grid + "\".*?</table>", RegexOptions.Singleline).Value;
-        }
-
         [Theory]
         [InlineData("Hardware", "grdHardware", "insert into hardwarelist (pcid, name) values ({0}, 'seca-row-{0}')")]
         [InlineData("Processor", "grdProcessor", "insert into processor (pcid, name) values ({0}, 'seca-row-{0}')")]
@@ -77,10 +72,10 @@ namespace Tests.Web
             db.Execute(string.Format(insert, 5502));
             db.Execute(string.Format(insert, 5503));
             var web = Open(section);
-            Assert.Contains(">seca-row-5502<", Grid(web, grid));
-            Assert.DoesNotContain("seca-row-5503", Grid(web, grid));
+            Assert.Contains(">seca-row-5502<", web.Grid(grid));
+            Assert.DoesNotContain("seca-row-5503", web.Grid(grid));
             Click(web, "tvGroups", "seca-alias");
-            Assert.Contains(">seca-row-5502<", Grid(web, grid));
+            Assert.Contains(">seca-row-5502<", web.Grid(grid));
         }
 
         [Fact]
@@ -88,9 +83,9 @@ namespace Tests.Web
         {
             db.Execute("insert into so (pcid, opname) select 5502, 'seca-os-' || lpad(i::text, 2, '0') from generate_series(1, 17) i");
             var web = Open("Operating systems", "seca-alias");
-            Assert.Equal(15, Regex.Matches(Grid(web, "grdOS"), ">seca-os-").Count);
+            Assert.Equal(15, Regex.Matches(web.Grid("grdOS"), ">seca-os-").Count);
             web.PostBack(web.Target("grdOS$p$Next"));
-            Assert.Equal(new[] { "16", "17" }, Regex.Matches(Grid(web, "grdOS"), ">seca-os-(\\d+)<").Cast<Match>().Select(m => m.Groups[1].Value));
+            Assert.Equal(new[] { "16", "17" }, Regex.Matches(web.Grid("grdOS"), ">seca-os-(\\d+)<").Cast<Match>().Select(m => m.Groups[1].Value));
         }
 
         [Fact]
@@ -98,13 +93,13 @@ namespace Tests.Web
         {
             db.Execute("insert into keyboard (pcid, name, layout) values (5502, 'seca-kbd', 'seca-layout')");
             var web = Open("Keyboards");
-            Assert.Contains(">Layout<", Grid(web, "grdKeyboard"));
+            Assert.Contains(">Layout<", web.Grid("grdKeyboard"));
             // field 4 (Layout): station name, its id, name, layout
             var field = Regex.Match(web.Html, "name=\"([^\"]*)hdnField\"[^>]*value=\"4\"").Groups[1].Value;
             web.Click("ctl00$SearchInfo$btnSearch", new Dictionary<string, string> { { field + "chkField", null } });
             web.Get("Default.aspx");
-            Assert.Contains(">seca-kbd<", Grid(web, "grdKeyboard"));
-            Assert.DoesNotContain("Layout", Grid(web, "grdKeyboard"));
+            Assert.Contains(">seca-kbd<", web.Grid("grdKeyboard"));
+            Assert.DoesNotContain("Layout", web.Grid("grdKeyboard"));
             Assert.DoesNotContain("seca-layout", web.Html);
         }
 
@@ -138,7 +133,7 @@ namespace Tests.Web
             db.Execute("insert into sharedresource (pcid, name) values (5502, 'seca-share')");
             db.Execute("insert into permitsharedresource (pcid, name, account, permission) values (5502, 'seca-share', 'seca-account', 'full')");
             var web = Open("Shared resources", "seca-alias");
-            Assert.Contains(">seca-account<", Grid(web, "grdPermissions"));
+            Assert.Contains(">seca-account<", web.Grid("grdPermissions"));
             Click(web, "menu_app\\$ctl\\d+", "Stop sharing the resource", new Dictionary<string, string> { { web.Field("grdSharedResource"), "0" } });
             Assert.Contains("showwindow(1,'RemoteAdministration.aspx", web.Html);
         }

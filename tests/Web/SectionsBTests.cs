@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
-using System.Web;
 using Database = Renlaza.GALVARA.Data.Access.Database;
 using Xunit;
 
@@ -56,11 +54,11 @@ namespace Tests.Web
         public void Section_ListsRowsOfGroupAndStation_SelectedStationReachesMenu(string section, string grid, string row)
         {
             var web = Open(section);
-            Assert.Contains(row + "6002", Grid(web, grid));
-            Assert.Contains(row + "6003", Grid(web, grid));
+            Assert.Contains(row + "6002", web.Grid(grid));
+            Assert.Contains(row + "6003", web.Grid(grid));
             web.Follow("secb-a");
-            Assert.Contains(row + "6002", Grid(web, grid));
-            Assert.DoesNotContain(row + "6003", Grid(web, grid));
+            Assert.Contains(row + "6002", web.Grid(grid));
+            Assert.DoesNotContain(row + "6003", web.Grid(grid));
             // a menu action needs a station: the section's selected row gives it (Session["StationByRemoteAdmin"])
             web.Follow("Processes of the station");
             Assert.Contains("Select a station.", web.Html);
@@ -72,9 +70,9 @@ namespace Tests.Web
         public void Software_HostsSummariesDetachedAndUninstall()
         {
             var web = Open("Software");
-            Assert.Contains("secb-a", Grid(web, "grdSoftwaresummarystation"));
-            Assert.Contains("Soft-6003", Grid(web, "grdSoftwaresummary"));
-            Assert.Contains("Lonely-6004", Grid(web, "grdSoftwareDetached"));
+            Assert.Contains("secb-a", web.Grid("grdSoftwaresummarystation"));
+            Assert.Contains("Soft-6003", web.Grid("grdSoftwaresummary"));
+            Assert.Contains("Lonely-6004", web.Grid("grdSoftwareDetached"));
             web.Click(web.Field("SoftwareUninstall1$Search"), new Dictionary<string, string> { { web.Field("DropSoftware"), "6003" } });
             Assert.Contains(">secb-b</label>", web.Html);
         }
@@ -151,11 +149,6 @@ namespace Tests.Web
             {
                 { web.Field("txtOldPassword"), oldPassword }, { web.Field("txtNewPassword"), newPassword }, { web.Field("txtConfirmPassword"), newPassword }
             });
-        }
-
-        private static string Grid(WebSession web, string id)
-        {
-            return Regex.Match(web.Html, "id=\"[^\"]*" + id + "\".*?</table>", RegexOptions.Singleline).Value;
         }
     }
 }
