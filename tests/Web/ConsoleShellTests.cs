@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Text.RegularExpressions;
 using Database = Renlaza.GALVARA.Data.Access.Database;
 using Xunit;
 
@@ -60,9 +59,7 @@ namespace Tests.Web
             Assert.Contains("Shell group", web.Html);
             Assert.DoesNotContain("SHELL-5002", web.Html);
             // a click on the group lists its station in the shown section, and the tree shows it below the group
-            var node = Regex.Match(web.Html, "__doPostBack\\(&#39;([^&]*tvGroups)&#39;,&#39;([^&]*)&#39;\\)\">Shell group</a>");
-            Assert.True(node.Success);
-            web.PostBack(node.Groups[1].Value, node.Groups[2].Value);
+            web.Follow("Shell group", null, "tvGroups");
             Assert.Contains("shell-alias", web.Grid("grdSystem"));
         }
 

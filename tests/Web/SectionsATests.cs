@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Web;
 using Database = Renlaza.GALVARA.Data.Access.Database;
 using Xunit;
 
@@ -40,23 +39,13 @@ namespace Tests.Web
         private static WebSession Open(string section, string node = "SecA group")
         {
             var web = ConsoleWeb.SignIn();
-            Click(web, "lnkSection", section);
-            Click(web, "tvGroups", "SecA group");
+            web.Follow(section, null, "lnkSection");
+            web.Follow("SecA group", null, "tvGroups");
             if (node != "SecA group")
             {
-                Click(web, "tvGroups", node);
+                web.Follow(node, null, "tvGroups");
             }
             return web;
-        }
-
-        /// <summary>
-        /// Follows the postback link of that text whose target ends with the suffix.
-        /// </summary>
-        private static void Click(WebSession web, string suffix, string text, IDictionary<string, string> fields = null)
-        {
-            var link = Regex.Match(web.Html, "__doPostBack\\((?:'|&#39;)([^'&]*" + suffix + ")(?:'|&#39;),(?:'|&#39;)([^'&]*)(?:'|&#39;)\\)\"[^>]*>" + text + "</a>");
-            Assert.True(link.Success, text);
-            web.PostBack(link.Groups[1].Value, HttpUtility.HtmlDecode(link.Groups[2].Value), fields);
         }
 
         [Theory]
@@ -74,7 +63,7 @@ namespace Tests.Web
             var web = Open(section);
             Assert.Contains(">seca-row-5502<", web.Grid(grid));
             Assert.DoesNotContain("seca-row-5503", web.Grid(grid));
-            Click(web, "tvGroups", "seca-alias");
+            web.Follow("seca-alias", null, "tvGroups");
             Assert.Contains(">seca-row-5502<", web.Grid(grid));
         }
 
@@ -111,7 +100,7 @@ namespace Tests.Web
             foreach (var kind in new[] { "Word application/msword", "Excel application/vnd.ms-excel", "CSV text/csv", "PDF application/pdf" })
             {
                 web.Get("Default.aspx");
-                Click(web, "combo_address\\$ctl\\d+", kind.Split(' ')[0]);
+                web.Follow(kind.Split(' ')[0], null, "combo_address");
                 Assert.Equal(kind.Split(' ')[1], web.ContentType);
                 // every page's rows; the PDF's text is drawn in glyphs: its title
                 Assert.Contains(kind.StartsWith("PDF") ? "/Title(Operating systems)" : "seca-os-17", web.Html);
@@ -123,7 +112,7 @@ namespace Tests.Web
         {
             db.Execute("insert into bios (pcid, manufacturer) values (5502, 'seca-bios')");
             var web = Open("BIOS");
-            Click(web, "menu_app\\$ctl\\d+", "Processes of the station", new Dictionary<string, string> { { web.Field("grdBIOS"), "0" } });
+            web.Follow("Processes of the station", new Dictionary<string, string> { { web.Field("grdBIOS"), "0" } }, "menu_app");
             Assert.Contains("showwindow(2,'Process.aspx", web.Html);
         }
 
@@ -134,7 +123,7 @@ namespace Tests.Web
             db.Execute("insert into permitsharedresource (pcid, name, account, permission) values (5502, 'seca-share', 'seca-account', 'full')");
             var web = Open("Shared resources", "seca-alias");
             Assert.Contains(">seca-account<", web.Grid("grdPermissions"));
-            Click(web, "menu_app\\$ctl\\d+", "Stop sharing the resource", new Dictionary<string, string> { { web.Field("grdSharedResource"), "0" } });
+            web.Follow("Stop sharing the resource", new Dictionary<string, string> { { web.Field("grdSharedResource"), "0" } }, "menu_app");
             Assert.Contains("showwindow(1,'RemoteAdministration.aspx", web.Html);
         }
     }

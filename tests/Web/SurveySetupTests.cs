@@ -40,7 +40,7 @@ namespace Tests.Web
         public void GeneratedSurveyIsTheOneTheSurveyAppShows()
         {
             WebSession web = ConsoleWeb.SignIn();
-            web.PostBack(Regex.Match(web.Html, "__doPostBack\\('([^']*)',''\\)\">Survey</a>").Groups[1].Value);
+            web.Follow("Survey");
             Assert.EndsWith("/Pages/SurveyWizard.aspx", web.Url.AbsolutePath);
             web.PostBack(web.Target("cmdNewSurvey"));
             string check = web.Field("lstWizardCheck$0").TrimEnd('0');
