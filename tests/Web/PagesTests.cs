@@ -85,9 +85,7 @@ namespace Tests.Web
             web.Get("DetailClient.aspx?Id=" + id);
             web.PostBack(web.Target("RadToolbarButton2"), "", new Dictionary<string, string> { { web.Field("txtMobil"), "7101" } });
             Assert.Equal("7101 pages.png", db.Scalar("select mobil || ' ' || photo from users where coduser = " + id));
-            string stored;
-            new AXCommonr.TCommonrAXClass().EncryptDB("pw7100", out stored);
-            Assert.Equal(stored, db.Scalar("select password from users where coduser = " + id));
+            Assert.Equal(Tests.Rules.SecuritySignInTests.Encrypt("pw7100"), db.Scalar("select password from users where coduser = " + id));
         }
 
         [Fact]

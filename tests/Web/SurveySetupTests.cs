@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using AXCommonr;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Data.Access;
@@ -59,10 +58,8 @@ namespace Tests.Web
             Assert.Contains("The survey was generated.", web.Html);
 
             InfoSurvey survey = new Survey().ListSurvey().Single();
-            string alias;
-            new TCommonrAXClass().EncryptDB("setup-ws1", out alias);
             WebSession user = new WebSession(survey.Url);
-            user.Get("?sid=" + survey.Id + "&x=" + Uri.EscapeDataString(alias));
+            user.Get("?sid=" + survey.Id + "&x=" + SurveyTests.Alias("setup-ws1"));
             Assert.Contains("setup-welcome", user.Html);
             user.Click(user.Field("cmdWelcomeNext"));
             Assert.Contains("Desk phone", user.Html);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using AXCommonr;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
@@ -156,11 +155,10 @@ namespace Tests.Web
             return web;
         }
 
-        private static string Alias(string alias)
+        /// <summary>The station alias as the survey link carries it.</summary>
+        internal static string Alias(string alias)
         {
-            string encrypted;
-            new TCommonrAXClass().EncryptDB(alias, out encrypted);
-            return Uri.EscapeDataString(encrypted);
+            return Uri.EscapeDataString(Tests.Rules.SecuritySignInTests.Encrypt(alias));
         }
     }
 }
