@@ -38,9 +38,9 @@ namespace Tests.Rules
             survey.DeleteSurvey();
             Assert.All(survey.ListUsersConfig(), f => Assert.Equal(1, f.IsNull));
             int id = survey.InsertSurvey(new InfoSurvey { Url = "http://127.0.0.1/SurveyUser.aspx", Title = "profiles-title" });
-            Generate(id, 0, survey.ListUsersConfig(), "UName", "CodDepto", "User_birthdate");
-            Generate(id, 1, survey.ListStationProfileConfig(), "CountryId");
-            Generate(id, 2, survey.ListAdditionalConfig(), "FIELD3", "FIELD56");
+            Generate(survey, id, 0, survey.ListUsersConfig(), "UName", "UName", "CodDepto", "User_birthdate");
+            Generate(survey, id, 1, survey.ListStationProfileConfig(), "UName", "CountryId");
+            Generate(survey, id, 2, survey.ListAdditionalConfig(), "UName", "FIELD3", "FIELD56");
 
             Assert.Equal("profiles-title", survey.ListSurvey().Single().Title);
             Assert.Equal(new[] { "UName|1|0|100|", "CodDepto|0|1|10|DEPARTAMENTOS", "User_birthdate|0|0|10|" }, Details(0));
@@ -56,15 +56,15 @@ namespace Tests.Rules
         }
 
         /// <summary>
-        /// The included fields of a table as the wizard sends them; UName is made obligatory and relabelled.
+        /// The included fields of a table as the wizard sends them; the obligatory one is relabelled with a star.
         /// </summary>
-        private void Generate(int id, int type, List<InfoSurveyDetailConfig> fields, params string[] included)
+        internal static void Generate(Survey survey, int id, int type, List<InfoSurveyDetailConfig> fields, string obligatory, params string[] included)
         {
             foreach (InfoSurveyDetailConfig field in fields)
             {
                 field.SurveyId = id;
                 field.Include = included.Contains(field.DataInternal);
-                field.Obligatory = field.DataInternal == "UName";
+                field.Obligatory = field.DataInternal == obligatory;
                 field.Label += field.Obligatory ? "*" : "";
             }
             Assert.True(survey.InsertSurveyDetail(fields, type));

@@ -6,6 +6,7 @@ using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Data.Access;
+using Tests.Rules;
 using Xunit;
 using User = Renlaza.Common.Entities.User;
 
@@ -127,22 +128,10 @@ namespace Tests.Web
             survey.DeleteSurvey();
             int id = survey.InsertSurvey(new InfoSurvey { Url = WebSession.SurveyUrl + "SurveyUser.aspx", Title = "survey-title",
                 Welcome = "survey-welcome", Farewell = "survey-farewell" });
-            Include(id, 0, survey.ListUsersConfig(), "UName", "Phone1", "CountryId", "User_birthdate");
-            Include(id, 1, survey.ListStationProfileConfig(), "CountryId");
-            Include(id, 2, survey.ListAdditionalConfig(), "FIELD3", "FIELD56");
+            ProfilesSurveyTests.Generate(survey, id, 0, survey.ListUsersConfig(), "Phone1", "UName", "Phone1", "CountryId", "User_birthdate");
+            ProfilesSurveyTests.Generate(survey, id, 1, survey.ListStationProfileConfig(), "Phone1", "CountryId");
+            ProfilesSurveyTests.Generate(survey, id, 2, survey.ListAdditionalConfig(), "Phone1", "FIELD3", "FIELD56");
             return id;
-        }
-
-        private void Include(int id, int type, List<InfoSurveyDetailConfig> fields, params string[] included)
-        {
-            foreach (InfoSurveyDetailConfig field in fields)
-            {
-                field.SurveyId = id;
-                field.Include = included.Contains(field.DataInternal);
-                field.Obligatory = field.DataInternal == "Phone1";
-                field.Label += field.Obligatory ? "*" : "";
-            }
-            survey.InsertSurveyDetail(fields, type);
         }
 
         /// <summary>
@@ -158,7 +147,7 @@ namespace Tests.Web
         /// <summary>The station alias as the survey link carries it.</summary>
         internal static string Alias(string alias)
         {
-            return Uri.EscapeDataString(Tests.Rules.SecuritySignInTests.Encrypt(alias));
+            return Uri.EscapeDataString(SecuritySignInTests.Encrypt(alias));
         }
     }
 }
