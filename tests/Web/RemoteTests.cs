@@ -143,11 +143,9 @@ namespace Tests.Web
         public void ShutdownRecorded()
         {
             WebSession web = Open("remote-ws", "Shut down");
-            string log = Path.Combine(Path.GetTempPath(), "agent.log");
-            long start = File.Exists(log) ? new FileInfo(log).Length : 0;
-            web.Click("cmdAccept");
+            string log = AgentLog(() => web.Click("cmdAccept"));
             Assert.Contains("<td>Online</td><td>Done (1)</td>", web.Html);
-            Assert.Contains("\t127.0.0.65 ShutdownWorkstation", Tail(log, start));
+            Assert.Contains("\t127.0.0.65 ShutdownWorkstation", log);
             Assert.Equal("Online Done (1)", db.Scalar("select auxiliary from event_log where actionid = 8 and ipdestination = '127.0.0.65' order by id desc limit 1"));
         }
 
@@ -203,9 +201,15 @@ namespace Tests.Web
             return web;
         }
 
-        private static string Tail(string file, long start)
+        /// <summary>
+        /// What the agent stand-in adds to its log (agent.log in the temp folder, the default of AgentLogFile) while the action runs.
+        /// </summary>
+        internal static string AgentLog(Action action)
         {
-            using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+            string log = Path.Combine(Path.GetTempPath(), "agent.log");
+            long start = File.Exists(log) ? new FileInfo(log).Length : 0;
+            action();
+            using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
             {
                 reader.BaseStream.Seek(start, SeekOrigin.Begin);
                 return reader.ReadToEnd();

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
@@ -109,14 +108,7 @@ namespace Tests.Web
             WebSession web = Open(survey.InsertSurvey(new InfoSurvey { Title = "survey-title", Farewell = "survey-farewell" }));
             web.Click(web.Field("cmdWelcomeNext"));
             Assert.Contains("survey-farewell", web.Html);
-            string log = Path.Combine(Path.GetTempPath(), "agent.log");
-            long start = File.Exists(log) ? new FileInfo(log).Length : 0;
-            web.Click(web.Field("cmdFarewellEnd"));
-            using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-            {
-                reader.BaseStream.Seek(start, SeekOrigin.Begin);
-                Assert.Contains("\t" + Environment.MachineName + " SurveyCompleted", reader.ReadToEnd());
-            }
+            Assert.Contains("\t" + Environment.MachineName + " SurveyCompleted", RemoteTests.AgentLog(() => web.Click(web.Field("cmdFarewellEnd"))));
         }
 
         /// <summary>
