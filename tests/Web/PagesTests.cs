@@ -45,8 +45,7 @@ namespace Tests.Web
         {
             var web = ConsoleWeb.SignIn();
             // the user is chosen in the user search (Session["cliente"]) ...
-            Search(web, "SearchClient.aspx", "USERNAME", "pages7004");
-            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
+            ChooseUser(web, "SearchClient.aspx");
             Assert.Contains("CloseAndRebind()", web.Html);
             // ... and taken by the station's profile, opened from the main page's menu
             web.Get("Default.aspx");
@@ -93,8 +92,7 @@ namespace Tests.Web
         {
             var web = ConsoleWeb.SignIn();
             // a user chosen before (Session["cliente"]) does not turn the confirmation off
-            Search(web, "SearchClient.aspx", "USERNAME", "pages7004");
-            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
+            ChooseUser(web, "SearchClient.aspx");
             Assert.Contains("Fill in the required fields.", NewUser(web, "pw7100", ""));
             Assert.Contains("The password and its confirmation do not match.", NewUser(web, "other", "Street 7100"));
             Assert.Null(db.Scalar("select coduser from users where username = 'pages7100'"));
@@ -142,8 +140,7 @@ namespace Tests.Web
         public void NamedUsers_AddRefusedWithoutLicence()
         {
             var web = ConsoleWeb.SignIn();
-            Search(web, "SearchUser.aspx", "USERNAME", "pages7004");
-            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
+            ChooseUser(web, "SearchUser.aspx");
             web.Get("Users.aspx");
             web.PostBack(web.Field("radUser"), "RebindGridUser");
             Assert.Contains("The named user could not be added: no licence allows it.", web.Html);
@@ -206,6 +203,15 @@ namespace Tests.Web
             var form = new Dictionary<string, string>();
             foreach (var pair in fields) form[web.Field("$" + pair.Key)] = pair.Value;
             return web.PostBack(web.Target("RadToolbarButton1"), "", form);
+        }
+
+        /// <summary>
+        /// Chooses user pages7004 in the page's user search (its first result).
+        /// </summary>
+        private static void ChooseUser(WebSession web, string page)
+        {
+            Search(web, page, "USERNAME", "pages7004");
+            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
         }
 
         private static void Search(WebSession web, string page, string field, string value)
