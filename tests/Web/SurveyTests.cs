@@ -38,10 +38,11 @@ namespace Tests.Web
 
         /// <summary>
         /// The survey generated as the console's wizard does is the one the link shows: its texts, then the
-        /// fields it includes, and no others.
+        /// fields it includes, and no others. A user's answers go to the user record, the station's profile (which
+        /// keeps what the survey does not ask) and its additional data.
         /// </summary>
         [Fact]
-        public void ConfiguredSurveyIsShown()
+        public void ConfiguredSurveyIsShownAndAnswersAreSaved()
         {
             WebSession web = Open(Generate());
             Assert.Contains("survey-title", web.Html);
@@ -51,17 +52,6 @@ namespace Tests.Web
             Assert.Contains("Surveyland", web.Html);
             Assert.DoesNotContain("Fax", web.Html);
             Assert.Equal("Sam Survey", web.Value("UName"));
-        }
-
-        /// <summary>
-        /// A user's answers go to the user record, the station's profile (which keeps what the survey does not
-        /// ask) and its additional data.
-        /// </summary>
-        [Fact]
-        public void AnswersAreSaved()
-        {
-            WebSession web = Open(Generate());
-            web.Click(web.Field("cmdWelcomeNext"));
             web.Click(web.Field("cmdUsersNext"), new Dictionary<string, string>
             {
                 { "UName", "Sam Answer" }, { "Phone1", "555-4001" }, { web.Field("cboCountry"), "4001" }, { web.Field("cboUserBirthdate"), "1980-05-04" }
