@@ -171,6 +171,7 @@ namespace Tests.Web
                 web.Follow("Pages group");
                 web.Follow("Alarms");
                 web.Follow("Send the alarm by mail", web.Select("grdChangeList", "Pages disk changed"));
+                Assert.Contains("showwindow(3, '../Pages/SendMail.aspx')", web.Html);
                 web.Get("SendMail.aspx");
                 web.PostBack(web.Target("ajxManager"), "send", new Dictionary<string, string>
                 {

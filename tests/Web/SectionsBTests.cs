@@ -86,13 +86,11 @@ namespace Tests.Web
         }
 
         [Fact]
-        public void Alarms_SelectedAlarmGoesToSendMail()
+        public void Alarms_SendWithoutSelectedAlarmRefused()
         {
             var web = Open("Alarms");
             web.Follow("Send the alarm by mail");
             Assert.Contains("Select a record.", web.Html);
-            web.Follow("Send the alarm by mail", new Dictionary<string, string> { { web.Field("grdChangeList"), "1" } });
-            Assert.Contains("showwindow(3, '../Pages/SendMail.aspx')", web.Html);
         }
 
         [Fact]
