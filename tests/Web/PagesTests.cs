@@ -45,8 +45,7 @@ namespace Tests.Web
         {
             var web = ConsoleWeb.SignIn();
             // the user is chosen in the user search (Session["cliente"]) ...
-            Search(web, "SearchClient.aspx", "USERNAME", "pages7004");
-            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
+            ChooseUser(web, "SearchClient.aspx");
             Assert.Contains("CloseAndRebind()", web.Html);
             // ... and taken by the station's profile, opened from the main page's menu
             web.Get("Default.aspx");
@@ -85,9 +84,7 @@ namespace Tests.Web
             web.Get("DetailClient.aspx?Id=" + id);
             web.PostBack(web.Target("RadToolbarButton2"), "", new Dictionary<string, string> { { web.Field("txtMobil"), "7101" } });
             Assert.Equal("7101 pages.png", db.Scalar("select mobil || ' ' || photo from users where coduser = " + id));
-            string stored;
-            new AXCommonr.TCommonrAXClass().EncryptDB("pw7100", out stored);
-            Assert.Equal(stored, db.Scalar("select password from users where coduser = " + id));
+            Assert.Equal(Tests.Rules.SecuritySignInTests.Encrypt("pw7100"), db.Scalar("select password from users where coduser = " + id));
         }
 
         [Fact]
@@ -95,8 +92,7 @@ namespace Tests.Web
         {
             var web = ConsoleWeb.SignIn();
             // a user chosen before (Session["cliente"]) does not turn the confirmation off
-            Search(web, "SearchClient.aspx", "USERNAME", "pages7004");
-            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
+            ChooseUser(web, "SearchClient.aspx");
             Assert.Contains("Fill in the required fields.", NewUser(web, "pw7100", ""));
             Assert.Contains("The password and its confirmation do not match.", NewUser(web, "other", "Street 7100"));
             Assert.Null(db.Scalar("select coduser from users where username = 'pages7100'"));
@@ -126,8 +122,7 @@ namespace Tests.Web
         /// <summary>The values of the conditions grid.</summary>
         private static string Conditions(WebSession web)
         {
-            var grid = Regex.Match(web.Html, "id=\"[^\"]*grdCondition\".*?</table>", RegexOptions.Singleline).Value;
-            return string.Join(" ", Regex.Matches(grid.ToUpper(), ">(PAGES\\w)<").Cast<Match>().Select(m => m.Groups[1].Value));
+            return string.Join(" ", Regex.Matches(web.Grid("grdCondition").ToUpper(), ">(PAGES\\w)<").Cast<Match>().Select(m => m.Groups[1].Value));
         }
 
         [Fact]
@@ -145,8 +140,7 @@ namespace Tests.Web
         public void NamedUsers_AddRefusedWithoutLicence()
         {
             var web = ConsoleWeb.SignIn();
-            Search(web, "SearchUser.aspx", "USERNAME", "pages7004");
-            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
+            ChooseUser(web, "SearchUser.aspx");
             web.Get("Users.aspx");
             web.PostBack(web.Field("radUser"), "RebindGridUser");
             Assert.Contains("The named user could not be added: no licence allows it.", web.Html);
@@ -177,6 +171,7 @@ namespace Tests.Web
                 web.Follow("Pages group");
                 web.Follow("Alarms");
                 web.Follow("Send the alarm by mail", web.Select("grdChangeList", "Pages disk changed"));
+                Assert.Contains("showwindow(3, '../Pages/SendMail.aspx')", web.Html);
                 web.Get("SendMail.aspx");
                 web.PostBack(web.Target("ajxManager"), "send", new Dictionary<string, string>
                 {
@@ -209,6 +204,15 @@ namespace Tests.Web
             var form = new Dictionary<string, string>();
             foreach (var pair in fields) form[web.Field("$" + pair.Key)] = pair.Value;
             return web.PostBack(web.Target("RadToolbarButton1"), "", form);
+        }
+
+        /// <summary>
+        /// Chooses user pages7004 in the page's user search (its first result).
+        /// </summary>
+        private static void ChooseUser(WebSession web, string page)
+        {
+            Search(web, page, "USERNAME", "pages7004");
+            web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
         }
 
         private static void Search(WebSession web, string page, string field, string value)

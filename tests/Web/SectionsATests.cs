@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Web;
 using Database = Renlaza.GALVARA.Data.Access.Database;
 using Xunit;
 
@@ -40,28 +39,13 @@ namespace Tests.Web
         private static WebSession Open(string section, string node = "SecA group")
         {
             var web = ConsoleWeb.SignIn();
-            Click(web, "lnkSection", section);
-            Click(web, "tvGroups", "SecA group");
+            web.Follow(section, null, "lnkSection");
+            web.Follow("SecA group", null, "tvGroups");
             if (node != "SecA group")
             {
-                Click(web, "tvGroups", node);
+                web.Follow(node, null, "tvGroups");
             }
             return web;
-        }
-
-        /// <summary>
-        /// Follows the postback link of that text whose target ends with the suffix.
-        /// </summary>
-        private static void Click(WebSession web, string suffix, string text, IDictionary<string, string> fields = null)
-        {
-            var link = Regex.Match(web.Html, "__doPostBack\\((?:'|&#39;)([^'&]*" + suffix + ")(?:'|&#39;),(?:'|&#39;)([^'&]*)(?:'|&#39;)\\)\"[^>]*>" + text + "</a>");
-            Assert.True(link.Success, text);
-            web.PostBack(link.Groups[1].Value, HttpUtility.HtmlDecode(link.Groups[2].Value), fields);
-        }
-
-        private static string Grid(WebSession web, string grid)
-        {
-            return Regex.Match(web.Html, "id=\"[^\"]*_" + grid + "\".*?</table>", RegexOptions.Singleline).Value;
         }
 
         [Theory]
@@ -77,10 +61,10 @@ namespace Tests.Web
             db.Execute(string.Format(insert, 5502));
             db.Execute(string.Format(insert, 5503));
             var web = Open(section);
-            Assert.Contains(">seca-row-5502<", Grid(web, grid));
-            Assert.DoesNotContain("seca-row-5503", Grid(web, grid));
-            Click(web, "tvGroups", "seca-alias");
-            Assert.Contains(">seca-row-5502<", Grid(web, grid));
+            Assert.Contains(">seca-row-5502<", web.Grid(grid));
+            Assert.DoesNotContain("seca-row-5503", web.Grid(grid));
+            web.Follow("seca-alias", null, "tvGroups");
+            Assert.Contains(">seca-row-5502<", web.Grid(grid));
         }
 
         [Fact]
@@ -88,9 +72,9 @@ namespace Tests.Web
         {
             db.Execute("insert into so (pcid, opname) select 5502, 'seca-os-' || lpad(i::text, 2, '0') from generate_series(1, 17) i");
             var web = Open("Operating systems", "seca-alias");
-            Assert.Equal(15, Regex.Matches(Grid(web, "grdOS"), ">seca-os-").Count);
+            Assert.Equal(15, Regex.Matches(web.Grid("grdOS"), ">seca-os-").Count);
             web.PostBack(web.Target("grdOS$p$Next"));
-            Assert.Equal(new[] { "16", "17" }, Regex.Matches(Grid(web, "grdOS"), ">seca-os-(\\d+)<").Cast<Match>().Select(m => m.Groups[1].Value));
+            Assert.Equal(new[] { "16", "17" }, Regex.Matches(web.Grid("grdOS"), ">seca-os-(\\d+)<").Cast<Match>().Select(m => m.Groups[1].Value));
         }
 
         [Fact]
@@ -98,13 +82,13 @@ namespace Tests.Web
         {
             db.Execute("insert into keyboard (pcid, name, layout) values (5502, 'seca-kbd', 'seca-layout')");
             var web = Open("Keyboards");
-            Assert.Contains(">Layout<", Grid(web, "grdKeyboard"));
+            Assert.Contains(">Layout<", web.Grid("grdKeyboard"));
             // field 4 (Layout): station name, its id, name, layout
             var field = Regex.Match(web.Html, "name=\"([^\"]*)hdnField\"[^>]*value=\"4\"").Groups[1].Value;
             web.Click("ctl00$SearchInfo$btnSearch", new Dictionary<string, string> { { field + "chkField", null } });
             web.Get("Default.aspx");
-            Assert.Contains(">seca-kbd<", Grid(web, "grdKeyboard"));
-            Assert.DoesNotContain("Layout", Grid(web, "grdKeyboard"));
+            Assert.Contains(">seca-kbd<", web.Grid("grdKeyboard"));
+            Assert.DoesNotContain("Layout", web.Grid("grdKeyboard"));
             Assert.DoesNotContain("seca-layout", web.Html);
         }
 
@@ -116,7 +100,7 @@ namespace Tests.Web
             foreach (var kind in new[] { "Word application/msword", "Excel application/vnd.ms-excel", "CSV text/csv", "PDF application/pdf" })
             {
                 web.Get("Default.aspx");
-                Click(web, "combo_address\\$ctl\\d+", kind.Split(' ')[0]);
+                web.Follow(kind.Split(' ')[0], null, "combo_address");
                 Assert.Equal(kind.Split(' ')[1], web.ContentType);
                 // every page's rows; the PDF's text is drawn in glyphs: its title
                 Assert.Contains(kind.StartsWith("PDF") ? "/Title(Operating systems)" : "seca-os-17", web.Html);
@@ -128,7 +112,7 @@ namespace Tests.Web
         {
             db.Execute("insert into bios (pcid, manufacturer) values (5502, 'seca-bios')");
             var web = Open("BIOS");
-            Click(web, "menu_app\\$ctl\\d+", "Processes of the station", new Dictionary<string, string> { { web.Field("grdBIOS"), "0" } });
+            web.Follow("Processes of the station", new Dictionary<string, string> { { web.Field("grdBIOS"), "0" } }, "menu_app");
             Assert.Contains("showwindow(2,'Process.aspx", web.Html);
         }
 
@@ -138,8 +122,8 @@ namespace Tests.Web
             db.Execute("insert into sharedresource (pcid, name) values (5502, 'seca-share')");
             db.Execute("insert into permitsharedresource (pcid, name, account, permission) values (5502, 'seca-share', 'seca-account', 'full')");
             var web = Open("Shared resources", "seca-alias");
-            Assert.Contains(">seca-account<", Grid(web, "grdPermissions"));
-            Click(web, "menu_app\\$ctl\\d+", "Stop sharing the resource", new Dictionary<string, string> { { web.Field("grdSharedResource"), "0" } });
+            Assert.Contains(">seca-account<", web.Grid("grdPermissions"));
+            web.Follow("Stop sharing the resource", new Dictionary<string, string> { { web.Field("grdSharedResource"), "0" } }, "menu_app");
             Assert.Contains("showwindow(1,'RemoteAdministration.aspx", web.Html);
         }
     }

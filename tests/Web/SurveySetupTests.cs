@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using AXCommonr;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Data.Access;
@@ -40,7 +39,7 @@ namespace Tests.Web
         public void GeneratedSurveyIsTheOneTheSurveyAppShows()
         {
             WebSession web = ConsoleWeb.SignIn();
-            web.PostBack(Regex.Match(web.Html, "__doPostBack\\('([^']*)',''\\)\">Survey</a>").Groups[1].Value);
+            web.Follow("Survey");
             Assert.EndsWith("/Pages/SurveyWizard.aspx", web.Url.AbsolutePath);
             web.PostBack(web.Target("cmdNewSurvey"));
             string check = web.Field("lstWizardCheck$0").TrimEnd('0');
@@ -59,10 +58,8 @@ namespace Tests.Web
             Assert.Contains("The survey was generated.", web.Html);
 
             InfoSurvey survey = new Survey().ListSurvey().Single();
-            string alias;
-            new TCommonrAXClass().EncryptDB("setup-ws1", out alias);
             WebSession user = new WebSession(survey.Url);
-            user.Get("?sid=" + survey.Id + "&x=" + Uri.EscapeDataString(alias));
+            user.Get("?sid=" + survey.Id + "&x=" + SurveyTests.Alias("setup-ws1"));
             Assert.Contains("setup-welcome", user.Html);
             user.Click(user.Field("cmdWelcomeNext"));
             Assert.Contains("Desk phone", user.Html);

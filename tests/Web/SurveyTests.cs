@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using AXCommonr;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Data.Access;
+using Tests.Rules;
 using Xunit;
 using User = Renlaza.Common.Entities.User;
 
@@ -39,10 +38,11 @@ namespace Tests.Web
 
         /// <summary>
         /// The survey generated as the console's wizard does is the one the link shows: its texts, then the
-        /// fields it includes, and no others.
+        /// fields it includes, and no others. A user's answers go to the user record, the station's profile (which
+        /// keeps what the survey does not ask) and its additional data.
         /// </summary>
         [Fact]
-        public void ConfiguredSurveyIsShown()
+        public void ConfiguredSurveyIsShownAndAnswersAreSaved()
         {
             WebSession web = Open(Generate());
             Assert.Contains("survey-title", web.Html);
@@ -52,17 +52,6 @@ namespace Tests.Web
             Assert.Contains("Surveyland", web.Html);
             Assert.DoesNotContain("Fax", web.Html);
             Assert.Equal("Sam Survey", web.Value("UName"));
-        }
-
-        /// <summary>
-        /// A user's answers go to the user record, the station's profile (which keeps what the survey does not
-        /// ask) and its additional data.
-        /// </summary>
-        [Fact]
-        public void AnswersAreSaved()
-        {
-            WebSession web = Open(Generate());
-            web.Click(web.Field("cmdWelcomeNext"));
             web.Click(web.Field("cmdUsersNext"), new Dictionary<string, string>
             {
                 { "UName", "Sam Answer" }, { "Phone1", "555-4001" }, { web.Field("cboCountry"), "4001" }, { web.Field("cboUserBirthdate"), "1980-05-04" }
@@ -109,14 +98,7 @@ namespace Tests.Web
             WebSession web = Open(survey.InsertSurvey(new InfoSurvey { Title = "survey-title", Farewell = "survey-farewell" }));
             web.Click(web.Field("cmdWelcomeNext"));
             Assert.Contains("survey-farewell", web.Html);
-            string log = Path.Combine(Path.GetTempPath(), "agent.log");
-            long start = File.Exists(log) ? new FileInfo(log).Length : 0;
-            web.Click(web.Field("cmdFarewellEnd"));
-            using (var reader = new StreamReader(new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-            {
-                reader.BaseStream.Seek(start, SeekOrigin.Begin);
-                Assert.Contains("\t" + Environment.MachineName + " SurveyCompleted", reader.ReadToEnd());
-            }
+            Assert.Contains("\t" + Environment.MachineName + " SurveyCompleted", RemoteTests.AgentLog(() => web.Click(web.Field("cmdFarewellEnd"))));
         }
 
         /// <summary>
@@ -128,22 +110,10 @@ namespace Tests.Web
             survey.DeleteSurvey();
             int id = survey.InsertSurvey(new InfoSurvey { Url = WebSession.SurveyUrl + "SurveyUser.aspx", Title = "survey-title",
                 Welcome = "survey-welcome", Farewell = "survey-farewell" });
-            Include(id, 0, survey.ListUsersConfig(), "UName", "Phone1", "CountryId", "User_birthdate");
-            Include(id, 1, survey.ListStationProfileConfig(), "CountryId");
-            Include(id, 2, survey.ListAdditionalConfig(), "FIELD3", "FIELD56");
+            ProfilesSurveyTests.Generate(survey, id, 0, survey.ListUsersConfig(), "Phone1", "UName", "Phone1", "CountryId", "User_birthdate");
+            ProfilesSurveyTests.Generate(survey, id, 1, survey.ListStationProfileConfig(), "Phone1", "CountryId");
+            ProfilesSurveyTests.Generate(survey, id, 2, survey.ListAdditionalConfig(), "Phone1", "FIELD3", "FIELD56");
             return id;
-        }
-
-        private void Include(int id, int type, List<InfoSurveyDetailConfig> fields, params string[] included)
-        {
-            foreach (InfoSurveyDetailConfig field in fields)
-            {
-                field.SurveyId = id;
-                field.Include = included.Contains(field.DataInternal);
-                field.Obligatory = field.DataInternal == "Phone1";
-                field.Label += field.Obligatory ? "*" : "";
-            }
-            survey.InsertSurveyDetail(fields, type);
         }
 
         /// <summary>
@@ -156,11 +126,10 @@ namespace Tests.Web
             return web;
         }
 
-        private static string Alias(string alias)
+        /// <summary>The station alias as the survey link carries it.</summary>
+        internal static string Alias(string alias)
         {
-            string encrypted;
-            new TCommonrAXClass().EncryptDB(alias, out encrypted);
-            return Uri.EscapeDataString(encrypted);
+            return Uri.EscapeDataString(SecuritySignInTests.Encrypt(alias));
         }
     }
 }
