@@ -70,13 +70,18 @@ namespace Tests.Web
         }
 
         /// <summary>
-        /// On the main page: shows the group, selects the station's row in the System section and opens the
-        /// pop-up of the menu item (its showwindow address, which it gives).
+        /// On the main page: shows the group, selects the station's row in the System section (or the row holding
+        /// <paramref name="alias"/> in the grid of another section) and opens the pop-up of the menu item (its
+        /// showwindow address, which it gives).
         /// </summary>
-        public static string OpenFromMenu(this WebSession web, string group, string alias, string menuItem)
+        public static string OpenFromMenu(this WebSession web, string group, string alias, string menuItem, string section = null, string grid = "grdSystem")
         {
             web.Follow(group);
-            web.Follow(menuItem, web.Select("grdSystem", "<td>" + alias + "</td>"), "menu_app");
+            if (section != null)
+            {
+                web.Follow(section);
+            }
+            web.Follow(menuItem, web.Select(grid, "<td>" + alias + "</td>"), "menu_app");
             string url = Regex.Match(web.Html, "showwindow\\(\\d+,'([^']*)'\\)").Groups[1].Value;
             web.Get(url);
             return url;

@@ -27,6 +27,7 @@ namespace Tests.Web
             db.Execute("insert into ipmacaddress (pcid, ipaddress, macaddress) values (6501, '127.0.0.65', '00-11-22-33-44-65')");
             db.Execute("insert into network (pcid, ipaddress) values (6501, '127.0.0.65')");
             db.Execute("insert into filtertree (ftr_index, pcid) values (6500, 6501), (6500, 6502), (6500, 6503)");
+            db.Execute("insert into networkprinters (pcid, name, port) values (6501, 'remote-printer', 'LPT1')");
         }
 
         public void Dispose()
@@ -147,6 +148,17 @@ namespace Tests.Web
             Assert.Contains("<td>Online</td><td>Done (1)</td>", web.Html);
             Assert.Contains("\t127.0.0.65 ShutdownWorkstation", log);
             Assert.Equal("Online Done (1)", db.Scalar("select auxiliary from event_log where actionid = 8 and ipdestination = '127.0.0.65' order by id desc limit 1"));
+        }
+
+        /// <summary>
+        /// The printer chosen in the Printers section is deleted on its station by the agent.
+        /// </summary>
+        [Fact]
+        public void PrinterDeleted()
+        {
+            WebSession web = ConsoleWeb.SignIn();
+            web.OpenFromMenu("Remote group", "remote-printer", "Delete the printer", "Printers", "grdNetworkPrinters");
+            Assert.Contains("\t127.0.0.65 RemovePrinter remote-printer", AgentLog(() => web.Click("cmdAccept")));
         }
 
         /// <summary>
