@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using Database = Renlaza.GALVARA.Data.Access.Database;
 using Xunit;
 
@@ -64,6 +65,24 @@ namespace Tests.Web
             Assert.Contains("Select a station.", web.Html);
             web.Follow("Processes of the station", new Dictionary<string, string> { { web.Field(grid), "0" } });
             Assert.Contains("showwindow(2,'Process.aspx?", web.Html);
+        }
+
+        [Fact]
+        public void StationWindow_ListsTheStationsRowsOnly()
+        {
+            db.Execute("insert into setupinformation (pcid, manufacturer) values (6002, 'Setup-6002'), (6003, 'Setup-6003')");
+            var web = Open("System");
+            web.Follow("Open the station window", web.Select("grdSystem", "secb-a"));
+            web.Get(Regex.Match(web.Html, "window.open\\('([^']*)'\\)").Groups[1].Value);
+            Assert.Contains("secb-a", web.Grid("grdSystem"));
+            Assert.DoesNotContain("secb-b", web.Grid("grdSystem"));
+            web.Follow("Setup information");
+            Assert.Contains("Setup-6002", web.Grid("grdSetupInformation"));
+            Assert.DoesNotContain("Setup-6003", web.Grid("grdSetupInformation"));
+            web.Follow("Files");
+            Assert.Contains(">Music</option>", web.Html);
+            Assert.Contains("song6002", web.Grid("grdFiles"));
+            Assert.DoesNotContain("song6003", web.Grid("grdFiles"));
         }
 
         [Fact]

@@ -55,8 +55,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 ListDataPc listDataPc = new ListDataPc();
 
                 List<Renlaza.GALVARA.Common.Entities.InfoSetupInformation> listDataProvider = new List<InfoSetupInformation>();
-                if (Session["StationId"] != null)
-                    listDataProvider = listDataPc.ListSetupInformation(startRowIndex, startRowIndex + grdSetupInformation.PageSize, "pcid = " + int.Parse(Session["StationId"].ToString()), txtsearch, "pcid", tableId, out _totalCount, ((UserInfo)Session["User"]).Id);
+                if (SectionGrid.ChosenStation() != null)
+                    listDataProvider = listDataPc.ListSetupInformation(startRowIndex, startRowIndex + grdSetupInformation.PageSize, "pcid = " + SectionGrid.ChosenStation(), txtsearch, "pcid", tableId, out _totalCount, ((UserInfo)Session["User"]).Id);
                 else
                 {
                     if (Session["GroupId"] != null)

@@ -142,7 +142,11 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                 #region Filtro de control
 
-                if (Session["StationId"] != null)
+                if (pcID != -1)
+                {
+                    InfoPc = pcinfo.ListStations(start, start + grdSystem.PageSize, "pcid = " + pcID, txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                }
+                else if (Session["StationId"] != null)
                 {
                     InfoPc = pcinfo.ListStations(start, start + grdSystem.PageSize, "pcid = " + Convert.ToInt32(Session["StationId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                 }

@@ -28,6 +28,10 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             Control section = LoadControl(path);
             section.ID = path.Replace("~/Controls/", "").Replace(".ascx", "") + "1";
             phSection.Controls.Add(section);
+            if (section is Files)
+            {
+                ((Files)section).fillCategory();
+            }
 
             SearchControl search = (SearchControl)master.FindControl("SearchInfo");
             search.actualControl = section;
