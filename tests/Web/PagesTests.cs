@@ -156,6 +156,9 @@ namespace Tests.Web
             web.Click("btnGuardar");
             Assert.Contains("CloseAndRebind()", web.Html);
             Assert.NotNull(db.Scalar("select pcid from filtertree where ftr_index = 7003 and pcid = 7002"));
+            // the main page reloads with the chosen group's stations below it, as a click on the group shows them
+            web.Get("Default.aspx");
+            web.Follow("pages-alias", null, "tvGroups");
         }
 
         [Fact]

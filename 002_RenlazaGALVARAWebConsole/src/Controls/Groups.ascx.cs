@@ -87,6 +87,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     filling = true;
                     node.Select();
                     filling = false;
+                    Select(node);
                 }
             }
         }
