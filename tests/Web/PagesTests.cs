@@ -176,6 +176,9 @@ namespace Tests.Web
                 web.Follow("Send the alarm by mail", web.Select("grdChangeList", "Pages disk changed"));
                 Assert.Contains("showwindow(3, '../Pages/SendMail.aspx')", web.Html);
                 web.Get("SendMail.aspx");
+                // an empty address is answered as a malformed one is: nothing is sent
+                web.PostBack(web.Target("ajxManager"), "send", new Dictionary<string, string> { { "txtToAddress", "" } });
+                Assert.Contains("closeWindow()", web.Html);
                 web.PostBack(web.Target("ajxManager"), "send", new Dictionary<string, string>
                 {
                     { "txtToAddress", "pages7300@localhost" }, { "txtSubject", "Alarm 7300" }

@@ -103,7 +103,7 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
 
         /// <summary>
         /// Sends the mail through its server (SSL when the protocol says so; Format 1 is HTML).
-        /// False when the server refuses it or cannot be reached, or an address is malformed.
+        /// False when the server refuses it or cannot be reached, or an address is malformed or empty.
         /// </summary>
         public bool SendMail(MailInfo item)
         {
@@ -126,7 +126,7 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
                 }
                 return true;
             }
-            catch (Exception e) when (e is SmtpException || e is FormatException)
+            catch (Exception e) when (e is SmtpException || e is FormatException || e is ArgumentException)
             {
                 return false;
             }
