@@ -71,7 +71,7 @@ namespace Renlaza.GALVARA.Business.Facade
         /// <param name="primaryKey">Llave primaria de la tabla</param>
         public void Free(int applicationId, string sessionId, int userId, string tableName, string primaryKey)
         {
-            module.Renew(applicationId, sessionId, userId, tableName, primaryKey);
+            module.Free(applicationId, sessionId, tableName, primaryKey);
         }
 
         /// <summary>

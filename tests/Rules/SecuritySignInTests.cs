@@ -160,6 +160,8 @@ namespace Tests.Rules
             Assert.True(concurrency.Block(1, "security2000b", 1, "users", "2001"));
             concurrency.FreeAll(1, "security2000b");
             Assert.True(concurrency.Block(1, "security2000a", 2001, "users", "2001"));
+            concurrency.Free(1, "security2000a", 2001, "users", "2001");
+            Assert.True(concurrency.Block(1, "security2000b", 1, "users", "2001"));
         }
     }
 }

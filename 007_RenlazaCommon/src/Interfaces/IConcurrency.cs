@@ -9,6 +9,8 @@ namespace Renlaza.Common.Interfaces
 
         bool Renew(int applicationId, string sessionId, int userId, string tableName, string primaryKey);
 
+        void Free(int applicationId, string sessionId, string tableName, string primaryKey);
+
         void FreeAll(int applicationId, string sessionId);
     }
 }

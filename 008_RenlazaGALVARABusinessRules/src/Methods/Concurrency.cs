@@ -36,6 +36,12 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
                 applicationId, sessionId, userId, tableName, primaryKey) > 0;
         }
 
+        public void Free(int applicationId, string sessionId, string tableName, string primaryKey)
+        {
+            db.Execute("delete from record_lock where applicationid = @p0 and sessionid = @p1 and tablename = @p2 and primarykey = @p3",
+                applicationId, sessionId, tableName, primaryKey);
+        }
+
         public void FreeAll(int applicationId, string sessionId)
         {
             db.Execute("delete from record_lock where applicationid = @p0 and sessionid = @p1", applicationId, sessionId);
