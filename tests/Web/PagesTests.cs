@@ -156,6 +156,9 @@ namespace Tests.Web
             web.Click("btnGuardar");
             Assert.Contains("CloseAndRebind()", web.Html);
             Assert.NotNull(db.Scalar("select pcid from filtertree where ftr_index = 7003 and pcid = 7002"));
+            // the main page reloads with the chosen group's stations below it, as a click on the group shows them
+            web.Get("Default.aspx");
+            web.Follow("pages-alias", null, "tvGroups");
         }
 
         [Fact]
@@ -173,6 +176,9 @@ namespace Tests.Web
                 web.Follow("Send the alarm by mail", web.Select("grdChangeList", "Pages disk changed"));
                 Assert.Contains("showwindow(3, '../Pages/SendMail.aspx')", web.Html);
                 web.Get("SendMail.aspx");
+                // an empty address is answered as a malformed one is: nothing is sent
+                web.PostBack(web.Target("ajxManager"), "send", new Dictionary<string, string> { { "txtToAddress", "" } });
+                Assert.Contains("closeWindow()", web.Html);
                 web.PostBack(web.Target("ajxManager"), "send", new Dictionary<string, string>
                 {
                     { "txtToAddress", "pages7300@localhost" }, { "txtSubject", "Alarm 7300" }
