@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using ConstantsMessages;
 using Renlaza.GALVARA.Business.Facade;
 using remoteAdministration;
@@ -31,7 +32,8 @@ namespace Tests.Remote
             try
             {
                 Process process = Process.Start(new ProcessStartInfo(program, "60") { UseShellExecute = false });
-                Assert.Contains(station.ProcessList(), p => p.Id == process.Id && p.Name == unique && p.Path == program);
+                // until the child has exec'd the program, /proc names it as its parent
+                Assert.True(SpinWait.SpinUntil(() => station.ProcessList().Any(p => p.Id == process.Id && p.Name == unique && p.Path == program), 5000));
                 Assert.Equal(100001, station.KillProcess(unique));
                 Assert.True(process.WaitForExit(5000));
                 Assert.Equal(100099, station.KillProcess(unique));
