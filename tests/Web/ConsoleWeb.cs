@@ -61,7 +61,7 @@ namespace Tests.Web
         /// </summary>
         public static Dictionary<string, string> Select(this WebSession web, string grid, string text)
         {
-            var row = Regex.Match(web.Html, "data-i=\"(\\d+)\"(?:(?!</tr>).)*" + Regex.Escape(text), RegexOptions.Singleline);
+            var row = Regex.Match(web.Grid(grid), "data-i=\"(\\d+)\"(?:(?!</tr>).)*" + Regex.Escape(text), RegexOptions.Singleline);
             if (!row.Success)
             {
                 throw new InvalidOperationException(text + " not listed on " + web.Url);

@@ -215,7 +215,7 @@ namespace Tests.Web
             web.PostBack(web.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { web.Field("grdResult"), "0" } });
         }
 
-        private static void Search(WebSession web, string page, string field, string value)
+        internal static void Search(WebSession web, string page, string field, string value)
         {
             web.Get(page);
             if (web.Value(web.Field("cmboCriteria1")) != field)

@@ -10,8 +10,8 @@ using Xunit;
 namespace Tests.Web
 {
     /// <summary>
-    /// The console's survey set-up (SurveyWizard, SetupLookUp, UpdateDefaults) through the running console: station
-    /// 7501 "setup-ws1"; statuses and values the tests add are named "setup-…".
+    /// The console's survey set-up pop-ups (SetupLookUp, UpdateDefaults) opened from SurveyWizard's toolbar in the
+    /// running console (the wizard itself: SurveyTests); statuses and values the tests add are named "setup-…".
     /// </summary>
     public class SurveySetupTests : IDisposable
     {
@@ -20,50 +20,12 @@ namespace Tests.Web
         public SurveySetupTests()
         {
             Dispose();
-            db.Execute("insert into system (pcid, computername, pcaliasname) values (7501, 'SETUP-7501', 'setup-ws1')");
         }
 
         public void Dispose()
         {
-            db.Execute("delete from survey; delete from system where pcid between 7500 and 7999; "
-                + "delete from stationstatus where id in (select id from catalog where name = 'DETAILSSTATUS' and additional like 'setup-%'); "
+            db.Execute("delete from stationstatus where id in (select id from catalog where name = 'DETAILSSTATUS' and additional like 'setup-%'); "
                 + "delete from catalog where additional like 'setup-%'; delete from informationlookadditionaldata where value like 'setup-%'");
-        }
-
-        /// <summary>
-        /// A survey set up from the main page's menu (new survey with title, welcome, farewell and user fields; the
-        /// phone included as required under its own label, through the field editor) and generated is the one that
-        /// the survey app shows at its link for a station.
-        /// </summary>
-        [Fact]
-        public void GeneratedSurveyIsTheOneTheSurveyAppShows()
-        {
-            WebSession web = ConsoleWeb.SignIn();
-            web.Follow("Survey");
-            Assert.EndsWith("/Pages/SurveyWizard.aspx", web.Url.AbsolutePath);
-            web.PostBack(web.Target("cmdNewSurvey"));
-            string check = web.Field("lstWizardCheck$0").TrimEnd('0');
-            web.PostBack(web.Target("cmdCallAssistent"), "", new[] { "0", "1", "2", "4" }.ToDictionary(i => check + i));
-            web.PostBack(web.Target("rmiEditUsers"), "", new Dictionary<string, string>
-            {
-                { web.Field("grdUser"), "13" }, { web.Field("txtTittle"), "setup-title" }, { web.Field("txtWelcome"), "setup-welcome" },
-                { web.Field("txtFarewell"), "setup-farewell" }
-            });
-            Assert.Equal("Phone", web.Value(web.Field("txtName")));
-            web.Click(web.Field("cmdSave"), new Dictionary<string, string>
-            {
-                { web.Field("chkInclude"), "on" }, { web.Field("chkObligatory"), "on" }, { web.Field("txtLabel"), "Desk phone" }
-            });
-            web.PostBack(web.Target("cmdGenerateSurvey"));
-            Assert.Contains("The survey was generated.", web.Html);
-
-            InfoSurvey survey = new Survey().ListSurvey().Single();
-            WebSession user = new WebSession(survey.Url);
-            user.Get("?sid=" + survey.Id + "&x=" + SurveyTests.Alias("setup-ws1"));
-            Assert.Contains("setup-welcome", user.Html);
-            user.Click(user.Field("cmdWelcomeNext"));
-            Assert.Contains("Desk phone", user.Html);
-            Assert.DoesNotContain("Fax", user.Html);
         }
 
         /// <summary>
@@ -73,8 +35,7 @@ namespace Tests.Web
         [Fact]
         public void StatusAddedWithColoursReadsBack()
         {
-            WebSession web = ConsoleWeb.SignIn();
-            web.Get("SetupLookUp.aspx");
+            WebSession web = Open("cmdConfigLookUp");
             web.PostBack("cboTable", "", new Dictionary<string, string> { { "cboTable", "DETAILSSTATUS" } });
             web.PostBack(web.Target("cmdApply"), "", new Dictionary<string, string> { { "txtName", "setup-broken" }, { "txtOne", "FF0000" }, { "txtTwo", "00FF00" } });
             web.PostBack(web.Target("cmdNew"));
@@ -93,8 +54,7 @@ namespace Tests.Web
         [Fact]
         public void ValueListEntryAddedOnceAndNumbersChecked()
         {
-            WebSession web = ConsoleWeb.SignIn();
-            web.Get("UpdateDefaults.aspx");
+            WebSession web = Open("cmdUpdateDefaults");
             web.PostBack("ajxManager", "refreshList", new Dictionary<string, string> { { "grdFields", "2" } });
             var value = new Dictionary<string, string> { { "txtValue", "setup-blue" }, { "lstFields", null } };
             web.PostBack(web.Target("cmdApply"), "", value);
@@ -104,6 +64,18 @@ namespace Tests.Web
             web.PostBack("ajxManager", "refreshList", new Dictionary<string, string> { { "grdFields", "55" }, { "lstFields", null } });
             web.PostBack(web.Target("cmdApply"), "", value);
             Assert.Contains("Value must be a number.", web.Html);
+        }
+
+        /// <summary>
+        /// The pop-up that the survey wizard's toolbar button opens (its showwindow address), signed in.
+        /// </summary>
+        private static WebSession Open(string button)
+        {
+            WebSession web = ConsoleWeb.SignIn();
+            web.Follow("Survey");
+            web.PostBack(web.Target(button));
+            web.Get(Regex.Match(web.Html, "showwindow\\(1,'([^']*)'\\)").Groups[1].Value);
+            return web;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
@@ -13,7 +14,7 @@ namespace Tests.Web
 {
     /// <summary>
     /// The survey app (006) through its link (ids 4000–4499): station 4001, named after this machine so that
-    /// the agent stand-in answers, with alias "survey-ws1", its user 4001 and a country 4001 in the catalog.
+    /// the agent stand-in answers, with alias "survey-ws1", its user 4001, user 4002 to choose in the search and a country 4001 in the catalog.
     /// </summary>
     public class SurveyTests : IDisposable
     {
@@ -24,7 +25,7 @@ namespace Tests.Web
         {
             Dispose();
             db.Execute("insert into system (pcid, computername, pcaliasname) values (4001, @p0, 'survey-ws1')", Environment.MachineName);
-            db.Execute("insert into users (coduser, uname, username, phone1) values (4001, 'Sam Survey', 'survey-sam', '100')");
+            db.Execute("insert into users (coduser, uname, username, phone1) values (4001, 'Sam Survey', 'survey-sam', '100'), (4002, 'Pat Picked', 'survey-pat', '200')");
             new StationProfile().Update(new InfoStationProfile { Pcid = 4001, Userid = 4001, Cityid = 7, Comments = "survey-desk" });
             new Catalogs().Add("COUNTRY", new CatalogInfo { Value = "4001", Additional = "Surveyland", Description = "survey-test" });
         }
@@ -37,37 +38,85 @@ namespace Tests.Web
         }
 
         /// <summary>
-        /// The survey generated as the console's wizard does is the one the link shows: its texts, then the
-        /// fields it includes, and no others. A user's answers go to the user record, the station's profile (which
-        /// keeps what the survey does not ask) and its additional data.
+        /// A survey set up in the console (main page's menu > Survey: new survey through the wizard, its toolbar back
+        /// afterwards, the logo uploaded, title, texts and one field of each table included through the field editor,
+        /// the phone required under its own label) and generated is the one the link shows: its logo from the file
+        /// store, its texts, the fields it includes and no others. The user chosen in the search pop-up takes the
+        /// answers, as do the station's profile (which keeps what the survey does not ask) and its additional data;
+        /// Finish tells the station's agent (its log: the default of AgentLogFile, as the survey app's web.config leaves it).
         /// </summary>
         [Fact]
-        public void ConfiguredSurveyIsShownAndAnswersAreSaved()
+        public void SurveySetUpInTheConsoleIsAnsweredToTheEnd()
         {
-            WebSession web = Open(Generate());
+            WebSession web = ConsoleWeb.SignIn();
+            web.Follow("Survey");
+            Assert.EndsWith("/Pages/SurveyWizard.aspx", web.Url.AbsolutePath);
+            web.PostBack(web.Target("cmdNewSurvey"));
+            string check = web.Field("lstWizardCheck$0").TrimEnd('0');
+            web.PostBack(web.Target("cmdCallAssistent"), "", new[] { "0", "1", "2", "3", "4", "5", "6" }.ToDictionary(i => check + i));
+            Assert.DoesNotContain("disabled", Regex.Match(web.Html, "<button[^>]*cmdNewSurvey.*cmdUpdateDefaults[^>]*>", RegexOptions.Singleline).Value);
+            byte[] logo = { 0x89, 0x50, 0x4E, 0x47, 4, 0, 0, 1 };
+            web.Upload(web.Target("ajxManager"), "|file|logo.png", web.Field("cmdImagen"), "logo.png", logo);
+            Include(web, "rmiEditUsers", "grdUser", "Phone", "Desk phone", true, new Dictionary<string, string>
+            {
+                { web.Field("txtTittle"), "survey-title" }, { web.Field("txtWelcome"), "survey-welcome" }, { web.Field("txtFarewell"), "survey-farewell" }
+            });
+            foreach (string field in new[] { "Name", "Country", "Birth date" }) Include(web, "rmiEditUsers", "grdUser", field, field, false);
+            Include(web, "rmiEditStationProfile", "grdStationProfile", "Country", "Country", false);
+            Include(web, "rmiEditDataAdditional", "grdDataAdditional", "Additional field 3", "Colour", false);
+            Include(web, "rmiEditDataAdditional", "grdDataAdditional", "Additional field 56", "Count", false);
+            web.PostBack(web.Target("cmdGenerateSurvey"));
+            Assert.Contains("The survey was generated.", web.Html);
+
+            web = Open(survey.ListSurvey().Single().Id);
             Assert.Contains("survey-title", web.Html);
             Assert.Contains("survey-welcome", web.Html);
+            WebSession image = new WebSession(web);
+            image.Get(Regex.Match(web.Html, "<img[^>]*src=\"([^\"]*/Countable_Support/Logo.png)\"").Groups[1].Value);
+            Assert.Equal(logo, image.Body);
             web.Click(web.Field("cmdWelcomeNext"));
-            Assert.Contains("Phone*", web.Html);
+            Assert.Contains("Desk phone", web.Html);
+            Assert.Equal("UName,Name|Phone1,Desk phone|", web.Value(web.Field("txtUsers")));
             Assert.Contains("Surveyland", web.Html);
             Assert.DoesNotContain("Fax", web.Html);
             Assert.Equal("Sam Survey", web.Value("UName"));
+            WebSession search = new WebSession(web);
+            PagesTests.Search(search, "Pages/SearchClient.aspx", "USERNAME", "survey-pat");
+            search.PostBack(search.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { search.Field("grdResult"), "0" } });
+            Assert.Contains("CloseAndRebindParam('4002','Pat Picked')", search.Html);
+            web.PostBack(web.Target("ajxManager"), "RefreshUser");
             web.Click(web.Field("cmdUsersNext"), new Dictionary<string, string>
             {
-                { "UName", "Sam Answer" }, { "Phone1", "555-4001" }, { web.Field("cboCountry"), "4001" }, { web.Field("cboUserBirthdate"), "1980-05-04" }
+                { "UName", "Pat Answer" }, { "Phone1", "555-4002" }, { web.Field("cboCountry"), "4001" }, { web.Field("cboUserBirthdate"), "1980-05-04" }
             });
             web.Click(web.Field("cmdStationNext"), new Dictionary<string, string> { { "CountryId", "4001" } });
             web.Click(web.Field("cmdAdditionalNext"), new Dictionary<string, string> { { "FIELD3", "blue" }, { "FIELD56", "42" } });
             Assert.Contains("survey-farewell", web.Html);
+            Assert.Contains("\t" + Environment.MachineName + " SurveyCompleted", RemoteTests.AgentLog(() => web.Click(web.Field("cmdFarewellEnd"))));
 
-            User user = new Renlaza.GALVARA.Business.Facade.User().GetObject(4001);
-            Assert.Equal(new object[] { "Sam Answer", "555-4001", 4001, new DateTime(1980, 5, 4) },
+            User user = new Renlaza.GALVARA.Business.Facade.User().GetObject(4002);
+            Assert.Equal(new object[] { "Pat Answer", "555-4002", 4001, new DateTime(1980, 5, 4) },
                 new object[] { user.Uname, user.Phone1, user.CountryId, user.UserBirthDate });
             InfoStationProfile profile = new StationProfile().ListStationProfile(4001).Single();
-            Assert.Equal(new object[] { 4001, 4001, "555-4001", 7, "survey-desk" },
+            Assert.Equal(new object[] { 4002, 4001, "555-4002", 7, "survey-desk" },
                 new object[] { profile.Userid, profile.Countryid, profile.Userphone1, profile.Cityid, profile.Comments });
             InfoAdditionalData data = new StationProfile().ListAdditionalDatabyStation(4001).Single();
             Assert.Equal(new[] { "blue", "42" }, new[] { data.Field3, data.Field56 });
+        }
+
+        /// <summary>
+        /// Includes a field of the wizard's grid under a label, required or not: its row chosen, the grid's menu item
+        /// opens it in the field editor, which saves it.
+        /// </summary>
+        private static void Include(WebSession web, string menuItem, string grid, string field, string label, bool required, Dictionary<string, string> fields = null)
+        {
+            Dictionary<string, string> row = web.Select(grid, "<td>" + field + "</td>");
+            web.PostBack(web.Target(menuItem), "", fields == null ? row : row.Concat(fields).ToDictionary(f => f.Key, f => f.Value));
+            Assert.Equal(field, web.Value(web.Field("txtName")));
+            web.Click(web.Field("cmdSave"), new Dictionary<string, string>
+            {
+                { web.Field("chkInclude"), "on" }, { web.Field("chkObligatory"), required ? "on" : null }, { web.Field("txtLabel"), label }
+            });
         }
 
         /// <summary>

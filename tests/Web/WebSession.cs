@@ -21,6 +21,13 @@ namespace Tests.Web
             BaseUrl = new Uri(baseUrl);
         }
 
+        /// <summary>Another window of the same browser (its cookies), e.g. a pop-up that <paramref name="opener"/> opens.</summary>
+        public WebSession(WebSession opener)
+        {
+            BaseUrl = opener.Url;
+            cookies = opener.cookies;
+        }
+
         /// <summary>The console's URL (GALVARA_CONSOLE_URL, set by scripts/test.sh).</summary>
         public static string ConsoleUrl { get { return Environment.GetEnvironmentVariable("GALVARA_CONSOLE_URL") ?? "http://127.0.0.1:8090/"; } }
 
@@ -52,6 +59,20 @@ namespace Tests.Web
         /// </summary>
         public string PostBack(string eventTarget, string eventArgument = "", IDictionary<string, string> fields = null)
         {
+            return PostBack(eventTarget, eventArgument, fields, null, null, null);
+        }
+
+        /// <summary>
+        /// Posts the form back as a browser does with a file chosen in the file input <paramref name="input"/>
+        /// (multipart/form-data).
+        /// </summary>
+        public string Upload(string eventTarget, string eventArgument, string input, string fileName, byte[] file)
+        {
+            return PostBack(eventTarget, eventArgument, null, input, fileName, file);
+        }
+
+        private string PostBack(string eventTarget, string eventArgument, IDictionary<string, string> fields, string input, string fileName, byte[] file)
+        {
             var form = FormFields(Html);
             form["__EVENTTARGET"] = eventTarget;
             form["__EVENTARGUMENT"] = eventArgument;
@@ -64,13 +85,30 @@ namespace Tests.Web
             }
             var action = Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"", RegexOptions.IgnoreCase);
             var url = action.Success ? new Uri(Url, HttpUtility.HtmlDecode(action.Groups[1].Value)) : Url;
+            var request = (HttpWebRequest)WebRequest.Create(url);
+            request.Method = "POST";
             var body = new StringBuilder();
+            if (input != null)
+            {
+                request.ContentType = "multipart/form-data; boundary=WebSessionPart";
+                foreach (var pair in form)
+                {
+                    body.Append("--WebSessionPart\r\nContent-Disposition: form-data; name=\"" + pair.Key + "\"\r\n\r\n" + pair.Value + "\r\n");
+                }
+                body.Append("--WebSessionPart\r\nContent-Disposition: form-data; name=\"" + input + "\"; filename=\"" + fileName
+                    + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+                var head = Encoding.UTF8.GetBytes(body.ToString());
+                var tail = Encoding.UTF8.GetBytes("\r\n--WebSessionPart--\r\n");
+                var all = new byte[head.Length + file.Length + tail.Length];
+                head.CopyTo(all, 0);
+                file.CopyTo(all, head.Length);
+                tail.CopyTo(all, head.Length + file.Length);
+                return Send(request, all);
+            }
             foreach (var pair in form)
             {
                 body.Append(body.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(pair.Key)).Append('=').Append(HttpUtility.UrlEncode(pair.Value));
             }
-            var request = (HttpWebRequest)WebRequest.Create(url);
-            request.Method = "POST";
             request.ContentType = "application/x-www-form-urlencoded";
             return Send(request, Encoding.UTF8.GetBytes(body.ToString()));
         }
