@@ -49,11 +49,11 @@ namespace Tests.Web
         }
 
         /// <summary>
-        /// The last page's grid (its table) whose id ends with _<paramref name="id"/>.
+        /// The last page's grid (its table) whose id is <paramref name="id"/> or ends with _<paramref name="id"/>.
         /// </summary>
         public static string Grid(this WebSession web, string id)
         {
-            return Regex.Match(web.Html, "id=\"[^\"]*_" + id + "\".*?</table>", RegexOptions.Singleline).Value;
+            return Regex.Match(web.Html, "id=\"(?:[^\"]*_)?" + id + "\".*?</table>", RegexOptions.Singleline).Value;
         }
 
         /// <summary>
