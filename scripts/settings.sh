@@ -5,6 +5,7 @@
 : "${CONSOLE_FCGI_PORT:=9001}"  # fastcgi-mono-server4 of the console
 : "${SURVEY_FCGI_PORT:=9002}"   # fastcgi-mono-server4 of the survey app
 : "${SMTP_PORT:=2525}"          # mail server that the seed names (127.0.0.1)
+: "${LDAP_PORT:=3890}"          # directory (slapd) for directory sign-in, on 127.0.0.1
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 : "${RUN_DIR:=$ROOT/.run}"      # database, web roots, file store, logs
 PG_BIN=/usr/lib/postgresql/15/bin

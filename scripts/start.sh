@@ -1,6 +1,7 @@
 #!/usr/bin/env bash
-# Starts the programs: PostgreSQL with the schema and seed, then the web console (002) and the survey
-# app (006), each served by fastcgi-mono-server4 behind nginx on 127.0.0.1. Ports: scripts/settings.sh.
+# Starts the programs: PostgreSQL with the schema and seed, a directory (slapd), then the web console
+# (002) and the survey app (006), each served by fastcgi-mono-server4 behind nginx on 127.0.0.1.
+# Ports: scripts/settings.sh.
 # Options: --no-build (use the last build), --reset (drop the database and load schema and seed again).
 # Stop them with scripts/stop.sh.
 set -euo pipefail
@@ -28,6 +29,34 @@ if ! $psql -d postgres -tAc "select 1 from pg_database where datname = '$DB_NAME
     $psql -d $DB_NAME -f $sql/schema.sql
     $psql -d $DB_NAME -v afs_url="$AFS_URL" -v afs_dir="$RUN_DIR/afs" -v smtp_port="$SMTP_PORT" -f $sql/seed.sql
 fi
+
+# Directory (slapd) in a folder of its own, holding one entry that a try can sign in with (README)
+ldap=$RUN_DIR/ldap
+if [ ! -f "$ldap/slapd.conf" ]; then
+    mkdir -p "$ldap/data"
+    cat > "$ldap/slapd.conf" <<CONF
+include /etc/ldap/schema/core.schema
+include /etc/ldap/schema/cosine.schema
+pidfile $ldap/slapd.pid
+modulepath /usr/lib/ldap
+moduleload back_mdb
+database mdb
+suffix "dc=example,dc=test"
+directory $ldap/data
+CONF
+    slapadd -f "$ldap/slapd.conf" <<LDIF
+dn: dc=example,dc=test
+objectClass: domain
+dc: example
+
+dn: uid=jane@people,dc=example,dc=test
+objectClass: account
+objectClass: simpleSecurityObject
+uid: jane@people
+userPassword: jane
+LDIF
+fi
+slapd -f "$ldap/slapd.conf" -h "ldap://127.0.0.1:$LDAP_PORT/"
 
 # Web roots: a copy of each app's src/ without the .cs files (see STACK.md), with the build's bin/
 deploy() { # name, part folder, fastcgi port
@@ -93,5 +122,6 @@ cat <<MSG
 Web console:  ${CONSOLE_URL}   (first sign-in: admin / admin)
 Survey app:   ${SURVEY_URL}SurveyUser.aspx?sid=<survey id>&x=<encrypted station alias>
 File store:   $AFS_URL
+Directory:    ldap://127.0.0.1:$LDAP_PORT/   (entry uid=jane@people,dc=example,dc=test, password jane)
 Stop them with: scripts/stop.sh
 MSG
