@@ -19,6 +19,10 @@
                     <td><asp:Label runat="server" AssociatedControlID="txtPassword" Text="<%$ Resources:Resource, Password %>" /></td>
                     <td><asp:TextBox ID="txtPassword" runat="server" TextMode="Password" /></td>
                 </tr>
+                <tr id="rowDomain" runat="server" visible="false">
+                    <td><asp:Label runat="server" AssociatedControlID="ddlDomain" Text="<%$ Resources:Resource, Domain %>" /></td>
+                    <td><asp:DropDownList ID="ddlDomain" runat="server" /></td>
+                </tr>
             </table>
             <asp:Label ID="lblMessage" runat="server" CssClass="message" EnableViewState="false" />
             <asp:Button ID="btnSignIn" runat="server" Text="<%$ Resources:Resource, SignIn %>" OnClick="btnSignIn_Click" />

@@ -1,5 +1,6 @@
 using System;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
@@ -8,14 +9,16 @@ using Renlaza.GALVARA.Web.Console.App_Code;
 namespace Renlaza.GALVARA.Web.Console
 {
     /// <summary>
-    /// Sign-in: checks the user name and password, keeps the user and the allowed actions in the session
-    /// and opens the main page.
+    /// Sign-in: checks the user name and password (in the database, or in the directory of the chosen
+    /// domain), keeps the user and the allowed actions in the session and opens the main page.
     /// </summary>
     public class Index : Page
     {
         protected TextBox txtUser;
         protected TextBox txtPassword;
         protected Label lblMessage;
+        protected HtmlTableRow rowDomain;
+        protected DropDownList ddlDomain;
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -23,6 +26,19 @@ namespace Renlaza.GALVARA.Web.Console
             {
                 lblMessage.Text = Session["Error"].ToString();
                 Session["Error"] = null;
+            }
+            if (!IsPostBack)
+            {
+                string[] domains = new Authentication().GetDomains();
+                if (domains.Length > 0)
+                {
+                    ddlDomain.Items.Add(new ListItem((string)GetGlobalResourceObject("Resource", "ConsoleUsers"), ""));
+                    foreach (string domain in domains)
+                    {
+                        ddlDomain.Items.Add(domain);
+                    }
+                    rowDomain.Visible = true;
+                }
             }
         }
 
@@ -33,7 +49,9 @@ namespace Renlaza.GALVARA.Web.Console
                 lblMessage.Text = (string)GetGlobalResourceObject("Resource", "VerifyRequiredField");
                 return;
             }
-            UserInfo user = new Authentication().AutenticateUserDB(txtUser.Text.Trim(), txtPassword.Text);
+            UserInfo user = ddlDomain.SelectedValue == ""
+                ? new Authentication().AutenticateUserDB(txtUser.Text.Trim(), txtPassword.Text)
+                : new Authentication().AutenticateUserAD(txtUser.Text.Trim(), txtPassword.Text, ddlDomain.SelectedValue);
             if (user == null)
             {
                 lblMessage.Text = (string)GetGlobalResourceObject("Resource", "WrongUserOrPassword");

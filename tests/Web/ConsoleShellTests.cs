@@ -6,8 +6,9 @@ using Xunit;
 namespace Tests.Web
 {
     /// <summary>
-    /// The console's shell through the running console (scripts/test.sh): sign-in, main page, station search,
-    /// sign-out. Rows of ids 5000-5099: group 5001 under "All stations" holding station 5002.
+    /// The console's shell through the running console (scripts/test.sh): sign-in (also by directory), main
+    /// page, station search, sign-out. Rows of ids 5000-5099: group 5001 under "All stations" holding
+    /// station 5002, directory server and user 5000.
     /// </summary>
     public class ConsoleShellTests : IDisposable
     {
@@ -26,6 +27,7 @@ namespace Tests.Web
         {
             db.Execute("delete from system where pcid between 5000 and 5099");
             db.Execute("delete from agrupation where id between 5000 and 5099");
+            db.Execute("delete from ldap_server where id between 5000 and 5099; delete from users where coduser between 5000 and 5099");
         }
 
         [Fact]
@@ -49,6 +51,25 @@ namespace Tests.Web
             Assert.Contains("The user name or the password is wrong.", web.Html);
             web.Click("btnSignIn", new Dictionary<string, string> { { "txtUser", "admin" }, { "txtPassword", "" } });
             Assert.Contains("Fill in the required fields.", web.Html);
+        }
+
+        [Fact]
+        public void SignIn_DirectoryPasswordOfChosenDomain()
+        {
+            // the slapd of scripts/start.sh holds uid=jane@people,dc=example,dc=test (password jane)
+            db.Execute("insert into ldap_server (id, server, port, domain) values (5000, '127.0.0.1', @p0, 'people,dc=example,dc=test')",
+                int.Parse(Environment.GetEnvironmentVariable("GALVARA_LDAP_PORT") ?? "3891"));
+            db.Execute("insert into users (coduser, uname, username, state) values (5000, 'Jane 5000', 'uid=jane', 1)");
+            var web = new WebSession(WebSession.ConsoleUrl);
+            web.Get("");
+            Assert.Contains(">Console users</option>", web.Html);
+            var fields = new Dictionary<string, string> { { "txtUser", "uid=jane" }, { "txtPassword", "wrong" }, { "ddlDomain", "people,dc=example,dc=test" } };
+            web.Click("btnSignIn", fields);
+            Assert.Contains("The user name or the password is wrong.", web.Html);
+            fields["txtPassword"] = "jane";
+            web.Click("btnSignIn", fields);
+            Assert.EndsWith("/Pages/Default.aspx", web.Url.AbsolutePath);
+            Assert.Contains("Jane 5000", web.Html);
         }
 
         [Fact]
