@@ -55,8 +55,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 ListDataPc listDataPc = new ListDataPc();
 
                 List<Renlaza.GALVARA.Common.Entities.InfoSetupInformation> listDataProvider = new List<InfoSetupInformation>();
-                if (SectionGrid.ChosenStation() != null)
-                    listDataProvider = listDataPc.ListSetupInformation(startRowIndex, startRowIndex + grdSetupInformation.PageSize, "pcid = " + SectionGrid.ChosenStation(), txtsearch, "pcid", tableId, out _totalCount, ((UserInfo)Session["User"]).Id);
+                int? station = SectionGrid.ChosenStation();
+                if (station != null)
+                    listDataProvider = listDataPc.ListSetupInformation(startRowIndex, startRowIndex + grdSetupInformation.PageSize, "pcid = " + station, txtsearch, "pcid", tableId, out _totalCount, ((UserInfo)Session["User"]).Id);
                 else
                 {
                     if (Session["GroupId"] != null)
