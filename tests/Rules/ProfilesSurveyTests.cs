@@ -58,7 +58,7 @@ namespace Tests.Rules
         /// <summary>
         /// The included fields of a table as the wizard sends them; the obligatory one is relabelled with a star.
         /// </summary>
-        internal static void Generate(Survey survey, int id, int type, List<InfoSurveyDetailConfig> fields, string obligatory, params string[] included)
+        private static void Generate(Survey survey, int id, int type, List<InfoSurveyDetailConfig> fields, string obligatory, params string[] included)
         {
             foreach (InfoSurveyDetailConfig field in fields)
             {

@@ -125,7 +125,8 @@ namespace Tests.Web
         [Fact]
         public void BadLinkLandsOnDefault()
         {
-            int id = Generate();
+            survey.DeleteSurvey();
+            int id = survey.InsertSurvey(new InfoSurvey { Title = "survey-title" });
             foreach (string link in new[] { "SurveyUser.aspx?x=" + Alias("survey-ws1"), "SurveyUser.aspx?sid=" + id + "&x=" + Alias("survey-none"),
                 "SurveyUser.aspx?sid=" + (id + 1) + "&x=" + Alias("survey-ws1") })
             {
@@ -151,21 +152,6 @@ namespace Tests.Web
         }
 
         /// <summary>
-        /// A survey as the console's wizard generates it: users UName, Phone1 (required, relabelled), the
-        /// country and the birth date; the station's country; additional FIELD3 and the number FIELD56.
-        /// </summary>
-        private int Generate()
-        {
-            survey.DeleteSurvey();
-            int id = survey.InsertSurvey(new InfoSurvey { Url = WebSession.SurveyUrl + "SurveyUser.aspx", Title = "survey-title",
-                Welcome = "survey-welcome", Farewell = "survey-farewell" });
-            ProfilesSurveyTests.Generate(survey, id, 0, survey.ListUsersConfig(), "Phone1", "UName", "Phone1", "CountryId", "User_birthdate");
-            ProfilesSurveyTests.Generate(survey, id, 1, survey.ListStationProfileConfig(), "Phone1", "CountryId");
-            ProfilesSurveyTests.Generate(survey, id, 2, survey.ListAdditionalConfig(), "Phone1", "FIELD3", "FIELD56");
-            return id;
-        }
-
-        /// <summary>
         /// The survey link of station 4001 for survey <paramref name="id"/>, opened in a new browser session.
         /// </summary>
         private static WebSession Open(int id)
@@ -176,7 +162,7 @@ namespace Tests.Web
         }
 
         /// <summary>The station alias as the survey link carries it.</summary>
-        internal static string Alias(string alias)
+        private static string Alias(string alias)
         {
             return Uri.EscapeDataString(SecuritySignInTests.Encrypt(alias));
         }
