@@ -161,13 +161,19 @@ namespace Renlaza.GALVARA.Business.Remote
                         string[] rawInfoSession = line.Split(new char[] { ',' });
                         if (rawInfoSession.Length >= 6)
                         {
+                            //Un nombre a mostrar con comas ocupa varios campos: el estado y el tipo de inicio son los numeros que le siguen
+                            int shift = 0, number;
+                            while (6 + shift < rawInfoSession.Length && !(int.TryParse(rawInfoSession[2 + shift], out number) && int.TryParse(rawInfoSession[4 + shift], out number)))
+                            {
+                                shift++;
+                            }
                             InfoService infoService = new InfoService();
                             infoService.Servicename = rawInfoSession[0];
-                            infoService.Servicedisplay = rawInfoSession[1];
-                            infoService.Currentstate = int.Parse(rawInfoSession[2]);
-                            infoService.Startaccountname = rawInfoSession[3];
-                            infoService.Starttype = int.Parse(rawInfoSession[4]);
-                            infoService.Binarypathname = rawInfoSession[5];
+                            infoService.Servicedisplay = string.Join(",", rawInfoSession, 1, 1 + shift);
+                            infoService.Currentstate = int.Parse(rawInfoSession[2 + shift]);
+                            infoService.Startaccountname = rawInfoSession[3 + shift];
+                            infoService.Starttype = int.Parse(rawInfoSession[4 + shift]);
+                            infoService.Binarypathname = rawInfoSession[5 + shift];
                             services.Add(infoService);
                         }
                     }

@@ -41,7 +41,8 @@ namespace remoteAdministration
         {
             new string[] { "cron", "Regular background program processing", "4", "LocalSystem", "2", "/usr/sbin/cron -f" },
             new string[] { "ssh", "OpenBSD Secure Shell server", "4", "LocalSystem", "2", "/usr/sbin/sshd -D" },
-            new string[] { "cups", "CUPS Scheduler", "1", "LocalSystem", "3", "/usr/sbin/cupsd -l" }
+            new string[] { "cups", "CUPS Scheduler", "1", "LocalSystem", "3", "/usr/sbin/cupsd -l" },
+            new string[] { "smartd", "Self-Monitoring, Analysis and Reporting Technology", "1", "LocalSystem", "3", "/usr/sbin/smartd -n" }
         };
         /// <summary>Id, user, domain, session name, client name.</summary>
         private static readonly List<string[]> sessions = new List<string[]>

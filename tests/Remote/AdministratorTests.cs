@@ -57,7 +57,8 @@ namespace Tests.Remote
         }
 
         /// <summary>
-        /// A service is stopped, started, paused and continued; stopping a stopped one asks for a refresh.
+        /// A service is stopped, started, paused and continued; stopping a stopped one asks for a refresh. One whose display
+        /// name holds a comma is listed whole.
         /// </summary>
         [Fact]
         public void ServiceChangesState()
@@ -69,6 +70,9 @@ namespace Tests.Remote
             Assert.Equal((int)eConnectionError.SucessfulPauseService, station.PauseService("cron"));
             Assert.Equal(100013, station.ContinueService("cron"));
             Assert.Equal(4, station.ServicesList().Single(s => s.Servicename == "cron").Currentstate);
+            var smartd = station.ServicesList().Single(s => s.Servicename == "smartd");
+            Assert.Equal(new object[] { "Self-Monitoring, Analysis and Reporting Technology", 1, "LocalSystem", 3, "/usr/sbin/smartd -n" },
+                new object[] { smartd.Servicedisplay, smartd.Currentstate, smartd.Startaccountname, smartd.Starttype, smartd.Binarypathname });
         }
 
         /// <summary>
