@@ -346,12 +346,13 @@ namespace Renlaza.GALVARA.Business.Remote
                 {
                     lastpart = lines[3];
                 }
-                if (lines.Length == 3)
+                //Tres partes terminadas en "," son las subllaves de una llave sin valores
+                if (lines.Length == 3 && lines[2] != ",")
                 {
                     lastpart = lines[1];
                 }
                 string[] rawInfoValues = lastpart.Split(new char[] { ',' });
-                for (int i = 0; i < rawInfoValues.Length; i = i + 3)
+                for (int i = 0; i + 2 < rawInfoValues.Length; i = i + 3)
                 {
                     InfoRegistryValue infoValue = new InfoRegistryValue();
                     infoValue.Key = key;

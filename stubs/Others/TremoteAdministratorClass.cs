@@ -205,7 +205,8 @@ namespace remoteAdministration
 
         #region Registry
         /// <summary>
-        /// Reply "subkeys","default value and values as name,type,value triples".
+        /// Reply "subkeys","values (the default one when it is set) as name,type,value triples"; a key with no values
+        /// gives an empty second record.
         /// </summary>
         public string RegistryList(string hkey, string path)
         {
@@ -213,11 +214,10 @@ namespace remoteAdministration
             {
                 using (RegistryKey key = OpenKey(hkey, path, false))
                 {
-                    List<string> values = new List<string> { "", "REG_SZ", Field(Convert.ToString(key.GetValue(""))) };
+                    List<string> values = new List<string>();
                     foreach (string name in key.GetValueNames())
                     {
-                        if (name != "")
-                            values.AddRange(new string[] { Field(name), TypeName(key.GetValueKind(name)), Field(ValueText(key.GetValue(name, null, RegistryValueOptions.DoNotExpandEnvironmentNames))) });
+                        values.AddRange(new string[] { Field(name), TypeName(key.GetValueKind(name)), Field(ValueText(key.GetValue(name, null, RegistryValueOptions.DoNotExpandEnvironmentNames))) });
                     }
                     return new string[][] { Array.ConvertAll(key.GetSubKeyNames(), Field), values.ToArray() };
                 }

@@ -96,6 +96,20 @@ namespace Tests.Remote
         }
 
         /// <summary>
+        /// A key with subkeys and no values, and one with neither, list no values.
+        /// </summary>
+        [Fact]
+        public void KeyWithoutValuesListsNone()
+        {
+            string root = @"HKEY_CURRENT_USER\Software\" + unique;
+            foreach (string name in new[] { "a", "b", "c" })
+                Assert.Equal(1, station.CreateRegistryKey(root + @"\" + name));
+            Assert.Empty(station.RegistryValuesList(root));
+            Assert.Empty(station.RegistryValuesList(root + @"\a"));
+            Assert.Equal(1, station.DeleteRegistryKey(root));
+        }
+
+        /// <summary>
         /// A listener of the test's own shows as listening.
         /// </summary>
         [Fact]
