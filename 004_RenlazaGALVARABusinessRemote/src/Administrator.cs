@@ -730,8 +730,7 @@ namespace Renlaza.GALVARA.Business.Remote
                             infoDir.Date = rawInfoDir[3];
                             try { infoDir.Childs = int.Parse(rawInfoDir[4]); }
                             catch { }
-                            if (infoDir.Attribute == 16 || infoDir.Attribute == 17 ||
-                                infoDir.Attribute == 18 || infoDir.Attribute == 19)
+                            if ((infoDir.Attribute & 16) == 16)
                             {
                                 directories.Add(infoDir);
                             }

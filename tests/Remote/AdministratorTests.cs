@@ -129,7 +129,8 @@ namespace Tests.Remote
         }
 
         /// <summary>
-        /// Drives, a folder created and listed, a file transferred into it and deleted.
+        /// Drives, a folder created and listed (with a link to it, a folder of another attribute), a file transferred
+        /// into it and deleted.
         /// </summary>
         [Fact]
         public void FoldersAndFilesAreHandled()
@@ -141,6 +142,8 @@ namespace Tests.Remote
                 Assert.Contains(station.DriveList(), d => d.Drive == "/");
                 Assert.Equal(2, station.CreateDir(Path.Combine(folder, "docs")));
                 Assert.Equal("docs", station.DirectoryListExpand(folder).Single().Name);
+                Process.Start("ln", "-s docs " + Path.Combine(folder, "link")).WaitForExit();
+                Assert.Equal(new[] { "docs", "link" }, station.DirectoryListExpand(folder).Select(d => d.Name).OrderBy(n => n));
                 File.WriteAllText(Path.Combine(folder, "a.txt"), "text");
                 Assert.Equal(2, station.TransferFile(folder, "a.txt", Path.Combine(folder, "docs")));
                 var file = station.DirectoryListChange(Path.Combine(folder, "docs")).Single();
