@@ -310,9 +310,11 @@ namespace Renlaza.GALVARA.Business.Remote
         /// <returns>1: Operacion exitosa</returns>
         public int RenameRegistryKey(string key, string path, string newpath)
         {
-            string hkey = key.Substring(0, key.IndexOf("\\"));
-            string pathRoot = key.Substring(key.IndexOf("\\") + 1, key.Length - 1 - key.IndexOf("\\"));
-            return module.RenameRegistryKey(hkey, pathRoot + "\\" + path, pathRoot + "\\" + newpath);
+            //Una llave directamente bajo la raiz no tiene ruta padre
+            int pos = key.IndexOf("\\");
+            string hkey = pos == -1 ? key : key.Substring(0, pos);
+            string pathRoot = pos == -1 ? "" : key.Substring(pos + 1, key.Length - 1 - pos) + "\\";
+            return module.RenameRegistryKey(hkey, pathRoot + path, pathRoot + newpath);
         }
 
         /// <summary>
