@@ -791,26 +791,28 @@ namespace Renlaza.GALVARA.Business.Remote
         {
             try
             {
-                SmtpClient smtpClient = new SmtpClient();
-                MailMessage mailMessage = new MailMessage();
-
-                mailMessage.BodyEncoding = System.Text.Encoding.UTF8;
-                mailMessage.From = new MailAddress(infoSendMail.From);
-
-                for (int i = 0; i < infoSendMail.To.Length; i++)
+                using (SmtpClient smtpClient = new SmtpClient())
+                using (MailMessage mailMessage = new MailMessage())
                 {
-                    mailMessage.To.Add(infoSendMail.To[i]);
+
+                    mailMessage.BodyEncoding = System.Text.Encoding.UTF8;
+                    mailMessage.From = new MailAddress(infoSendMail.From);
+
+                    for (int i = 0; i < infoSendMail.To.Length; i++)
+                    {
+                        mailMessage.To.Add(infoSendMail.To[i]);
+                    }
+                    mailMessage.Subject = infoSendMail.Subject;
+                    mailMessage.Body = infoSendMail.Body;
+                    mailMessage.Priority = MailPriority.Normal;
+
+
+                    smtpClient.Host = infoSendMail.Host;
+                    smtpClient.Credentials = new System.Net.NetworkCredential(infoSendMail.UserName, infoSendMail.Password);
+
+                    smtpClient.Send(mailMessage);
+                    return true;
                 }
-                mailMessage.Subject = infoSendMail.Subject;
-                mailMessage.Body = infoSendMail.Body;
-                mailMessage.Priority = MailPriority.Normal;
-
-
-                smtpClient.Host = infoSendMail.Host;
-                smtpClient.Credentials = new System.Net.NetworkCredential(infoSendMail.UserName, infoSendMail.Password);
-
-                smtpClient.Send(mailMessage);
-                return true;
             }
             catch (Exception)
             {
