@@ -76,6 +76,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
                 {
                     Session["Stage"] = 0;
                     txtPcId.Value = listStationProfile[0].Pcid.ToString();
+                    Session["surveypcid"] = txtPcId.Value;
                     listStationProfile = stationProfile.ListStationProfile(int.Parse(txtPcId.Value));
                     if (listStationProfile.Count != 0)
                     {
@@ -94,6 +95,12 @@ namespace Renlaza.GALVARA.Web.SurveyUser
             }
             else
             {
+                // La estación y el usuario son los que dieron el enlace y la búsqueda (en la sesión), no los que envía el formulario
+                txtPcId.Value = (string)Session["surveypcid"];
+                if (txtUserId.Value != "")
+                {
+                    txtUserId.Value = Session["cliente"] == null ? "" : ((List<Renlaza.Common.Entities.User>)Session["cliente"])[0].CodeUser.ToString();
+                }
                 Session["Stage"] = int.Parse(Session["Stage"].ToString()) + 1;
             }
 
