@@ -466,7 +466,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
             if (info.FieldName == "UName")
             {
                 html = html + "<td><a class='labelsbold'>" + info.FieldAlias + "</a></td> <td>";
-                html = html + "<input id='" + info.FieldName + "' name='" + info.FieldName + "' value='" + txtUser.Text + "' type='text' maxlength='";
+                html = html + "<input id='" + info.FieldName + "' name='" + info.FieldName + "' value='" + HttpUtility.HtmlAttributeEncode(txtUser.Text) + "' type='text' maxlength='";
                 html = html + info.Length + "' class='textbox' style='width:70%;' /> &nbsp; <img alt='" + info.Description + "' src='../images/ayuda.gif' /></td>";
             }
             else

@@ -25,7 +25,7 @@ namespace Tests.Web
         {
             Dispose();
             db.Execute("insert into system (pcid, computername, pcaliasname) values (4001, @p0, 'survey-ws1')", Environment.MachineName);
-            db.Execute("insert into users (coduser, uname, username, phone1) values (4001, 'Sam Survey', 'survey-sam', '100'), (4002, 'Pat Picked', 'survey-pat', '200')");
+            db.Execute("insert into users (coduser, uname, username, phone1) values (4001, 'Sam O''Survey', 'survey-sam', '100'), (4002, 'Pat Picked', 'survey-pat', '200')");
             new StationProfile().Update(new InfoStationProfile { Pcid = 4001, Userid = 4001, Cityid = 7, Comments = "survey-desk" });
             new Catalogs().Add("COUNTRY", new CatalogInfo { Value = "4001", Additional = "Surveyland", Description = "survey-test" });
         }
@@ -79,7 +79,7 @@ namespace Tests.Web
             Assert.Equal("UName,Name|Phone1,Desk phone|", web.Value(web.Field("txtUsers")));
             Assert.Contains("Surveyland", web.Html);
             Assert.DoesNotContain("Fax", web.Html);
-            Assert.Equal("Sam Survey", web.Value("UName"));
+            Assert.Equal("Sam O'Survey", web.Value("UName"));
             WebSession search = new WebSession(web);
             PagesTests.Search(search, "Pages/SearchClient.aspx", "USERNAME", "survey-pat");
             search.PostBack(search.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { search.Field("grdResult"), "0" } });
