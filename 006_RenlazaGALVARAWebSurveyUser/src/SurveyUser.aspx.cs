@@ -93,6 +93,10 @@ namespace Renlaza.GALVARA.Web.SurveyUser
                     }
                 }
             }
+            else if (Session["Stage"] == null)
+            {
+                Response.Redirect("Pages/Default.aspx");
+            }
             else
             {
                 // La estación y el usuario son los que dieron el enlace y la búsqueda (en la sesión), no los que envía el formulario
