@@ -576,6 +576,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
         private void configComboStation(InfoSurveyDetail info)
         {
             catalogs = new Catalogs();
+            listCatalogInfo = null;
             switch (info.TableLookUp)
             {
                 case "DEPARTAMENTOS":
