@@ -30,7 +30,11 @@ namespace Renlaza.GALVARA.Web.SurveyUser.App_Code
                 {
                     Queue oMessageQueue = new Queue();
                     oMessageQueue.Enqueue(sMessage);
-                    m_executingPages.Add(HttpContext.Current.Handler, oMessageQueue);
+                    // Hashtable: un solo hilo escribe a la vez (las lecturas no necesitan el bloqueo)
+                    lock (m_executingPages)
+                    {
+                        m_executingPages.Add(HttpContext.Current.Handler, oMessageQueue);
+                    }
                     oObjectPage.Unload += new EventHandler(ExecutingPage_Unload);
                 }
 
@@ -86,7 +90,10 @@ namespace Renlaza.GALVARA.Web.SurveyUser.App_Code
                 sbScript.Append("\", 400, 200,\"Renlaza ASSET MANAGEMENT &reg; Web Edition\" );");
                 sbScript.Append("</script>");
 
-                m_executingPages.Remove(HttpContext.Current.Handler);
+                lock (m_executingPages)
+                {
+                    m_executingPages.Remove(HttpContext.Current.Handler);
+                }
                 HttpContext.Current.Response.Write(sbScript.ToString());
             }
         }
