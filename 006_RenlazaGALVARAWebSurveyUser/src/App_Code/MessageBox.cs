@@ -82,9 +82,14 @@ namespace Renlaza.GALVARA.Web.SurveyUser.App_Code
                 while (iCountMessage-- > 0)
                 {
                     sMessage = (string)oMessageQueue.Dequeue();
+                    sMessage = sMessage.Replace("\\", "\\\\");
                     sMessage = sMessage.Replace("\n", "\\n");
                     sMessage = sMessage.Replace("\"", "'");
                     sbScript.Append(sMessage);
+                    if (iCountMessage > 0)
+                    {
+                        sbScript.Append("<br />");
+                    }
                 }
 
                 sbScript.Append("\", 400, 200,\"Renlaza ASSET MANAGEMENT &reg; Web Edition\" );");
