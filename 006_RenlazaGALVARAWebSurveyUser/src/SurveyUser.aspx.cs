@@ -76,6 +76,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
                 {
                     Session["Stage"] = 0;
                     txtPcId.Value = listStationProfile[0].Pcid.ToString();
+                    Session["surveypcid"] = txtPcId.Value;
                     listStationProfile = stationProfile.ListStationProfile(int.Parse(txtPcId.Value));
                     if (listStationProfile.Count != 0)
                     {
@@ -92,8 +93,18 @@ namespace Renlaza.GALVARA.Web.SurveyUser
                     }
                 }
             }
+            else if (Session["Stage"] == null)
+            {
+                Response.Redirect("Pages/Default.aspx");
+            }
             else
             {
+                // La estación y el usuario son los que dieron el enlace y la búsqueda (en la sesión), no los que envía el formulario
+                txtPcId.Value = (string)Session["surveypcid"];
+                if (txtUserId.Value != "")
+                {
+                    txtUserId.Value = Session["cliente"] == null ? "" : ((List<Renlaza.Common.Entities.User>)Session["cliente"])[0].CodeUser.ToString();
+                }
                 Session["Stage"] = int.Parse(Session["Stage"].ToString()) + 1;
             }
 
@@ -459,7 +470,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
             if (info.FieldName == "UName")
             {
                 html = html + "<td><a class='labelsbold'>" + info.FieldAlias + "</a></td> <td>";
-                html = html + "<input id='" + info.FieldName + "' name='" + info.FieldName + "' value='" + txtUser.Text + "' type='text' maxlength='";
+                html = html + "<input id='" + info.FieldName + "' name='" + info.FieldName + "' value='" + HttpUtility.HtmlAttributeEncode(txtUser.Text) + "' type='text' maxlength='";
                 html = html + info.Length + "' class='textbox' style='width:70%;' /> &nbsp; <img alt='" + info.Description + "' src='../images/ayuda.gif' /></td>";
             }
             else
@@ -565,6 +576,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
         private void configComboStation(InfoSurveyDetail info)
         {
             catalogs = new Catalogs();
+            listCatalogInfo = null;
             switch (info.TableLookUp)
             {
                 case "DEPARTAMENTOS":
