@@ -8,7 +8,7 @@ namespace Tests.Web
     /// <summary>
     /// The console's shell through the running console (scripts/test.sh): sign-in (also by directory), main
     /// page, station search, sign-out. Rows of ids 5000-5099: group 5001 under "All stations" holding
-    /// station 5002, directory server and user 5000.
+    /// station 5002, directory server and user 5000 (station 5003 and user 5003 for the station search).
     /// </summary>
     public class ConsoleShellTests : IDisposable
     {
@@ -95,6 +95,37 @@ namespace Tests.Web
             });
             Assert.Matches("LblValueCount\">1<", web.Html);
             Assert.Contains("SHELL-5002", web.Html);
+            // the address's filter holds in every search, in the group chosen in the tree or not
+            db.Execute("insert into system (pcid, computername, username) values (5003, 'SHELL-5003', 'other'); insert into filtertree (ftr_index, pcid) values (5001, 5003)");
+            web.Get("SearchStation.aspx?filter=SYSTEM.USERNAME:sam");
+            web.Follow("Shell group", null, "tvGroups");
+            foreach (string tree in new[] { null, null, "on", "on" })
+            {
+                web.PostBack(web.Target("RadToolbarButton3"), "", new Dictionary<string, string>
+                {
+                    { web.Field("cmboCriteria1"), "SYSTEM.COMPUTERNAME" }, { web.Field("txtCriteria"), "shell-50" }, { web.Field("chkTreeConfig"), tree }
+                });
+                Assert.Matches("LblValueCount\">1<", web.Html);
+                Assert.DoesNotContain("could not be searched", web.Html);
+            }
+        }
+
+        [Fact]
+        public void StationSearch_TreeWithNoGroupChosenTakesTheConditions()
+        {
+            // a user of no section: the main page chooses no group
+            db.Execute("insert into users (coduser, uname, username, password, state, language) select 5003, 'Shell 5003', 'shell-5003', password, 1, 'en' from users where username = 'admin'");
+            db.Execute("insert into system (pcid, computername, username) values (5003, 'SHELL-5003', 'other')");
+            var web = ConsoleWeb.SignIn("shell-5003", "admin");
+            foreach (string page in new[] { "SearchStation.aspx", "SearchStation.aspx?filter=SYSTEM.USERNAME:sam" })
+            {
+                web.Get(page);
+                web.PostBack(web.Target("RadToolbarButton3"), "", new Dictionary<string, string>
+                {
+                    { web.Field("cmboCriteria1"), "SYSTEM.COMPUTERNAME" }, { web.Field("txtCriteria"), page.Contains("filter") ? "shell-50" : "shell-5002" }, { web.Field("chkTreeConfig"), "on" }
+                });
+                Assert.Matches("LblValueCount\">1<", web.Html);
+            }
         }
 
         [Fact]

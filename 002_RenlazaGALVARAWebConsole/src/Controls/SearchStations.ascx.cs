@@ -318,34 +318,34 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 {
                     conditions = dataSourceCond;
                 }
+                string query = "AND " + SearchCondition.GetFilterQueryList(conditions);
                 if (chkTreeConfig.Checked)
                 {
                     if (Session["GroupId"] != null)
                     {
                         if (int.Parse(Session["GroupId"].ToString()) == -2)
                         {
-                            filter = "AND " + SearchCondition.GetFilterQueryList(conditions);
+                            query = "AND " + SearchCondition.GetFilterQueryList(conditions);
                         }
                         else
                         {
-                            filter = "AND FILTERTREE.FTR_INDEX = " + Session["GroupId"].ToString() + " AND " + SearchCondition.GetFilterQueryList(conditions);
+                            query = "AND FILTERTREE.FTR_INDEX = " + Session["GroupId"].ToString() + " AND " + SearchCondition.GetFilterQueryList(conditions);
                         }
                     }
-                    grdData.DataSource = oCon.Search(filter);
+                    grdData.DataSource = oCon.Search(query);
                 }
                 else
                 {
-                    filter = "AND " + SearchCondition.GetFilterQueryList(conditions);
+                    query = "AND " + SearchCondition.GetFilterQueryList(conditions);
                     UserInfo ui = (UserInfo)HttpContext.Current.Session["User"];
-                    grdData.DataSource = oCon.Search(filter, ui.Id);
+                    grdData.DataSource = oCon.Search(query, ui.Id);
                 }
 
                 LblValueCount.Text = ((List<StationInfo>)grdData.DataSource).Count.ToString();
-                filter = "";
                 grdData.DataBind();
                 if (addedCondition && dataSourceCond.Count > 0)
                 {
-                    for (int i = conditions.Count; i <= conditions.Count; i++)
+                    for (int i = dataSourceCond.Count; i <= dataSourceCond.Count; i++)
                     {
                         dataSourceCond.RemoveAt(i - 1);
                     }
