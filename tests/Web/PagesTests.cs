@@ -119,6 +119,18 @@ namespace Tests.Web
             Assert.Equal(page == "SearchClient.aspx" ? "PAGESC PAGESX" : "PAGESC", Conditions(web));
         }
 
+        [Theory]
+        [InlineData("SearchClient.aspx")]
+        [InlineData("SearchUser.aspx")]
+        public void UserSearch_EmptyEqualsValueAddsNoCondition(string page)
+        {
+            var web = ConsoleWeb.SignIn();
+            web.Get(page);
+            web.PostBack(web.Target("RadToolbarButton1"), "", new Dictionary<string, string> { { web.Field("txtCriteria"), "pages user" } });
+            web.PostBack(web.Target("RadToolbarButton3"), "", new Dictionary<string, string> { { web.Field("cmboOperator"), "=" }, { web.Field("txtCriteria"), "" } });
+            Assert.Contains("Pages User", web.Grid("grdResult"));
+        }
+
         /// <summary>The values of the conditions grid.</summary>
         private static string Conditions(WebSession web)
         {

@@ -82,6 +82,8 @@ namespace Tests.Web
             Assert.Equal("Sam Survey", web.Value("UName"));
             WebSession search = new WebSession(web);
             PagesTests.Search(search, "Pages/SearchClient.aspx", "USERNAME", "survey-pat");
+            // a search with "=" and no value adds no condition
+            search.PostBack(search.Target("RadToolbarButton3"), "", new Dictionary<string, string> { { search.Field("cmboOperator"), "=" }, { search.Field("txtCriteria"), "" } });
             search.PostBack(search.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { search.Field("grdResult"), "0" } });
             Assert.Contains("CloseAndRebindParam('4002','Pat Picked')", search.Html);
             web.PostBack(web.Target("ajxManager"), "RefreshUser");

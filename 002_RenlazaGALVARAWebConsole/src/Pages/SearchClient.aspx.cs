@@ -388,7 +388,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 				{
 					if (cmboOperator.SelectedValue == "=")
 					{
-						_fieldValue = "'" + txtCriteria.Text.Trim() + "'";
+						_fieldValue = txtCriteria.Text.Trim() == "" ? "" : "'" + txtCriteria.Text.Trim() + "'";
 						toEnd = txtCriteria.Text.Trim();
 					}
 					else

@@ -360,7 +360,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 {
                     if (cmboOperator.SelectedValue == "=")
                     {
-                        criterio = "'" + txtCriteria.Text.Trim().ToUpper().Replace("'", "''") + "'";
+                        criterio = txtCriteria.Text.Trim() == "" ? "" : "'" + txtCriteria.Text.Trim().ToUpper().Replace("'", "''") + "'";
                         busqueda = txtCriteria.Text.Trim().ToUpper();
                     }
                     else

@@ -396,7 +396,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
                 {
                     if (cmboOperator.SelectedValue == "=")
                     {
-                        Cond_Value = "'" + txtCriteria.Text.Trim().Replace("'", "''") + "'";
+                        Cond_Value = txtCriteria.Text.Trim() == "" ? "" : "'" + txtCriteria.Text.Trim().Replace("'", "''") + "'";
                         Cond_Value_View = txtCriteria.Text.Trim();
                     }
                     else
