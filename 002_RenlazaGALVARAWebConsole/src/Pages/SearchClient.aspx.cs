@@ -189,7 +189,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					
 				}
 				this.cmbCatalog.ClearSelection();
-				this.cmbCatalog.Items[0].Selected = true;
+				if (this.cmbCatalog.Items.Count > 0)
+					this.cmbCatalog.Items[0].Selected = true;
 				this.txtCriteria.Visible = false;
 				cmboOperator.ClearSelection();
 				cmboOperator.Items.FindByValue("=").Selected = true;

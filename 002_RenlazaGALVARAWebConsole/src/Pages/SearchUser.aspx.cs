@@ -162,7 +162,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 }
 
                 cmbCatalog.ClearSelection();
-                cmbCatalog.Items[0].Selected = true;
+                if (cmbCatalog.Items.Count > 0)
+                    cmbCatalog.Items[0].Selected = true;
                 txtCriteria.Visible = false;
                 cmboOperator.ClearSelection();
                 cmboOperator.Items.FindByValue("=").Selected = true;
