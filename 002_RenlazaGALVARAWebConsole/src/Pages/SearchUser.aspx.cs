@@ -162,7 +162,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 }
 
                 cmbCatalog.ClearSelection();
-                cmbCatalog.Items[0].Selected = true;
+                if (cmbCatalog.Items.Count > 0)
+                    cmbCatalog.Items[0].Selected = true;
                 txtCriteria.Visible = false;
                 cmboOperator.ClearSelection();
                 cmboOperator.Items.FindByValue("=").Selected = true;
@@ -360,7 +361,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 {
                     if (cmboOperator.SelectedValue == "=")
                     {
-                        criterio = "'" + txtCriteria.Text.Trim().ToUpper().Replace("'", "''") + "'";
+                        criterio = txtCriteria.Text.Trim() == "" ? "" : "'" + txtCriteria.Text.Trim().ToUpper().Replace("'", "''") + "'";
                         busqueda = txtCriteria.Text.Trim().ToUpper();
                     }
                     else
