@@ -34,7 +34,7 @@ namespace Tests.Web
         {
             db.Execute("delete from survey; delete from system where pcid between 4000 and 4499; delete from workstationprofile where pcid between 4000 and 4499; "
                 + "delete from additionaldata where pcid between 4000 and 4499; delete from users where coduser between 4000 and 4499; "
-                + "delete from catalog where description = 'survey-test'");
+                + "delete from catalog where description = 'survey-test'; delete from profile where name = 'survey-no-generate'");
         }
 
         /// <summary>
@@ -117,6 +117,27 @@ namespace Tests.Web
             {
                 { web.Field("chkInclude"), "on" }, { web.Field("chkObligatory"), required ? "on" : null }, { web.Field("txtLabel"), label }
             });
+        }
+
+        /// <summary>
+        /// A console user whose profile lacks the wizard's Generate (action 233) does not generate, not even after the
+        /// wizard's Cancel: the current survey stays.
+        /// </summary>
+        [Fact]
+        public void GenerateRefusedWithoutItsAction()
+        {
+            survey.DeleteSurvey();
+            int id = survey.InsertSurvey(new InfoSurvey { Title = "survey-title" });
+            db.Execute("insert into profile (name) values ('survey-no-generate'); insert into profile_action select currval('profile_id_seq'), applicationid, id "
+                + "from action where id <> 233; insert into users (coduser, uname, username, password, state, language) select 4003, 'Sue', 'survey-sue', "
+                + "password, 1, 'en' from users where username = 'admin'; insert into user_profile values (4003, currval('profile_id_seq'))");
+            WebSession web = ConsoleWeb.SignIn("survey-sue", "admin");
+            web.Follow("Survey");
+            string generate = web.Target("cmdNewSurvey").Replace("New", "Generate");
+            web.PostBack(web.Target("cmdNewSurvey"));
+            web.PostBack(web.Target("cmdExit"));
+            web.PostBack(generate);
+            Assert.Equal(id, survey.ListSurvey().Single().Id);
         }
 
         /// <summary>

@@ -226,6 +226,11 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     }
                 case "cmdGenerateSurvey":
                     {
+                        if (!Controller.HasPermition(233))
+                        {
+                            break;
+                        }
+
                         logApp(233);
                         int surveyId = 0;
                         string filename = "";
@@ -639,9 +644,9 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             grdStationProfile.Rebind();
             grdDataAdditional.Rebind();
 
-            rbtTool.Items[0].Enabled = true;
-            rbtTool.Items[1].Enabled = true;
-            rbtTool.Items[2].Enabled = true;
+            rbtTool.Items[0].Enabled = Controller.HasPermition(232);
+            rbtTool.Items[1].Enabled = Controller.HasPermition(233);
+            rbtTool.Items[2].Enabled = Controller.HasPermition(238);
             rbtTool.Items[3].Enabled = true;
 
             rpbPanelBarOne.Items[0].Enabled = true;
