@@ -85,6 +85,13 @@ namespace Tests.Web
             web.PostBack(web.Target("RadToolbarButton2"), "", new Dictionary<string, string> { { web.Field("txtMobil"), "7101" } });
             Assert.Equal("7101 pages.png", db.Scalar("select mobil || ' ' || photo from users where coduser = " + id));
             Assert.Equal(Tests.Rules.SecuritySignInTests.Encrypt("pw7100"), db.Scalar("select password from users where coduser = " + id));
+            // a photo whose name holds a space: the record names the file that the store holds
+            web.Get("DetailClient.aspx?Id=" + id);
+            byte[] photo = { 0x89, 0x50, 0x4E, 0x47, 7, 1, 0, 0 };
+            web.Upload(web.Target("RadToolbarButton2"), "", web.Field("FileUpload1"), "pages photo.png", photo);
+            var image = new WebSession(web);
+            image.Get(db.Scalar("select value from setting where id = 300") + "ServiceDesk/Photos/" + id + "/" + db.Scalar("select photo from users where coduser = " + id));
+            Assert.Equal(photo, image.Body);
         }
 
         [Fact]

@@ -320,7 +320,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                             if (this.FileUpload1.PostedFile != null && FileUpload1.PostedFile.FileName.ToString() != ""
                                 && IsImageFileName(FileUpload1.PostedFile.FileName))
                             {
-                                UserBName = this.FileUpload1.PostedFile.FileName.ToString();
+                                UserBName = this.FileUpload1.PostedFile.FileName.ToString().Replace(" ", "_");
 
                                 int position = UserBName.LastIndexOf(@"\") + 1;
 
