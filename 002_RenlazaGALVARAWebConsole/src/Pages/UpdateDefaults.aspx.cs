@@ -28,8 +28,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         protected void grdFields_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
             survey = new Survey();
-            if (!IsPostBack)
-                listLookAdditionalData = survey.ListLookAdditionalData();
+            listLookAdditionalData = survey.ListLookAdditionalData();
 
             grdFields.DataSource = listLookAdditionalData;
         }
