@@ -81,7 +81,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         }
                         catch
                         {
-                            ajxManager.ResponseScripts.Add("radalert('<br /><br />" + Resources.Resource.ExistingValue + "', 330, 210, 'Renlaza Survey Wizard');");
+                            ajxManager.ResponseScripts.Add("radalert('<br /><br />" + (lstFields.Items.FindByText(txtValue.Text) != null ? Resources.Resource.ExistingValue : (string)GetGlobalResourceObject("Resource", "UnknownError")) + "', 330, 210, 'Renlaza Survey Wizard');");
                             break;
                         }
                     }
