@@ -48,8 +48,8 @@ namespace Tests.Web
         }
 
         /// <summary>
-        /// UpdateDefaults adds a value to an additional field's list, refuses it a second time, and refuses text
-        /// for a numeric field.
+        /// UpdateDefaults adds a value to an additional field's list, refuses it a second time, refuses text
+        /// for a numeric field, and refuses to change a value into another one of the list.
         /// </summary>
         [Fact]
         public void ValueListEntryAddedOnceAndNumbersChecked()
@@ -64,6 +64,12 @@ namespace Tests.Web
             web.PostBack("ajxManager", "refreshList", new Dictionary<string, string> { { "grdFields", "55" }, { "lstFields", null } });
             web.PostBack(web.Target("cmdApply"), "", value);
             Assert.Contains("Value must be a number.", web.Html);
+            // a value of the list changed into another one of it is refused the same way
+            web.PostBack("ajxManager", "refreshList", new Dictionary<string, string> { { "grdFields", "2" } });
+            web.PostBack(web.Target("cmdApply"), "", new Dictionary<string, string> { { "txtValue", "setup-red" }, { "lstFields", null } });
+            web.PostBack("lstFields", "", new Dictionary<string, string> { { "lstFields", Regex.Match(web.Html, "value=\"(\\d+)\">setup-blue<").Groups[1].Value } });
+            web.PostBack(web.Target("cmdApply"), "", new Dictionary<string, string> { { "txtValue", "setup-red" } });
+            Assert.Contains("The value exists already.", web.Html);
         }
 
         /// <summary>

@@ -88,7 +88,15 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     else
                     {
                         infoInformationLookAdditionalData.Id = int.Parse(lstFields.SelectedValue);
-                        survey.UpdateInformationLookUp(infoInformationLookAdditionalData);
+                        try
+                        {
+                            survey.UpdateInformationLookUp(infoInformationLookAdditionalData);
+                        }
+                        catch
+                        {
+                            ajxManager.ResponseScripts.Add("radalert('<br /><br />" + (lstFields.Items.FindByText(txtValue.Text) != null ? Resources.Resource.ExistingValue : (string)GetGlobalResourceObject("Resource", "UnknownError")) + "', 330, 210, 'Renlaza Survey Wizard');");
+                            break;
+                        }
                     }
 
                     LoadList();
