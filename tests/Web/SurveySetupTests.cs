@@ -48,6 +48,19 @@ namespace Tests.Web
         }
 
         /// <summary>
+        /// The only row of the catalog shown first (DEPARTMENT) fills the form at once; a new name applied keeps its description.
+        /// </summary>
+        [Fact]
+        public void OnlyRowOfTheFirstCatalogKeepsItsDescription()
+        {
+            db.Execute("insert into catalog (name, id, value, description, additional) values ('DEPARTMENT', 1, '1', 'setup-desk', 'setup-sales')");
+            WebSession web = Open("cmdConfigLookUp");
+            Assert.Equal(new[] { "setup-sales", "setup-desk" }, new[] { web.Value("txtName"), web.Value("txtDescriptionOrCode") });
+            web.PostBack(web.Target("cmdApply"), "", new Dictionary<string, string> { { "txtName", "setup-team" } });
+            Assert.Equal("setup-desk", db.Scalar("select description from catalog where name = 'DEPARTMENT'"));
+        }
+
+        /// <summary>
         /// UpdateDefaults adds a value to an additional field's list, refuses it a second time, refuses text
         /// for a numeric field, and refuses to change a value into another one of the list.
         /// </summary>

@@ -63,6 +63,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                 this.ajxManager.ResponseScripts.Add("unLoadSpan(0);");
                 cboTable.SelectedValue = "DEPARTMENT";
+                // La primera fila se muestra con la tabla ya enlazada (en ItemCreated aún no tiene sus datos)
+                PreRenderComplete += delegate { CleanText(1); };
 
                 lblTitulo.Text = Resources.Resource.LookUpField;
                 lblSubTitulo.Text = Resources.Resource.LookUpFieldSettings;
