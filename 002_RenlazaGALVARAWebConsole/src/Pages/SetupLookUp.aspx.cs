@@ -236,7 +236,10 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                         break;
                                 }
                             }
-                            catch { }
+                            catch
+                            {
+                                this.ajxManager.ResponseScripts.Add("radalert('<br /><br />" + (string)GetGlobalResourceObject("Resource", "UnknownError") + "', 330, 210, 'Renlaza Survey Wizard');");
+                            }
                             #endregion
                         }
                         else
