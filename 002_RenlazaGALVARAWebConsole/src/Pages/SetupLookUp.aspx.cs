@@ -628,7 +628,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 #region "Escoger Visualizar Registro"
                 grdLookUp.Items[0].Selected = true;
                 txtId.Value = this.grdLookUp.MasterTableView.DataKeyValues[0]["Id"].ToString();
-                txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Additional"].Text;
+                txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Additional"].Text.Replace("&nbsp;", "");
                 switch (cboTable.SelectedValue)
                 {
                     case "STATUS_USER":
@@ -636,7 +636,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         txtDescriptionOrCode.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Description"].Text.Replace("&nbsp;", "");
                         break;
                     case "DETAILSSTATUS":
-                        txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Description"].Text;
+                        txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Description"].Text.Replace("&nbsp;", "");
                         try
                         {
                             string[] valor = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["ColorRegistroRgb"].Text.Replace("&nbsp;", "").Split(new Char[] { '.' });
