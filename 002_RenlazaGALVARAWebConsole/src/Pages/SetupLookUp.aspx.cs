@@ -353,7 +353,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         }
                         catch
                         {
-                            txtOne.Value = "#FFFFFF";
+                            txtOne.Value = "FFFFFF";
 
                             txtOne.Attributes.CssStyle["color"] = "#FFFFFF";
                             txtOne.Attributes.CssStyle["background-color"] = "#FFFFFF";
@@ -653,7 +653,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         }
                         catch
                         {
-                            txtOne.Value = "#FFFFFF";
+                            txtOne.Value = "FFFFFF";
 
                             txtOne.Attributes.CssStyle["color"] = "#FFFFFF";
                             txtOne.Attributes.CssStyle["background-color"] = "#FFFFFF";
