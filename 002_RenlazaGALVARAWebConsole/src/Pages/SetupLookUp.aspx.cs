@@ -376,8 +376,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         {
                             txtTwo.Value = "FFFFFF";
 
-                            txtTwo.Attributes.CssStyle["color"] = "FFFFFF";
-                            txtTwo.Attributes.CssStyle["background-color"] = "FFFFFF";
+                            txtTwo.Attributes.CssStyle["color"] = "#FFFFFF";
+                            txtTwo.Attributes.CssStyle["background-color"] = "#FFFFFF";
                         }
                         this.ajxManager.ResponseScripts.Add("chargeColorObject('txtTwo', 'txtColorTwo');");
                         GridColor();
@@ -676,8 +676,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         {
                             txtTwo.Value = "FFFFFF";
 
-                            txtTwo.Attributes.CssStyle["color"] = "FFFFFF";
-                            txtTwo.Attributes.CssStyle["background-color"] = "FFFFFF";
+                            txtTwo.Attributes.CssStyle["color"] = "#FFFFFF";
+                            txtTwo.Attributes.CssStyle["background-color"] = "#FFFFFF";
                         }
                         this.ajxManager.ResponseScripts.Add("chargeColorObject('txtTwo', 'txtColorTwo');");
                         break;
