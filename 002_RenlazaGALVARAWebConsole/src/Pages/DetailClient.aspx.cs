@@ -470,11 +470,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                         oFileStream.Write(rawData, 0, rawData.Length);
                                         oFileStream.Close();
                                     }
-                                    catch (Exception) { }
+                                    catch (Exception)
+                                    {
+                                        MessageBox.ShowGlobal("Resource", "FilesError");
+                                    }
                                 }
                                 else
                                 {
-                                    string fileserrormessage = (string)this.GetGlobalResourceObject("Resource", "FilesError");
+                                    MessageBox.ShowGlobal("Resource", "FilesError");
                                 }
 
                                 //Sube los archivos al AFS
@@ -495,8 +498,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                             }
                                             catch (Exception)
                                             {
-                                                string fileserrormessage = (string)this.GetGlobalResourceObject("Resource", "FilesError");
-
+                                                MessageBox.ShowGlobal("Resource", "FilesError");
                                             }
                                         }
                                     }
