@@ -394,10 +394,16 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                         this.msg(1);
                                     }
                                     else
+                                    {
                                         MessageBox.ShowGlobal("Resource", "UnknowError");
+                                        return;
+                                    }
                                 }
                                 else
+                                {
                                     MessageBox.ShowGlobal("Resource", "PassNoWrite");
+                                    return;
+                                }
                             }
                             else
                             {
