@@ -320,7 +320,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                             if (this.FileUpload1.PostedFile != null && FileUpload1.PostedFile.FileName.ToString() != ""
                                 && IsImageFileName(FileUpload1.PostedFile.FileName))
                             {
-                                UserBName = this.FileUpload1.PostedFile.FileName.ToString();
+                                UserBName = this.FileUpload1.PostedFile.FileName.ToString().Replace(" ", "_");
 
                                 int position = UserBName.LastIndexOf(@"\") + 1;
 
@@ -394,10 +394,16 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                         this.msg(1);
                                     }
                                     else
+                                    {
                                         MessageBox.ShowGlobal("Resource", "UnknowError");
+                                        return;
+                                    }
                                 }
                                 else
+                                {
                                     MessageBox.ShowGlobal("Resource", "PassNoWrite");
+                                    return;
+                                }
                             }
                             else
                             {
@@ -470,11 +476,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                         oFileStream.Write(rawData, 0, rawData.Length);
                                         oFileStream.Close();
                                     }
-                                    catch (Exception) { }
+                                    catch (Exception)
+                                    {
+                                        MessageBox.ShowGlobal("Resource", "FilesError");
+                                    }
                                 }
                                 else
                                 {
-                                    string fileserrormessage = (string)this.GetGlobalResourceObject("Resource", "FilesError");
+                                    MessageBox.ShowGlobal("Resource", "FilesError");
                                 }
 
                                 //Sube los archivos al AFS
@@ -495,8 +504,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                             }
                                             catch (Exception)
                                             {
-                                                string fileserrormessage = (string)this.GetGlobalResourceObject("Resource", "FilesError");
-
+                                                MessageBox.ShowGlobal("Resource", "FilesError");
                                             }
                                         }
                                     }

@@ -63,6 +63,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                 this.ajxManager.ResponseScripts.Add("unLoadSpan(0);");
                 cboTable.SelectedValue = "DEPARTMENT";
+                // La primera fila se muestra con la tabla ya enlazada (en ItemCreated aún no tiene sus datos)
+                PreRenderComplete += delegate { CleanText(1); };
 
                 lblTitulo.Text = Resources.Resource.LookUpField;
                 lblSubTitulo.Text = Resources.Resource.LookUpFieldSettings;
@@ -234,7 +236,10 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                         break;
                                 }
                             }
-                            catch { }
+                            catch
+                            {
+                                this.ajxManager.ResponseScripts.Add("radalert('<br /><br />" + (string)GetGlobalResourceObject("Resource", "UnknownError") + "', 330, 210, 'Renlaza Survey Wizard');");
+                            }
                             #endregion
                         }
                         else
@@ -348,7 +353,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         }
                         catch
                         {
-                            txtOne.Value = "#FFFFFF";
+                            txtOne.Value = "FFFFFF";
 
                             txtOne.Attributes.CssStyle["color"] = "#FFFFFF";
                             txtOne.Attributes.CssStyle["background-color"] = "#FFFFFF";
@@ -371,8 +376,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         {
                             txtTwo.Value = "FFFFFF";
 
-                            txtTwo.Attributes.CssStyle["color"] = "FFFFFF";
-                            txtTwo.Attributes.CssStyle["background-color"] = "FFFFFF";
+                            txtTwo.Attributes.CssStyle["color"] = "#FFFFFF";
+                            txtTwo.Attributes.CssStyle["background-color"] = "#FFFFFF";
                         }
                         this.ajxManager.ResponseScripts.Add("chargeColorObject('txtTwo', 'txtColorTwo');");
                         GridColor();
@@ -623,7 +628,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 #region "Escoger Visualizar Registro"
                 grdLookUp.Items[0].Selected = true;
                 txtId.Value = this.grdLookUp.MasterTableView.DataKeyValues[0]["Id"].ToString();
-                txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Additional"].Text;
+                txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Additional"].Text.Replace("&nbsp;", "");
                 switch (cboTable.SelectedValue)
                 {
                     case "STATUS_USER":
@@ -631,7 +636,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         txtDescriptionOrCode.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Description"].Text.Replace("&nbsp;", "");
                         break;
                     case "DETAILSSTATUS":
-                        txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Description"].Text;
+                        txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Description"].Text.Replace("&nbsp;", "");
                         try
                         {
                             string[] valor = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["ColorRegistroRgb"].Text.Replace("&nbsp;", "").Split(new Char[] { '.' });
@@ -648,7 +653,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         }
                         catch
                         {
-                            txtOne.Value = "#FFFFFF";
+                            txtOne.Value = "FFFFFF";
 
                             txtOne.Attributes.CssStyle["color"] = "#FFFFFF";
                             txtOne.Attributes.CssStyle["background-color"] = "#FFFFFF";
@@ -671,8 +676,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         {
                             txtTwo.Value = "FFFFFF";
 
-                            txtTwo.Attributes.CssStyle["color"] = "FFFFFF";
-                            txtTwo.Attributes.CssStyle["background-color"] = "FFFFFF";
+                            txtTwo.Attributes.CssStyle["color"] = "#FFFFFF";
+                            txtTwo.Attributes.CssStyle["background-color"] = "#FFFFFF";
                         }
                         this.ajxManager.ResponseScripts.Add("chargeColorObject('txtTwo', 'txtColorTwo');");
                         break;

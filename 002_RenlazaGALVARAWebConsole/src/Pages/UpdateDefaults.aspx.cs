@@ -28,8 +28,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         protected void grdFields_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
             survey = new Survey();
-            if (!IsPostBack)
-                listLookAdditionalData = survey.ListLookAdditionalData();
+            listLookAdditionalData = survey.ListLookAdditionalData();
 
             grdFields.DataSource = listLookAdditionalData;
         }
@@ -82,14 +81,22 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         }
                         catch
                         {
-                            ajxManager.ResponseScripts.Add("radalert('<br /><br />" + Resources.Resource.ExistingValue + "', 330, 210, 'Renlaza Survey Wizard');");
+                            ajxManager.ResponseScripts.Add("radalert('<br /><br />" + (lstFields.Items.FindByText(txtValue.Text) != null ? Resources.Resource.ExistingValue : (string)GetGlobalResourceObject("Resource", "UnknownError")) + "', 330, 210, 'Renlaza Survey Wizard');");
                             break;
                         }
                     }
                     else
                     {
                         infoInformationLookAdditionalData.Id = int.Parse(lstFields.SelectedValue);
-                        survey.UpdateInformationLookUp(infoInformationLookAdditionalData);
+                        try
+                        {
+                            survey.UpdateInformationLookUp(infoInformationLookAdditionalData);
+                        }
+                        catch
+                        {
+                            ajxManager.ResponseScripts.Add("radalert('<br /><br />" + (lstFields.Items.FindByText(txtValue.Text) != null ? Resources.Resource.ExistingValue : (string)GetGlobalResourceObject("Resource", "UnknownError")) + "', 330, 210, 'Renlaza Survey Wizard');");
+                            break;
+                        }
                     }
 
                     LoadList();
