@@ -32,7 +32,8 @@ namespace Tests.Web
 
         public void Dispose()
         {
-            db.Execute("delete from system where pcid between 6500 and 6999; delete from agrupation where id between 6500 and 6999");
+            db.Execute("delete from system where pcid between 6500 and 6999; delete from agrupation where id between 6500 and 6999; "
+                + "delete from users where coduser between 6500 and 6999; delete from profile where id between 6500 and 6999");
         }
 
         /// <summary>
@@ -82,6 +83,29 @@ namespace Tests.Web
             Assert.Contains("<td>cron</td><td>Regular background program processing</td><td>Stopped</td>", web.Html);
             web.PostBack("RadToolbarButtonStart", "", web.Select("grdServices", "<td>cron</td>"));
             Assert.Contains("The service was started.", web.Html);
+        }
+
+        /// <summary>
+        /// A user without the service rights continues no paused service; one with them does.
+        /// </summary>
+        [Fact]
+        public void ServiceContinueNeedsRight()
+        {
+            db.Execute("insert into profile (id, name) values (6500, 'No services'); "
+                + "insert into profile_action (profileid, applicationid, actionid) select 6500, applicationid, id from action where id not in (101, 102, 245); "
+                + "insert into users (coduser, uname, username, password, state, language) select 6500, 'Remote', 'remote-user', password, 1, 'en' from users where username = 'admin'; "
+                + "insert into user_profile (coduser, profileid) values (6500, 6500); insert into agrupationuser (userid, groupid) values (6500, 6500)");
+            WebSession web = Open("remote-ws", "Services of the station");
+            web.PostBack("RadToolbarButtonPause", "", web.Select("grdServices", "<td>ssh</td>"));
+            Assert.Contains("The service was paused.", web.Html);
+            WebSession user = ConsoleWeb.SignIn("remote-user", "admin");
+            user.OpenFromMenu("Remote group", "remote-ws", "Services of the station");
+            user.PostBack("RadToolbarButtonContinue", "", user.Select("grdServices", "<td>ssh</td>"));
+            user.PostBack("RadToolbarButtonRefresh");
+            Assert.Contains("<td>ssh</td><td>OpenBSD Secure Shell server</td><td>Paused</td>", user.Html);
+            web.PostBack("RadToolbarButtonContinue", "", web.Select("grdServices", "<td>ssh</td>"));
+            web.PostBack("RadToolbarButtonRefresh");
+            Assert.Contains("<td>ssh</td><td>OpenBSD Secure Shell server</td><td>Started</td>", web.Html);
         }
 
         /// <summary>

@@ -176,7 +176,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
 			if (e.Button.CommandName == "Start")
 			{
-				if (this.grdServices.SelectedValue != null)
+				if (this.grdServices.SelectedValue != null && Controller.HasPermition((int)eAction.SERVICESTART))
 				{
 					//Llamar funcion start services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorStart = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
@@ -188,7 +188,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			}
 			else if (e.Button.CommandName == "Stop")
 			{
-				if (this.grdServices.SelectedValue != null)
+				if (this.grdServices.SelectedValue != null && Controller.HasPermition((int)eAction.SERVICESTOP))
 				{
 					//Llamar funcion stop services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorStop = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
@@ -200,7 +200,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			}
 			else if (e.Button.CommandName == "Pause")
 			{
-				if (this.grdServices.SelectedValue != null)
+				if (this.grdServices.SelectedValue != null && Controller.HasPermition((int)eAction.SERVICEPAUSE))
 				{
 					//Llamar funcion pause services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorPause = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
@@ -212,7 +212,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			}
 			else if (e.Button.CommandName == "Continue")
 			{
-				if (this.grdServices.SelectedValue != null)
+				if (this.grdServices.SelectedValue != null && Controller.HasPermition((int)eAction.SERVICEPAUSE))
 				{
 					//Llamar funcion continue services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorContinue = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
