@@ -213,6 +213,20 @@ namespace Tests.Web
         }
 
         /// <summary>
+        /// A station name with an ampersand (as NetBIOS names may have) reaches the viewer's link whole, encoded.
+        /// </summary>
+        [Fact]
+        public void RemoteControlLinkEncodesName()
+        {
+            db.Execute("update system set computername = 'R&D-PC' where pcid = 6502");
+            WebSession web = Open("remote-off", "Remote control of the station");
+            web.Click("cmdAccept");
+            web.Get(Regex.Match(web.Html, "radopen\\('([^']*)'").Groups[1].Value);
+            Assert.Contains("?Host=R%26D-PC&RequestPermission=", web.Html);
+            Assert.Contains("&VideoName=R%26D-PC_", web.Html);
+        }
+
+        /// <summary>
         /// A typed IP address that is empty or malformed is refused; a valid one is handed over.
         /// </summary>
         [Fact]

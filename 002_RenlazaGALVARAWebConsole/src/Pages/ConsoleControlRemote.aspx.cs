@@ -22,7 +22,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 StringBuilder url = new StringBuilder();
                 url.Append("aamrc://localhost/?");
                 url.Append("Host=");
-                url.Append(Request.QueryString["host"]);
+                url.Append(Server.UrlEncode(Request.QueryString["host"]));
                 url.Append("&");
                 url.Append("RequestPermission=");
 
@@ -106,19 +106,19 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 UserInfo user = (UserInfo)HttpContext.Current.Session["User"];
                 url.Append("&");
                 url.Append("Operator=");
-                url.Append(user.Login.ToString());
+                url.Append(Server.UrlEncode(user.Login.ToString()));
                 url.Append("&");
                 url.Append("Path=");
                 url.Append(Server.UrlEncode(new Setting().Get(2201).Value));
                 url.Append("&");
                 url.Append("VideoName=");
-                url.Append(Request.QueryString["videoname"]);
+                url.Append(Server.UrlEncode(Request.QueryString["videoname"]));
 
                 if (Request.QueryString["rhost"] != null)
                 {
                     url.Append("&");
                     url.Append("rhost=");
-                    url.Append(Request.QueryString["rhost"]);
+                    url.Append(Server.UrlEncode(Request.QueryString["rhost"]));
                     url.Append("&");
                     url.Append("rport=");
                     url.Append(int.Parse(Request.QueryString["rport"]));

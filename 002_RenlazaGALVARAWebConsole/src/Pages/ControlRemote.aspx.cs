@@ -425,12 +425,12 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             #region ASDK
             //urls
             StringBuilder chain = new StringBuilder();
-            chain.AppendFormat("var win = radopen('ConsoleControlRemote.aspx?host={0}", ip);
+            chain.AppendFormat("var win = radopen('ConsoleControlRemote.aspx?host={0}", Server.UrlEncode(ip));
             chain.AppendFormat("&remote={0}", remote);
             chain.AppendFormat("&port={0}", IpPortRouter);
             chain.AppendFormat("&mode={0}", mode);
             chain.AppendFormat("&timeout={0}", activemoreTimeout);
-            chain.AppendFormat("&videoname={0}", videoname);
+            chain.AppendFormat("&videoname={0}", Server.UrlEncode(videoname));
             chain.AppendFormat("&levelPermit={0}", LevelPermitsId);
             chain.AppendFormat("&IsAuthorized={0}", Convert.ToInt32(TakeControlPermission));
 
@@ -461,7 +461,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
             if (IpRouter != null)
             {
-                chain.AppendFormat("&rhost={0}", IpRouter);
+                chain.AppendFormat("&rhost={0}", Server.UrlEncode(IpRouter));
                 chain.AppendFormat("&rport={0}", portRouter);
             }
 
