@@ -100,6 +100,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             Administrator admni = new Administrator(ip, port);
 
             int Isonline = admni.AgentIsOnline();
+            admni.DisconnectSocket();
 
             if (Isonline == 1)
             {
@@ -145,8 +146,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             int puerto = setting.GetSettingTCP(1);            
             Administrator objadmnistrator = new Administrator(ip, puerto);
 
-            grdConections.DataSource = objadmnistrator.ConnectionsList();
-            objadmnistrator.DisconnectSocket();
+            try
+            {
+                grdConections.DataSource = objadmnistrator.ConnectionsList();
+            }
+            finally
+            {
+                objadmnistrator.DisconnectSocket();
+            }
         }
 
         /// <summary>

@@ -97,6 +97,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
 			Administrator objAdministrator = new Administrator(strHostAddress, _ServiceTCP);
 			int _AgentIsOnlineResult = objAdministrator.AgentIsOnline();
+			objAdministrator.DisconnectSocket();
 
 			if (_AgentIsOnlineResult == 1)
 				ShowAndClosePage();
@@ -133,8 +134,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			int _ServiceTCP = settingsServer.GetSettingTCP(1);
 
 			Administrator objAdministrator = new Administrator(_strHostAddress, _ServiceTCP);
-			grdProcess.DataSource = objAdministrator.ProcessList();
-			objAdministrator.DisconnectSocket();
+			try
+			{
+				grdProcess.DataSource = objAdministrator.ProcessList();
+			}
+			finally
+			{
+				objAdministrator.DisconnectSocket();
+			}
 		}
 
 		/// <summary>
@@ -170,7 +177,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					
 					logApp(247, this.LabelIpValue.Text, this.LabelHostValue.Text, _key);
 										
-					_Result = job.KillProcess(_key);
+					try
+					{
+						_Result = job.KillProcess(_key);
+					}
+					finally
+					{
+						job.DisconnectSocket();
+					}
 					if (_Result == 100001)
 					{
 						MessageBox.Show((String)HttpContext.GetGlobalResourceObject("Resource", "Killprocessconfirmation"));
@@ -179,8 +193,6 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					{
 						MessageBox.Show((String)HttpContext.GetGlobalResourceObject("Resource", "Refreshconfirmation"));
 					}
-
-					job.DisconnectSocket();
 				}
 			}
 			else if (e.Button.CommandName == "Refresh")

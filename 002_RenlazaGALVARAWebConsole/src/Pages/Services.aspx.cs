@@ -108,6 +108,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
 			// Obteniendo el estado...
 			int _result = _adminstrator.AgentIsOnline();
+			_adminstrator.DisconnectSocket();
 
 			// Verificando el estado...
 			if (_result == 1)
@@ -154,8 +155,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
 			// Administrador al esclavo/pcIp(ip-port)
 			Renlaza.GALVARA.Business.Facade.Administrator _adminstrator = new Renlaza.GALVARA.Business.Facade.Administrator(_serverip, _port);
-            grdServices.DataSource = _adminstrator.ServicesList();
-			_adminstrator.DisconnectSocket();
+			try
+			{
+				grdServices.DataSource = _adminstrator.ServicesList();
+			}
+			finally
+			{
+				_adminstrator.DisconnectSocket();
+			}
 		}
 
 		/// <summary>
@@ -182,8 +189,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorStart = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
 					string _serviceName = ((GridEditableItem)grdServices.Items[grdServices.SelectedIndexes[0]])["Servicename"].Text;
 					this.logApp(102, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
-					_result = _administratorStart.StartService(_serviceName);
-					_administratorStart.DisconnectSocket();
+					try
+					{
+						_result = _administratorStart.StartService(_serviceName);
+					}
+					finally
+					{
+						_administratorStart.DisconnectSocket();
+					}
 				}
 			}
 			else if (e.Button.CommandName == "Stop")
@@ -194,8 +207,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorStop = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
 					string _serviceName = ((GridEditableItem)grdServices.Items[grdServices.SelectedIndexes[0]])["Servicename"].Text;
 					this.logApp(101, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
-					_result = _administratorStop.StopService(_serviceName);
-					_administratorStop.DisconnectSocket();
+					try
+					{
+						_result = _administratorStop.StopService(_serviceName);
+					}
+					finally
+					{
+						_administratorStop.DisconnectSocket();
+					}
 				}
 			}
 			else if (e.Button.CommandName == "Pause")
@@ -205,9 +224,15 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					//Llamar funcion pause services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorPause = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
 					string _serviceName = ((GridEditableItem)grdServices.Items[grdServices.SelectedIndexes[0]])["Servicename"].Text;
-					_result = _administratorPause.PauseService(_serviceName);
-					this.logApp(245, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
-					_administratorPause.DisconnectSocket();
+					try
+					{
+						_result = _administratorPause.PauseService(_serviceName);
+						this.logApp(245, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
+					}
+					finally
+					{
+						_administratorPause.DisconnectSocket();
+					}
 				}
 			}
 			else if (e.Button.CommandName == "Continue")
@@ -217,8 +242,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					//Llamar funcion continue services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorContinue = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
 					string _serviceName = ((GridEditableItem)grdServices.Items[grdServices.SelectedIndexes[0]])["Servicename"].Text;
-					_result = _administratorContinue.ContinueService(_serviceName);
-					_administratorContinue.DisconnectSocket();
+					try
+					{
+						_result = _administratorContinue.ContinueService(_serviceName);
+					}
+					finally
+					{
+						_administratorContinue.DisconnectSocket();
+					}
 				}
 
 			}

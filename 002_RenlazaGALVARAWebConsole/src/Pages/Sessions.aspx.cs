@@ -78,6 +78,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             int port = settings.GetSettingTCP(1);
             Renlaza.GALVARA.Business.Facade.Administrator remoteAdmin = new Renlaza.GALVARA.Business.Facade.Administrator(IpAdress, port);
             int code = remoteAdmin.AgentIsOnline();
+            remoteAdmin.DisconnectSocket();
             if (code == 1)
             {
                 ShowAndClosePage();
@@ -107,8 +108,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             Renlaza.GALVARA.Business.Facade.Settings settings = new Renlaza.GALVARA.Business.Facade.Settings();
             int port = settings.GetSettingTCP(1);
             Renlaza.GALVARA.Business.Facade.Administrator remoteAdmin = new Renlaza.GALVARA.Business.Facade.Administrator(IpAdress, port);
-            grdSessions.DataSource = remoteAdmin.SessionsList();
-            remoteAdmin.DisconnectSocket();
+            try
+            {
+                grdSessions.DataSource = remoteAdmin.SessionsList();
+            }
+            finally
+            {
+                remoteAdmin.DisconnectSocket();
+            }
         }
         #endregion
 
@@ -137,8 +144,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     //Get the session
                     string idSession = ((Telerik.WebControls.GridEditableItem)grdSessions.Items[grdSessions.SelectedIndexes[0]])["Id"].Text;
                     logApp(38, LabelIpValue.Text , LabelHostValue.Text, idSession);
-                    Response = remoteAdmin.CloseSession(idSession);
-                    remoteAdmin.DisconnectSocket ();
+                    try
+                    {
+                        Response = remoteAdmin.CloseSession(idSession);
+                    }
+                    finally
+                    {
+                        remoteAdmin.DisconnectSocket ();
+                    }
                     //If close responses
                     if (Response == 100014)
                     {
