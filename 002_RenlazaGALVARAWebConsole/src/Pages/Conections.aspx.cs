@@ -273,7 +273,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         {
             if (OneStation)
             {
-                string PcsidStations = Session["StationByRemoteAdmin"].ToString();
+                string PcsidStations = Convert.ToString(Session["StationByRemoteAdmin"]);
                 string[] Pcid = PcsidStations.Split(',');
                 Session["StationByRemoteAdmin"] = Pcid[0];
             }

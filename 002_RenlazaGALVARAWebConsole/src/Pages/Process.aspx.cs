@@ -268,7 +268,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 		{
 			if (OneStation)
 			{
-				string _string = Session["StationByRemoteAdmin"].ToString();
+				string _string = Convert.ToString(Session["StationByRemoteAdmin"]);
 				string[] _array = _string.Split(',');
 				Session["StationByRemoteAdmin"] = _array[0];
 			}

@@ -340,7 +340,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 		{
 			if (OneStation)
 			{
-				String _userStation = Session["StationByRemoteAdmin"].ToString();
+				String _userStation = Convert.ToString(Session["StationByRemoteAdmin"]);
 
 				string[] _val = _userStation.Split(',');
 				Session["StationByRemoteAdmin"] = _val[0];

@@ -236,7 +236,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             if (OneStation)
             {
                 //Select one station
-                string Stations = Session["StationByRemoteAdmin"].ToString();
+                string Stations = Convert.ToString(Session["StationByRemoteAdmin"]);
                 string[] Array = Stations.Split(',');
                 Session["StationByRemoteAdmin"] = Array[0];
             }
