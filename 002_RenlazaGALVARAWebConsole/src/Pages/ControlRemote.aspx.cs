@@ -361,7 +361,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     return;
                 }
 
-                System.Text.RegularExpressions.Regex objValidRegExp = new System.Text.RegularExpressions.Regex("^\\d{0,3}\\.\\d{0,3}\\.\\d{0,3}\\.\\d{0,3}$");
+                System.Text.RegularExpressions.Regex objValidRegExp = new System.Text.RegularExpressions.Regex("^((25[0-5]|2[0-4]\\d|[01]?\\d?\\d)\\.){3}(25[0-5]|2[0-4]\\d|[01]?\\d?\\d)$");
                 if (!objValidRegExp.IsMatch(txtIp.Text))
                 {
                     ajxManager.ResponseScripts.Add("radalert('<br /><br />" + Resource.ShouldTypingCorrectlyIp + "', 330, 210, 'GALVARA Renlaza Asset Management');");
