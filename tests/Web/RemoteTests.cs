@@ -32,7 +32,7 @@ namespace Tests.Web
 
         public void Dispose()
         {
-            db.Execute("delete from system where pcid between 6500 and 6999; delete from agrupation where id between 6500 and 6999");
+            db.Execute("delete from system where pcid between 6500 and 6999; delete from agrupation where id between 6500 and 6999; delete from software where swid between 6500 and 6999");
         }
 
         /// <summary>
@@ -159,6 +159,23 @@ namespace Tests.Web
             WebSession web = ConsoleWeb.SignIn();
             web.OpenFromMenu("Remote group", "remote-printer", "Delete the printer", "Printers", "grdNetworkPrinters");
             Assert.Contains("\t127.0.0.65 RemovePrinter remote-printer", AgentLog(() => web.Click("cmdAccept")));
+        }
+
+        /// <summary>
+        /// The uninstall chosen in the Software section reaches the agent with the station's command as it is stored.
+        /// </summary>
+        [Fact]
+        public void SoftwareUninstalledWithItsCommand()
+        {
+            db.Execute("insert into software (swid, name) values (6500, 'Remote App'); insert into softwarelist (pcid, swid, uninstallstring) "
+                + "values (6501, 6500, '\"C:\\Program Files\\Remote App\\uninst.exe\" /S')");
+            WebSession web = ConsoleWeb.SignIn();
+            web.Follow("Remote group");
+            web.Follow("Software");
+            web.Click(web.Field("SoftwareUninstall1$Search"), new Dictionary<string, string> { { web.Field("DropSoftware"), "6500" } });
+            web.Click(web.Field("UninstallCommand"), new Dictionary<string, string> { { web.Field("CheckBoxListStations$0"), "6501" } });
+            web.Get(Regex.Match(web.Html, "showwindow\\(1,'([^']*)'\\)").Groups[1].Value);
+            Assert.Contains("\t127.0.0.65 UninstallSoftware \"C:\\Program Files\\Remote App\\uninst.exe\" /S", AgentLog(() => web.Click("cmdAccept")));
         }
 
         /// <summary>

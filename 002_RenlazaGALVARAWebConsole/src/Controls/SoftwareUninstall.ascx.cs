@@ -59,7 +59,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                 if (StationsProfile.Any())
                 {
-                    foreach (var item in StationsProfile)
+                    // copias: las cadenas se escapan para el json, no en la lista del ViewState ni en la de la sesión
+                    foreach (var item in StationsProfile.Select(p => new InfoStationProfile { Pcid = p.Pcid, Pcname = p.Pcname, Pcaliasname = p.Pcaliasname, UninstallString = p.UninstallString, CustomUninstall = p.CustomUninstall }))
                     {
                         if (!string.IsNullOrEmpty(item.UninstallString))
                         {
