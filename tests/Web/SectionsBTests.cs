@@ -94,6 +94,11 @@ namespace Tests.Web
             Assert.Contains("Lonely-6004", web.Grid("grdSoftwareDetached"));
             web.Click(web.Field("SoftwareUninstall1$Search"), new Dictionary<string, string> { { web.Field("DropSoftware"), "6003" } });
             Assert.Contains(">secb-b</label>", web.Html);
+            // the group has no updates: the software list empties, and Uninstall with it empty asks for a station
+            web.PostBack("", "", new Dictionary<string, string> { { web.Field("typeSoftware"), "2" } });
+            Assert.DoesNotContain("Soft-6003</option>", web.Html);
+            web.Click(web.Field("UninstallCommand"));
+            Assert.Contains("<script Type=\"text/javascript\">alert(", web.Html);
         }
 
         [Fact]

@@ -246,6 +246,10 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 DropSoftware.SelectedIndex = 0;
                 DropSoftware.DataBind();
             }
+            else
+            {
+                DropSoftware.Items.Clear();
+            }
         }
 
         /// <summary>
@@ -381,7 +385,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             
             Session["UninstallCommandList"] = _selectedList;
-            Session["SoftwareUninstall"] = DropSoftware.SelectedItem.Text;
+            Session["SoftwareUninstall"] = DropSoftware.SelectedItem == null ? "" : DropSoftware.SelectedItem.Text;
             _url = "../Pages/RemoteAdministration.aspx" + _query.ToString();
 
             if (_selectedList.Any())
