@@ -248,7 +248,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             List<InfoSoftwareSummary2> list = new List<InfoSoftwareSummary2>();
             int init = (grdSoftwaresummary.CurrentPageIndex) * grdSoftwaresummary.PageSize + 1;
             int final = 0;
-            list = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, " 1 = 1", txtsearch, "pcaliasname", tableId, ref final, ((UserInfo)Session["User"]).Id);
+            list = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, Session["GroupId"] != null && int.Parse(Session["GroupId"].ToString()) != -2 ? "Levelfilter = " + int.Parse(Session["GroupId"].ToString()) : "1 = 1", txtsearch, "swname", tableId, ref final, ((UserInfo)Session["User"]).Id);
 
             grdSoftwaresummary.DataSource = list;
             grdSoftwaresummary.VirtualItemCount = final;
