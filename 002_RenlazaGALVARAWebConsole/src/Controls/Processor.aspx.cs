@@ -248,6 +248,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             catch
             {
+                MessageBox.ShowGlobal("UnknowError");
             }
         }       
         protected void grdProcessor_PageSizeChanged(object source, GridPageSizeChangedEventArgs e)

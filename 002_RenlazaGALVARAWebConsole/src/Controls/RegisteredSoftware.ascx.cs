@@ -282,6 +282,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             catch (Exception)
             {
+                MessageBox.ShowGlobal("UnknowError");
             }
         }
 

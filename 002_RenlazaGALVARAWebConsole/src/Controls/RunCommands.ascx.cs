@@ -276,6 +276,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             catch (Exception)
             {
+                MessageBox.ShowGlobal("UnknowError");
             }
         }
 

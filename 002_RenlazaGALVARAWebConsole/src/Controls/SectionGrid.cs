@@ -194,6 +194,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             catch (Exception)
             {
+                MessageBox.ShowGlobal("UnknowError");
             }
         }
 

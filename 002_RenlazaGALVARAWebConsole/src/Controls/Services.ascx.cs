@@ -221,6 +221,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             catch (Exception)
             {
+                MessageBox.ShowGlobal("UnknowError");
             }
         }
         protected void RadMenuServices_ItemClick(object sender, Telerik.WebControls.RadMenuEventArgs e)

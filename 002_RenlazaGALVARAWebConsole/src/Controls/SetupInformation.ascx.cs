@@ -168,6 +168,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             catch (Exception)
             {
+                MessageBox.ShowGlobal("UnknowError");
             }
         }
 

@@ -338,7 +338,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             {
                 pcinfo.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
             }
-            catch (Exception) { return; }
+            catch (Exception) { MessageBox.ShowGlobal("UnknowError"); }
         }
         #endregion
 

@@ -399,7 +399,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             catch (Exception) 
             { 
-                return; 
+                MessageBox.ShowGlobal("UnknowError"); 
             }
         }
         #endregion

@@ -267,6 +267,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             catch (Exception)
             {
+                MessageBox.ShowGlobal("UnknowError");
             }
 
         }

@@ -212,6 +212,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             catch (Exception Ex)
             {
+                MessageBox.ShowGlobal("UnknowError");
             }
         }
 
