@@ -377,7 +377,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     }
                 }
             }
-            catch (Exception) { return; }
+            catch (Exception) { MessageBox.ShowGlobal("UnknowError"); }
         }
 
         #region Actualizar Ancho Columnas
