@@ -101,6 +101,10 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
         protected void Groups1_GroupsHandler(object sender, EventArgs e)
         {
+            if (actualControl == null) // ninguna sección permitida: no hay control que actualizar
+            {
+                return;
+            }
             if (sender.ToString() == "ASP.controls_groups_ascx" && actualControl.ToString() == "ASP.controls_users_ascx")
             {
                 actualControl.Visible = false;
