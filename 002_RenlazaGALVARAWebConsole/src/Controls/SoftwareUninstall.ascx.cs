@@ -59,7 +59,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                 if (StationsProfile.Any())
                 {
-                    foreach (var item in StationsProfile)
+                    // copias: las cadenas se escapan para el json, no en la lista del ViewState ni en la de la sesión
+                    foreach (var item in StationsProfile.Select(p => new InfoStationProfile { Pcid = p.Pcid, Pcname = p.Pcname, Pcaliasname = p.Pcaliasname, UninstallString = p.UninstallString, CustomUninstall = p.CustomUninstall }))
                     {
                         if (!string.IsNullOrEmpty(item.UninstallString))
                         {
@@ -245,6 +246,10 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 DropSoftware.SelectedIndex = 0;
                 DropSoftware.DataBind();
             }
+            else
+            {
+                DropSoftware.Items.Clear();
+            }
         }
 
         /// <summary>
@@ -380,7 +385,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             
             Session["UninstallCommandList"] = _selectedList;
-            Session["SoftwareUninstall"] = DropSoftware.SelectedItem.Text;
+            Session["SoftwareUninstall"] = DropSoftware.SelectedItem == null ? "" : DropSoftware.SelectedItem.Text;
             _url = "../Pages/RemoteAdministration.aspx" + _query.ToString();
 
             if (_selectedList.Any())
