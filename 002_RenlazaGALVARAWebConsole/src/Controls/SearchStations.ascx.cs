@@ -318,7 +318,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 {
                     conditions = dataSourceCond;
                 }
-                string query = "AND " + SearchCondition.GetFilterQueryList(conditions);
+                string query;
                 if (chkTreeConfig.Checked)
                 {
                     if (Session["GroupId"] != null)
@@ -331,6 +331,10 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                         {
                             query = "AND FILTERTREE.FTR_INDEX = " + Session["GroupId"].ToString() + " AND " + SearchCondition.GetFilterQueryList(conditions);
                         }
+                    }
+                    else
+                    {
+                        query = "AND " + SearchCondition.GetFilterQueryList(conditions);
                     }
                     grdData.DataSource = oCon.Search(query);
                 }
