@@ -87,6 +87,11 @@ namespace Tests.Web
             search.PostBack(search.Target("RadToolbarButton4"), "", new Dictionary<string, string> { { search.Field("grdResult"), "0" } });
             Assert.Contains("CloseAndRebindParam('4002','Pat Picked')", search.Html);
             web.PostBack(web.Target("ajxManager"), "RefreshUser");
+            // the search closed by Select with no row chosen keeps the chosen user
+            search.Get("SearchClient.aspx");
+            search.PostBack(search.Target("RadToolbarButton4"));
+            Assert.Contains("CloseOnReload()", search.Html);
+            web.PostBack(web.Target("ajxManager"), "RefreshUser");
             web.Click(web.Field("cmdUsersNext"), new Dictionary<string, string>
             {
                 { "UName", "Pat Answer" }, { "Phone1", "555-4002" }, { web.Field("cboCountry"), "4001" }, { web.Field("cboUserBirthdate"), "1980-05-04" }

@@ -343,8 +343,6 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
         {
             try
             {
-                Session["cliente"] = null;
-               
                 int id;
                 string idstring;
                 user = new Renlaza.GALVARA.Business.Facade.User();
@@ -353,6 +351,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
 
                 if (grdResult.SelectedItems.Count > 0)
                 {
+                    Session["cliente"] = null;
                     idstring = ((Hashtable)(grdResult.SelectedItems[0].OwnerTableView.DataKeyValues[grdResult.SelectedItems[0].ItemIndex]))["CodeUser"].ToString();
                     id = Convert.ToInt32(idstring);
                     infoUser = user.GetObject(id);
