@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Web;
+using Database = Renlaza.GALVARA.Data.Access.Database;
 
 namespace Tests.Web
 {
@@ -19,6 +20,18 @@ namespace Tests.Web
             web.Get("Index.aspx");
             web.Click("btnSignIn", new Dictionary<string, string> { { "txtUser", user }, { "txtPassword", password } });
             return web;
+        }
+
+        /// <summary>
+        /// Adds console user <paramref name="id"/> (login <paramref name="login"/>, the administrator's password) with a
+        /// profile of the same id that holds every action but <paramref name="without"/>.
+        /// </summary>
+        public static void AddUser(Database db, int id, string login, params int[] without)
+        {
+            db.Execute("insert into profile (id, name) values (@p0, @p1); insert into profile_action (profileid, applicationid, actionid) "
+                + "select @p0, applicationid, id from action where not id = any(@p2); insert into users (coduser, uname, username, password, "
+                + "state, language) select @p0, @p1, @p1, password, 1, 'en' from users where username = 'admin'; "
+                + "insert into user_profile (coduser, profileid) values (@p0, @p0)", id, login, without);
         }
 
         /// <summary>

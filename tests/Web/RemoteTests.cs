@@ -92,10 +92,8 @@ namespace Tests.Web
         [Fact]
         public void ServiceContinueNeedsRight()
         {
-            db.Execute("insert into profile (id, name) values (6500, 'No services'); "
-                + "insert into profile_action (profileid, applicationid, actionid) select 6500, applicationid, id from action where id not in (101, 102, 245); "
-                + "insert into users (coduser, uname, username, password, state, language) select 6500, 'Remote', 'remote-user', password, 1, 'en' from users where username = 'admin'; "
-                + "insert into user_profile (coduser, profileid) values (6500, 6500); insert into agrupationuser (userid, groupid) values (6500, 6500)");
+            ConsoleWeb.AddUser(db, 6500, "remote-user", 101, 102, 245);
+            db.Execute("insert into agrupationuser (userid, groupid) values (6500, 6500)");
             WebSession web = Open("remote-ws", "Services of the station");
             web.PostBack("RadToolbarButtonPause", "", web.Select("grdServices", "<td>ssh</td>"));
             Assert.Contains("The service was paused.", web.Html);

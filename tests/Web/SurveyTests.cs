@@ -34,7 +34,7 @@ namespace Tests.Web
         {
             db.Execute("delete from survey; delete from system where pcid between 4000 and 4499; delete from workstationprofile where pcid between 4000 and 4499; "
                 + "delete from additionaldata where pcid between 4000 and 4499; delete from users where coduser between 4000 and 4499; "
-                + "delete from catalog where description = 'survey-test'; delete from profile where name = 'survey-no-generate'");
+                + "delete from catalog where description = 'survey-test'; delete from profile where id between 4000 and 4499");
         }
 
         /// <summary>
@@ -135,9 +135,7 @@ namespace Tests.Web
         {
             survey.DeleteSurvey();
             int id = survey.InsertSurvey(new InfoSurvey { Title = "survey-title" });
-            db.Execute("insert into profile (name) values ('survey-no-generate'); insert into profile_action select currval('profile_id_seq'), applicationid, id "
-                + "from action where id <> 233; insert into users (coduser, uname, username, password, state, language) select 4003, 'Sue', 'survey-sue', "
-                + "password, 1, 'en' from users where username = 'admin'; insert into user_profile values (4003, currval('profile_id_seq'))");
+            ConsoleWeb.AddUser(db, 4003, "survey-sue", 233);
             WebSession web = ConsoleWeb.SignIn("survey-sue", "admin");
             web.Follow("Survey");
             string generate = web.Target("cmdNewSurvey").Replace("New", "Generate");
