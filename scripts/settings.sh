@@ -1,7 +1,7 @@
 # Settings of the start, stop and test scripts: every port is a setting (override any of them in the environment).
 : "${PG_PORT:=55432}"           # PostgreSQL, on 127.0.0.1
-: "${CONSOLE_PORT:=8080}"       # web console (002), through nginx
-: "${SURVEY_PORT:=8081}"        # survey web app (006), through nginx
+: "${CONSOLE_PORT:=8080}"       # web console, through nginx
+: "${SURVEY_PORT:=8081}"        # survey web app, through nginx
 : "${CONSOLE_FCGI_PORT:=9001}"  # fastcgi-mono-server4 of the console
 : "${SURVEY_FCGI_PORT:=9002}"   # fastcgi-mono-server4 of the survey app
 : "${SMTP_PORT:=2525}"          # mail server that the seed names (127.0.0.1)

@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Starts the programs: PostgreSQL with the schema and seed, a directory (slapd), then the web console
-# (002) and the survey app (006), each served by fastcgi-mono-server4 behind nginx on 127.0.0.1.
+# and the survey app, each served by fastcgi-mono-server4 behind nginx on 127.0.0.1.
 # Ports: scripts/settings.sh.
 # Options: --no-build (use the last build), --reset (drop the database and load schema and seed again).
 # Stop them with scripts/stop.sh.
@@ -25,7 +25,7 @@ psql="psql -h 127.0.0.1 -p $PG_PORT -U postgres -v ON_ERROR_STOP=1 -q"
 [ $reset = 0 ] || $psql -d postgres -c "drop database if exists $DB_NAME"
 if ! $psql -d postgres -tAc "select 1 from pg_database where datname = '$DB_NAME'" | grep -q 1; then
     $psql -d postgres -c "create database $DB_NAME"
-    sql=008_RenlazaGALVARABusinessRules/sql
+    sql=Renlaza.GALVARA.Business.Rules/sql
     $psql -d $DB_NAME -f $sql/schema.sql
     $psql -d $DB_NAME -v afs_url="$AFS_URL" -v afs_dir="$RUN_DIR/afs" -v smtp_port="$SMTP_PORT" -f $sql/seed.sql
 fi
@@ -71,8 +71,8 @@ deploy() { # name, part folder, fastcgi port
         > "$RUN_DIR/logs/$1.log" 2>&1 &
     echo $! > "$pidfile"
 }
-deploy console 002_RenlazaGALVARAWebConsole "$CONSOLE_FCGI_PORT"
-deploy survey 006_RenlazaGALVARAWebSurveyUser "$SURVEY_FCGI_PORT"
+deploy console Renlaza.GALVARA.Web.Console "$CONSOLE_FCGI_PORT"
+deploy survey Renlaza.GALVARA.Web.SurveyUser "$SURVEY_FCGI_PORT"
 
 server() { # port, web root, fastcgi port, start page
     cat <<CONF

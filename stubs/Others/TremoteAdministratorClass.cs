@@ -512,7 +512,7 @@ namespace remoteAdministration
         }
 
         /// <summary>
-        /// One entry; its date has 18 characters, the length that 004 cuts the change list's dates to.
+        /// One entry; its date has 18 characters, the length that Renlaza.GALVARA.Business.Remote cuts the change list's dates to.
         /// </summary>
         private static string[] Entry(FileSystemInfo entry)
         {

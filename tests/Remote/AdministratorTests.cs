@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests.Remote
 {
     /// <summary>
-    /// 004's calls and parsing through the facade's Administrator, against the agent stand-in that plays
+    /// Renlaza.GALVARA.Business.Remote's calls and parsing through the facade's Administrator, against the agent stand-in that plays
     /// this machine for a loopback client.
     /// </summary>
     public class AdministratorTests

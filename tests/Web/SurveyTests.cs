@@ -13,7 +13,7 @@ using User = Renlaza.Common.Entities.User;
 namespace Tests.Web
 {
     /// <summary>
-    /// The survey app (006) through its link (ids 4000–4499): station 4001, named after this machine so that
+    /// The survey app through its link (ids 4000–4499): station 4001, named after this machine so that
     /// the agent stand-in answers, with alias "survey-ws1", its user 4001, user 4002 to choose in the search and a country 4001 in the catalog.
     /// </summary>
     public class SurveyTests : IDisposable
