@@ -25,26 +25,26 @@ namespace RemviewerLib
         /// Called by the COM source through IDispatch with DispId 1; with no handler attached the
         /// event is dropped.
         /// </summary>
-        public void OnStateChange(teSessionState a)
+        public void OnStateChange(teSessionState state)
         {
             // Copying the delegate field to a local first means a concurrent unadvise that nulls
             // the field can't cause a null call between the check and the invoke.
             _IViewerEvents_OnStateChangeEventHandler onStateChangeDelegate = this.m_OnStateChangeDelegate;
             if (onStateChangeDelegate != null)
             {
-                onStateChangeDelegate(a);
+                onStateChangeDelegate(state);
             }
         }
 
         /// <summary>
         /// The remaining value is passed through unchanged as a uint, so it is never negative.
         /// </summary>
-        public void OnTimeOutWarning(uint a)
+        public void OnTimeOutWarning(uint remaining)
         {
             _IViewerEvents_OnTimeOutWarningEventHandler onTimeOutWarningDelegate = this.m_OnTimeOutWarningDelegate;
             if (onTimeOutWarningDelegate != null)
             {
-                onTimeOutWarningDelegate(a);
+                onTimeOutWarningDelegate(remaining);
             }
         }
 

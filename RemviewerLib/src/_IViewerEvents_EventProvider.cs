@@ -39,8 +39,7 @@ namespace RemviewerLib {
         /// the helper list.
         /// </summary>
         private void Init() {
-            IConnectionPoint tmp = null;
-            Guid g1 = new Guid(new byte[] {
+            Guid eventsInterfaceId = new Guid(new byte[] {
                         202,
                         66,
                         54,
@@ -57,8 +56,7 @@ namespace RemviewerLib {
                         75,
                         164,
                         220});
-            m_ConnectionPointContainer.FindConnectionPoint(ref g1, out tmp);
-            m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tmp));
+            m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out m_ConnectionPoint);
             m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
