@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net.Mail;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Common.Interfaces;
@@ -16,7 +17,7 @@ namespace Renlaza.GALVARA.Business.Remote
         //Variable del cliente de la dll remoteAdministration
         private remoteAdministration.TremoteAdministratorClass module;
         //Variable para el envio del mensaje para despertar un computador
-        private WolCom.WolClass module2;
+        private WolCom.WolClass wakeOnLan;
         //Variable que almacena el IP del cliente de remoteAdministration
         private string client = "";
         #endregion
@@ -26,7 +27,7 @@ namespace Renlaza.GALVARA.Business.Remote
             this.client = client;
             module = new remoteAdministration.TremoteAdministratorClass();
             module.ConnectSocket(client, port, 7027, 4000);            
-            module2 = new WolCom.WolClass();
+            wakeOnLan = new WolCom.WolClass();
         }
         #endregion
         #region Conectividad
@@ -158,22 +159,22 @@ namespace Renlaza.GALVARA.Business.Remote
                 {
                     if (line != "," && line != "")
                     {
-                        string[] rawInfoSession = line.Split(new char[] { ',' });
-                        if (rawInfoSession.Length >= 6)
+                        string[] rawInfoService = line.Split(new char[] { ',' });
+                        if (rawInfoService.Length >= 6)
                         {
                             //Un nombre a mostrar con comas ocupa varios campos: el estado y el tipo de inicio son los numeros que le siguen
                             int shift = 0, number;
-                            while (6 + shift < rawInfoSession.Length && !(int.TryParse(rawInfoSession[2 + shift], out number) && int.TryParse(rawInfoSession[4 + shift], out number)))
+                            while (6 + shift < rawInfoService.Length && !(int.TryParse(rawInfoService[2 + shift], out number) && int.TryParse(rawInfoService[4 + shift], out number)))
                             {
                                 shift++;
                             }
                             InfoService infoService = new InfoService();
-                            infoService.Servicename = rawInfoSession[0];
-                            infoService.Servicedisplay = string.Join(",", rawInfoSession, 1, 1 + shift);
-                            infoService.Currentstate = int.Parse(rawInfoSession[2 + shift]);
-                            infoService.Startaccountname = rawInfoSession[3 + shift];
-                            infoService.Starttype = int.Parse(rawInfoSession[4 + shift]);
-                            infoService.Binarypathname = rawInfoSession[5 + shift];
+                            infoService.Servicename = rawInfoService[0];
+                            infoService.Servicedisplay = string.Join(",", rawInfoService, 1, 1 + shift);
+                            infoService.Currentstate = int.Parse(rawInfoService[2 + shift]);
+                            infoService.Startaccountname = rawInfoService[3 + shift];
+                            infoService.Starttype = int.Parse(rawInfoService[4 + shift]);
+                            infoService.Binarypathname = rawInfoService[5 + shift];
                             services.Add(infoService);
                         }
                     }
@@ -590,9 +591,9 @@ namespace Renlaza.GALVARA.Business.Remote
         /// <summary>
         /// Funcion para enviar un mensaje de chat
         /// </summary>
-        public int StartChat(string messageem)
+        public int StartChat(string message)
         {
-            return module.StartChat(messageem);
+            return module.StartChat(message);
         }
 
         /// <summary>
@@ -666,11 +667,11 @@ namespace Renlaza.GALVARA.Business.Remote
         /// <param name="info">Informacion del equipo</param>
         public void WakeOnLan(InfoStationRA info)
         {
-            module2.TheMacAddress(info.Macaddress);
-            module2.TheIpNumber(info.Ipaddress);
-            module2.TheSubnetMask(info.Netmask);
-            module2.ThePortNumber(8900);
-            module2.WakeMeUp();
+            wakeOnLan.TheMacAddress(info.Macaddress);
+            wakeOnLan.TheIpNumber(info.Ipaddress);
+            wakeOnLan.TheSubnetMask(info.Netmask);
+            wakeOnLan.ThePortNumber(8900);
+            wakeOnLan.WakeMeUp();
         }
 
 
@@ -732,7 +733,7 @@ namespace Renlaza.GALVARA.Business.Remote
                             infoDir.Date = rawInfoDir[3];
                             try { infoDir.Childs = int.Parse(rawInfoDir[4]); }
                             catch { }
-                            if ((infoDir.Attribute & 16) == 16)
+                            if ((infoDir.Attribute & (int)FileAttributes.Directory) == (int)FileAttributes.Directory)
                             {
                                 directories.Add(infoDir);
                             }
@@ -829,9 +830,8 @@ namespace Renlaza.GALVARA.Business.Remote
         /// <returns>Operacion exitosa 2 Operacion fallida 1</returns>
         public int TransferFile(string sourceFilename, string sourcePathName, string targetPathName)
         {
-            int response = module.Transferfile(sourceFilename, sourcePathName, targetPathName) == 100015 ?
+            return module.Transferfile(sourceFilename, sourcePathName, targetPathName) == 100015 ?
                 2 : 1;
-            return response;
         }
 
         /// <summary>
@@ -841,10 +841,8 @@ namespace Renlaza.GALVARA.Business.Remote
         /// <returns>Operacion exitosa 2 Operacion fallida 1</returns>
         public int CreateDirectory(string directoryName)
         {
-            int response = module.CreateDirectory(directoryName);
-            response = response == 100016 ?
+            return module.CreateDirectory(directoryName) == 100016 ?
                 2 : 1;
-            return response;
         }
         
         /// <summary>

@@ -36,7 +36,7 @@ namespace Tests.Remote
                 Assert.True(SpinWait.SpinUntil(() => station.ProcessList().Any(p => p.Id == process.Id && p.Name == unique && p.Path == program), 5000));
                 Assert.Equal(100001, station.KillProcess(unique));
                 Assert.True(process.WaitForExit(5000));
-                Assert.Equal(100099, station.KillProcess(unique));
+                Assert.Equal((int)eConnectionError.SucessfulRefreshService, station.KillProcess(unique));
             }
             finally
             {
@@ -53,7 +53,7 @@ namespace Tests.Remote
             var session = station.SessionsList().Last();
             Assert.Equal(100014, station.CloseSession(session.Id.ToString()));
             Assert.DoesNotContain(station.SessionsList(), s => s.Id == session.Id);
-            Assert.Equal(100099, station.CloseSession(session.Id.ToString()));
+            Assert.Equal((int)eConnectionError.SucessfulRefreshService, station.CloseSession(session.Id.ToString()));
         }
 
         /// <summary>
