@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using Renlaza.GALVARA.Business.Facade;
 using AXCommonr;
 using System.Reflection;
+using Renlaza.GALVARA.Common.Config;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.Common.Entities;
 
@@ -870,7 +871,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
             if (computerName != null)
             {
                 Settings settings = new Settings();
-                Int32 port = settings.GetSettingTCP(1);
+                Int32 port = settings.GetSettingTCP((int)eSetting.ARAConsolePort);
                 Administrator admin = new Administrator(computerName, port);
                 admin.SurveyCompleted();
             }
