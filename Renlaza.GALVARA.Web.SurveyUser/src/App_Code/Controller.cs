@@ -21,9 +21,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser.App_Code
 
             if (tenant.Language != "auto")
             {
-                string sCulture = tenant.Language;
-                
-                CultureInfo ci = new CultureInfo(sCulture);
+                CultureInfo ci = new CultureInfo(tenant.Language);
 
                 Thread.CurrentThread.CurrentCulture = ci;
                 Thread.CurrentThread.CurrentUICulture = ci;
