@@ -106,12 +106,12 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
                 }
 
                 ListItem oItemOperatorLIKE;
-                ListItem oItemOperatorDiff;
+                ListItem oItemOperatorEqual;
                 oItemOperatorLIKE = new ListItem((string)HttpContext.GetGlobalResourceObject("Resource", "Have"), "LIKE");
-                oItemOperatorDiff = new ListItem("=", "=");
+                oItemOperatorEqual = new ListItem("=", "=");
 
                 cmboOperator.Items.Add(oItemOperatorLIKE);
-                cmboOperator.Items.Add(oItemOperatorDiff);
+                cmboOperator.Items.Add(oItemOperatorEqual);
 
                 cmboOperator.ClearSelection();
                 cmboOperator.Items[0].Selected = true;
