@@ -251,7 +251,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
             switch (cod)
             {
                 case 3:
-                    sb.Append("<script Type=\"text/javascript\">CloseAndRebindParam('" + id.ToString() + "','" + name.ToString().Replace("\\", "\\\\").Replace("'", "\\'") + "')</script>");
+                    sb.Append("<script Type=\"text/javascript\">CloseAndRebindParam('" + id.ToString() + "','" + name.Replace("\\", "\\\\").Replace("'", "\\'") + "')</script>");
                     ClientScript.RegisterStartupScript(typeof(string), "CloseAndRebindParam", sb.ToString());
             break;
             }
