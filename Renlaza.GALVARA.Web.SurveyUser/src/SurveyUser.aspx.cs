@@ -910,16 +910,16 @@ namespace Renlaza.GALVARA.Web.SurveyUser
         /// <returns>Ruta de la imagen</returns>
         public string DecodingPhoto(string base64, string fileName)
         {
-            String FQ = Server.MapPath("../images") + @"\" + fileName;
-            if (System.IO.File.Exists(FQ))
-                System.IO.File.Delete(FQ);
-            System.IO.FileStream fs = new System.IO.FileStream(FQ, System.IO.FileMode.Create);
-            System.IO.BinaryWriter br = new System.IO.BinaryWriter(fs);
+            String filePath = Server.MapPath("../images") + @"\" + fileName;
+            if (System.IO.File.Exists(filePath))
+                System.IO.File.Delete(filePath);
+            System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create);
+            System.IO.BinaryWriter writer = new System.IO.BinaryWriter(fs);
             Byte[] bytClient;
             try
             {
                 bytClient = Convert.FromBase64String(base64);
-                br.Write(bytClient);
+                writer.Write(bytClient);
                 return "../images/" + fileName;
             }
             catch
@@ -930,7 +930,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
             {
                 fs.Close();
                 bytClient = null;
-                br = null;
+                writer = null;
                 base64 = null;
             }
         }
