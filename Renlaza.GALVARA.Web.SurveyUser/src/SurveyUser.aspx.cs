@@ -8,6 +8,7 @@ using System.Web.UI.HtmlControls;
 using Renlaza.GALVARA.Business.Facade;
 using AXCommonr;
 using System.Reflection;
+using Renlaza.GALVARA.Common.Config;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.Common.Entities;
 
@@ -870,7 +871,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
             if (computerName != null)
             {
                 Settings settings = new Settings();
-                Int32 port = settings.GetSettingTCP(1);
+                Int32 port = settings.GetSettingTCP((int)eSetting.ARAConsolePort);
                 Administrator admin = new Administrator(computerName, port);
                 admin.SurveyCompleted();
             }
@@ -909,16 +910,16 @@ namespace Renlaza.GALVARA.Web.SurveyUser
         /// <returns>Ruta de la imagen</returns>
         public string DecodingPhoto(string base64, string fileName)
         {
-            String FQ = Server.MapPath("../images") + @"\" + fileName;
-            if (System.IO.File.Exists(FQ))
-                System.IO.File.Delete(FQ);
-            System.IO.FileStream fs = new System.IO.FileStream(FQ, System.IO.FileMode.Create);
-            System.IO.BinaryWriter br = new System.IO.BinaryWriter(fs);
+            String filePath = Server.MapPath("../images") + @"\" + fileName;
+            if (System.IO.File.Exists(filePath))
+                System.IO.File.Delete(filePath);
+            System.IO.FileStream fs = new System.IO.FileStream(filePath, System.IO.FileMode.Create);
+            System.IO.BinaryWriter writer = new System.IO.BinaryWriter(fs);
             Byte[] bytClient;
             try
             {
                 bytClient = Convert.FromBase64String(base64);
-                br.Write(bytClient);
+                writer.Write(bytClient);
                 return "../images/" + fileName;
             }
             catch
@@ -929,7 +930,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser
             {
                 fs.Close();
                 bytClient = null;
-                br = null;
+                writer = null;
                 base64 = null;
             }
         }

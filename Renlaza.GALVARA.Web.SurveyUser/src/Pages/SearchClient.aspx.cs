@@ -106,12 +106,12 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
                 }
 
                 ListItem oItemOperatorLIKE;
-                ListItem oItemOperatorDiff;
+                ListItem oItemOperatorEqual;
                 oItemOperatorLIKE = new ListItem((string)HttpContext.GetGlobalResourceObject("Resource", "Have"), "LIKE");
-                oItemOperatorDiff = new ListItem("=", "=");
+                oItemOperatorEqual = new ListItem("=", "=");
 
                 cmboOperator.Items.Add(oItemOperatorLIKE);
-                cmboOperator.Items.Add(oItemOperatorDiff);
+                cmboOperator.Items.Add(oItemOperatorEqual);
 
                 cmboOperator.ClearSelection();
                 cmboOperator.Items[0].Selected = true;
@@ -251,7 +251,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
             switch (cod)
             {
                 case 3:
-                    sb.Append("<script Type=\"text/javascript\">CloseAndRebindParam('" + id.ToString() + "','" + name.ToString().Replace("\\", "\\\\").Replace("'", "\\'") + "')</script>");
+                    sb.Append("<script Type=\"text/javascript\">CloseAndRebindParam('" + id.ToString() + "','" + name.Replace("\\", "\\\\").Replace("'", "\\'") + "')</script>");
                     ClientScript.RegisterStartupScript(typeof(string), "CloseAndRebindParam", sb.ToString());
             break;
             }
