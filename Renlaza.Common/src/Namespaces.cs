@@ -1,4 +1,4 @@
-// The first commit's files import these namespaces (a using directive each) but use no type from
+// Some files of the other parts import these namespaces (a using directive each) but use no type from
 // them. Each holds this empty marker so that the imports resolve.
 namespace Renlaza.Common.Business { internal static class NamespaceMarker { } }
 namespace Renlaza.Common.Exceptions { internal static class NamespaceMarker { } }
