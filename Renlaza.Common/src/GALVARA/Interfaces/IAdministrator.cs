@@ -66,7 +66,7 @@ namespace Renlaza.GALVARA.Common.Interfaces
 
         int GetFile(string file);
 
-        int StartChat(string messageem);
+        int StartChat(string message);
 
         int StopServicesAsset(string service);
 
