@@ -24,7 +24,7 @@ namespace Renlaza.Common.Interfaces
         /// <summary>
         /// Writes the event to the log and returns its id.
         /// </summary>
-        int AuditAction(EventLogInfo ActionInfo, int userId);
+        int AuditAction(EventLogInfo eventLog, int userId);
 
         /// <summary>
         /// Closes a logged event.
