@@ -41,9 +41,9 @@ namespace Renlaza.Common.Interfaces
 
         List<User> ListUserByProject(int projectId);
 
-        int AddUserProject(User item, bool flag);
+        int AddUserProject(User item, bool specialist);
 
-        void DeleteUserProject(User item, bool flag);
+        void DeleteUserProject(User item, bool specialist);
 
         List<User> ListUserByCompany(int vendorId);
 
