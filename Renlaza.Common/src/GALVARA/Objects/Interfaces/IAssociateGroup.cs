@@ -7,6 +7,6 @@ namespace Renlaza.GALVARA.Common.Objects.Interfaces
     /// </summary>
     public interface IAssociateGroup
     {
-        bool Update(List<int> stationId, int groupId);
+        bool Update(List<int> stationIds, int groupId);
     }
 }
