@@ -58,10 +58,10 @@ namespace Renlaza.Common.Entities
             List<SearchCondition> list = new List<SearchCondition>();
             foreach (string pair in filter.Split(';'))
             {
-                Match m = Regex.Match(pair, @"^\s*([A-Za-z_][\w.]*)\s*=\s*(.*?)\s*$");
-                if (m.Success && m.Groups[2].Value != "")
+                Match match = Regex.Match(pair, @"^\s*([A-Za-z_][\w.]*)\s*=\s*(.*?)\s*$");
+                if (match.Success && match.Groups[2].Value != "")
                 {
-                    string field = m.Groups[1].Value, value = m.Groups[2].Value;
+                    string field = match.Groups[1].Value, value = match.Groups[2].Value;
                     list.Add(new SearchCondition("=", field, value, "=", field, value));
                 }
             }
@@ -87,22 +87,22 @@ namespace Renlaza.Common.Entities
         public static string GetFilterQueryList(List<SearchCondition> conditions)
         {
             StringBuilder sql = new StringBuilder();
-            foreach (SearchCondition c in conditions)
+            foreach (SearchCondition condition in conditions)
             {
-                if (c == null || c.FieldName == null || !Regex.IsMatch(c.FieldName, @"^[A-Za-z_][\w.]*$"))
+                if (condition == null || condition.FieldName == null || !Regex.IsMatch(condition.FieldName, @"^[A-Za-z_][\w.]*$"))
                     continue;
                 if (sql.Length > 0)
                     sql.Append(" AND ");
-                string field = "UPPER(CAST(" + c.FieldName + " AS VARCHAR))";
-                string value = Unquote(c.Value);
-                switch ((c.Operator ?? "=").Trim().ToUpper())
+                string field = "UPPER(CAST(" + condition.FieldName + " AS VARCHAR))";
+                string value = Unquote(condition.Value);
+                switch ((condition.Operator ?? "=").Trim().ToUpper())
                 {
                     case "LIKE":
                         sql.Append(field + " LIKE UPPER(" + Literal("%" + value + "%") + ")");
                         break;
                     case "BETWEEN":
                         string[] range = Regex.Split(value, @"\s+AND\s+|,", RegexOptions.IgnoreCase);
-                        sql.Append(c.FieldName + " BETWEEN " + Literal(Unquote(range[0].Trim())) + " AND "
+                        sql.Append(condition.FieldName + " BETWEEN " + Literal(Unquote(range[0].Trim())) + " AND "
                             + Literal(Unquote(range[range.Length - 1].Trim())));
                         break;
                     default:
