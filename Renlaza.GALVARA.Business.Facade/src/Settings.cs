@@ -27,12 +27,12 @@ namespace Renlaza.GALVARA.Business.Facade
         /// <summary>
         /// Builds the settings module and the catalogs module from two separate
         /// ObjectFactory.CreateFactory() calls. Both must succeed for the instance to exist, and
-        /// module2 serves only the catalog list methods.
+        /// catalogModule serves only the catalog list methods.
         /// </summary>
         public Settings()
         {
             this.module = ObjectFactory.CreateFactory().CreateSetting();
-            this.module2 = ObjectFactory.CreateFactory().CreateCatalogs();
+            this.catalogModule = ObjectFactory.CreateFactory().CreateCatalogs();
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace Renlaza.GALVARA.Business.Facade
             this.module = ObjectFactory.CreateFactory(name).CreateSetting();
             // name goes to both factory calls, so the settings and catalogs modules come from
             // factories given the same string.
-            this.module2 = ObjectFactory.CreateFactory(name).CreateCatalogs();
+            this.catalogModule = ObjectFactory.CreateFactory(name).CreateCatalogs();
         }
 
         #endregion
@@ -58,7 +58,7 @@ namespace Renlaza.GALVARA.Business.Facade
         /// <summary>
         /// Catalog source read by every List method below, and assigned only in the constructors.
         /// </summary>
-        private ICatalogs module2;
+        private ICatalogs catalogModule;
         #endregion
         /// <summary>
         /// Get string of value setting
@@ -98,7 +98,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // An empty catalog yields an empty list, never null. If List itself returns null, the
             // foreach throws NullReferenceException.
-            List<CatalogInfo> lis = module2.List("DEPARTMENT");
+            List<CatalogInfo> lis = catalogModule.List("DEPARTMENT");
             foreach (CatalogInfo cat in lis)
             {
                 // A new Item per row is required, because reusing one instance would fill the list
@@ -124,7 +124,7 @@ namespace Renlaza.GALVARA.Business.Facade
             Item item = new Item();
             List<Item> items = new List<Item>();
 
-            List<CatalogInfo> lis = module2.List("NUMBERDEP");
+            List<CatalogInfo> lis = catalogModule.List("NUMBERDEP");
             foreach (CatalogInfo cat in lis)
             {
                 item = new Item();
@@ -147,7 +147,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // Only the catalog code differs from ListDepartaments. The Value-to-ItemId parse and
             // Additional-to-ItemName copy are identical, so a non-numeric Value throws here too.
-            List<CatalogInfo> lis = module2.List("COUNTRY");
+            List<CatalogInfo> lis = catalogModule.List("COUNTRY");
             foreach (CatalogInfo cat in lis)
             {
                 item = new Item();
@@ -168,7 +168,7 @@ namespace Renlaza.GALVARA.Business.Facade
             Item item = new Item();
             List<Item> items = new List<Item>();
 
-            List<CatalogInfo> lis = module2.List("CITY");
+            List<CatalogInfo> lis = catalogModule.List("CITY");
             foreach (CatalogInfo cat in lis)
             {
                 item = new Item();
@@ -191,7 +191,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // Changing this code string changes which catalog is read, and nothing else ties this
             // method to charges.
-            List<CatalogInfo> lis = module2.List("CHARGES");
+            List<CatalogInfo> lis = catalogModule.List("CHARGES");
             foreach (CatalogInfo cat in lis)
             {
                 item = new Item();
@@ -212,7 +212,7 @@ namespace Renlaza.GALVARA.Business.Facade
             Item item = new Item();
             List<Item> items = new List<Item>();
 
-            List<CatalogInfo> lis = module2.List("BUILDING");
+            List<CatalogInfo> lis = catalogModule.List("BUILDING");
             foreach (CatalogInfo cat in lis)
             {
                 item = new Item();
@@ -235,7 +235,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // Buildings and floors are read as two independent flat catalogs, and no floor is
             // linked to a building by this code.
-            List<CatalogInfo> lis = module2.List("FLOOR");
+            List<CatalogInfo> lis = catalogModule.List("FLOOR");
             foreach (CatalogInfo cat in lis)
             {
                 item = new Item();
@@ -256,7 +256,7 @@ namespace Renlaza.GALVARA.Business.Facade
             Item item = new Item();
             List<Item> items = new List<Item>();
 
-            List<CatalogInfo> lis = module2.List("COMPANY");
+            List<CatalogInfo> lis = catalogModule.List("COMPANY");
             foreach (CatalogInfo cat in lis)
             {
                 item = new Item();
@@ -277,7 +277,7 @@ namespace Renlaza.GALVARA.Business.Facade
             Item item = new Item();
             List<Item> items = new List<Item>();
 
-            List<CatalogInfo> lis = module2.List("SITE");
+            List<CatalogInfo> lis = catalogModule.List("SITE");
             foreach (CatalogInfo cat in lis)
             {
                 item = new Item();
@@ -300,7 +300,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // Permission levels are returned as Item pairs like every other catalog here, with the
             // level number coming from parsing Value.
-            List<CatalogInfo> lis = module2.List("LEVEL_PERMITS");
+            List<CatalogInfo> lis = catalogModule.List("LEVEL_PERMITS");
             foreach (CatalogInfo cat in lis)
             {
                 item = new Item();
@@ -323,7 +323,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // The catalog code read here is DETAILSSTATUS, and the mapping to ItemId and ItemName
             // is the same as in the other lists.
-            List<CatalogInfo> lis = module2.List("DETAILSSTATUS");
+            List<CatalogInfo> lis = catalogModule.List("DETAILSSTATUS");
             foreach (CatalogInfo cat in lis)
             {
                 item = new Item();
