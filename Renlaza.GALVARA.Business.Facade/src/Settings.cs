@@ -98,8 +98,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // An empty catalog yields an empty list, never null. If List itself returns null, the
             // foreach throws NullReferenceException.
-            List<CatalogInfo> lis = catalogModule.List("DEPARTMENT");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("DEPARTMENT"))
             {
                 // A new Item per row is required, because reusing one instance would fill the list
                 // with references to a single object holding the last row.
@@ -124,8 +123,7 @@ namespace Renlaza.GALVARA.Business.Facade
             Item item = new Item();
             List<Item> items = new List<Item>();
 
-            List<CatalogInfo> lis = catalogModule.List("NUMBERDEP");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("NUMBERDEP"))
             {
                 item = new Item();
                 item.ItemId = Int32.Parse(cat.Value);
@@ -147,8 +145,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // Only the catalog code differs from ListDepartaments. The Value-to-ItemId parse and
             // Additional-to-ItemName copy are identical, so a non-numeric Value throws here too.
-            List<CatalogInfo> lis = catalogModule.List("COUNTRY");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("COUNTRY"))
             {
                 item = new Item();
                 item.ItemId = Int32.Parse(cat.Value);
@@ -168,8 +165,7 @@ namespace Renlaza.GALVARA.Business.Facade
             Item item = new Item();
             List<Item> items = new List<Item>();
 
-            List<CatalogInfo> lis = catalogModule.List("CITY");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("CITY"))
             {
                 item = new Item();
                 item.ItemId = Int32.Parse(cat.Value);
@@ -191,8 +187,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // Changing this code string changes which catalog is read, and nothing else ties this
             // method to charges.
-            List<CatalogInfo> lis = catalogModule.List("CHARGES");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("CHARGES"))
             {
                 item = new Item();
                 item.ItemId = Int32.Parse(cat.Value);
@@ -212,8 +207,7 @@ namespace Renlaza.GALVARA.Business.Facade
             Item item = new Item();
             List<Item> items = new List<Item>();
 
-            List<CatalogInfo> lis = catalogModule.List("BUILDING");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("BUILDING"))
             {
                 item = new Item();
                 item.ItemId = Int32.Parse(cat.Value);
@@ -235,8 +229,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // Buildings and floors are read as two independent flat catalogs, and no floor is
             // linked to a building by this code.
-            List<CatalogInfo> lis = catalogModule.List("FLOOR");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("FLOOR"))
             {
                 item = new Item();
                 item.ItemId = Int32.Parse(cat.Value);
@@ -256,8 +249,7 @@ namespace Renlaza.GALVARA.Business.Facade
             Item item = new Item();
             List<Item> items = new List<Item>();
 
-            List<CatalogInfo> lis = catalogModule.List("COMPANY");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("COMPANY"))
             {
                 item = new Item();
                 item.ItemId = Int32.Parse(cat.Value);
@@ -277,8 +269,7 @@ namespace Renlaza.GALVARA.Business.Facade
             Item item = new Item();
             List<Item> items = new List<Item>();
 
-            List<CatalogInfo> lis = catalogModule.List("SITE");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("SITE"))
             {
                 item = new Item();
                 item.ItemId = Int32.Parse(cat.Value);
@@ -300,8 +291,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // Permission levels are returned as Item pairs like every other catalog here, with the
             // level number coming from parsing Value.
-            List<CatalogInfo> lis = catalogModule.List("LEVEL_PERMITS");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("LEVEL_PERMITS"))
             {
                 item = new Item();
                 item.ItemId = Int32.Parse(cat.Value);
@@ -323,8 +313,7 @@ namespace Renlaza.GALVARA.Business.Facade
 
             // The catalog code read here is DETAILSSTATUS, and the mapping to ItemId and ItemName
             // is the same as in the other lists.
-            List<CatalogInfo> lis = catalogModule.List("DETAILSSTATUS");
-            foreach (CatalogInfo cat in lis)
+            foreach (CatalogInfo cat in catalogModule.List("DETAILSSTATUS"))
             {
                 item = new Item();
                 item.ItemId = Int32.Parse(cat.Value);
