@@ -304,9 +304,9 @@ namespace Renlaza.GALVARA.Business.Facade
         /// <summary>
         /// Iniciar sesion de chat
         /// </summary>
-        public int StartChat(string messageem)
+        public int StartChat(string message)
         {
-            return module.StartChat(messageem);
+            return module.StartChat(message);
         }
 
         /// <summary>
