@@ -96,13 +96,13 @@ namespace Renlaza.GALVARA.Business.Facade
         /// <summary>
         /// Realizar Auditoría de la accion actualizando la trazabilidad
         /// </summary>
-        /// <param name="ActionInfo">Informacion del registro a auditar</param>
-        public int AuditAction(Renlaza.Common.Entities.EventLogInfo ActionInfo, int userId)
+        /// <param name="eventLog">Informacion del registro a auditar</param>
+        public int AuditAction(Renlaza.Common.Entities.EventLogInfo eventLog, int userId)
         {
             // The only audit overload that returns a value; the int comes from the module
             // unchanged. This class keeps no copy of it, so a caller that later needs a record
             // identifier for UpdateAction must keep it itself.
-            return module.AuditAction(ActionInfo, userId); 
+            return module.AuditAction(eventLog, userId); 
         }
 
         /// <summary>
