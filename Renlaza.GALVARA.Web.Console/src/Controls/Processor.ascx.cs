@@ -13,6 +13,7 @@ using Renlaza.GALVARA.Common.Resources;
 using Renlaza.GALVARA.Common.Objects;
 using System.Data.SqlClient;
 using Renlaza.Common;
+using Renlaza.GALVARA.Common.Enumerators;
 
 namespace Renlaza.GALVARA.Web.Console.Controls
 {
@@ -84,8 +85,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         protected void grdProcessor_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
             SearchControl searchca = new SearchControl();
-            string txtsrch = searchca.Filter_Search(6);
-            this.Filter(txtsrch,6,true);
+            string txtsrch = searchca.Filter_Search((int)ReportName.Processor);
+            this.Filter(txtsrch,(int)ReportName.Processor,true);
         }
 
 

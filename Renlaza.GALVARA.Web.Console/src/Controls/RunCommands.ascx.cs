@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.Common.Entities;
 using Telerik.WebControls;
@@ -83,9 +84,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         protected void grdRunCommands_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
             var objSearchControl = new SearchControl();
-            string strFilterValue = objSearchControl.Filter_Search(10);
+            string strFilterValue = objSearchControl.Filter_Search((int)ReportName.RunCommands);
 
-            Filter(strFilterValue, 10, true);
+            Filter(strFilterValue, (int)ReportName.RunCommands, true);
         }
 
         /// <summary>

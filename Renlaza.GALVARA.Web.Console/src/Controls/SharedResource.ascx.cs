@@ -13,6 +13,7 @@ using Telerik.WebControls;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.Common.Objects;
 using Renlaza.GALVARA.Common;
 using Renlaza.Common;
@@ -93,9 +94,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             SearchControl SearchControl = new SearchControl();
 
-            string txtsearch = SearchControl.Filter_Search(8);
+            string txtsearch = SearchControl.Filter_Search((int)ReportName.SharedResource);
 
-            Filter(txtsearch, 8, true);
+            Filter(txtsearch, (int)ReportName.SharedResource, true);
         }
 
         public void Filter(string txtsearch, int tableId, bool isNeedDS)

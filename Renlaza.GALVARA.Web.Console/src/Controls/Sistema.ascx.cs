@@ -14,6 +14,7 @@ using Telerik.WebControls;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.Common.Objects;
 
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
@@ -119,8 +120,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             SearchControl SearchControl = new SearchControl();
 
-            string txtsearch = SearchControl.Filter_Search(1);
-            Filter(txtsearch, 1, true);
+            string txtsearch = SearchControl.Filter_Search((int)ReportName.System);
+            Filter(txtsearch, (int)ReportName.System, true);
         }
 
        

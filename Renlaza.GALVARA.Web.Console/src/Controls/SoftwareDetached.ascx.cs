@@ -42,7 +42,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             SearchControl searchControl = new SearchControl();
             string txtsearch = "";
-            Filter(txtsearch, 23, true);
+            Filter(txtsearch, (int)ReportName.Software, true);
         }
 
 

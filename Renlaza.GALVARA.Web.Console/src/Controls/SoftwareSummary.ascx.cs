@@ -7,6 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.GALVARA.Business.Facade;
@@ -45,9 +46,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
 
             SearchControl sc = new SearchControl();
-            string txtsearch = sc.Filter_Search(23);
+            string txtsearch = sc.Filter_Search((int)ReportName.Software);
             //get a source based on your business rule
-            FilterSummaryByStation(txtsearch, 23, true);
+            FilterSummaryByStation(txtsearch, (int)ReportName.Software, true);
         }
 
         public void FilterSummaryByStation(string txtsearch, int tableId, bool isNeedDS)
@@ -123,13 +124,13 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 SearchControl sc = new SearchControl();
                 //declare a list of software summary type.
                 List<InfoSoftwareSummary2> listFromDB = new List<InfoSoftwareSummary2>();
-                string txtsearch = sc.Filter_Search(23);
+                string txtsearch = sc.Filter_Search((int)ReportName.Software);
                 //set the data sources to the grid
 
                 if (Session["GroupId"] != null)
                     if (int.Parse(Session["GroupId"].ToString()) == -2) //root
                     {
-                        listFromDB = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "1 = 1", txtsearch, "swname", 23, ref final, ((UserInfo)Session["User"]).Id);
+                        listFromDB = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "1 = 1", txtsearch, "swname", (int)ReportName.Software, ref final, ((UserInfo)Session["User"]).Id);
 
                         grdSoftwaresummary.DataSource = listFromDB;
                         grdSoftwaresummary.VirtualItemCount = final;
@@ -137,7 +138,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     }
                     else //grupo
                     {
-                        listFromDB = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "Levelfilter = " + int.Parse(Session["GroupId"].ToString()), txtsearch, "swname", 23, ref final, ((UserInfo)Session["User"]).Id);
+                        listFromDB = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "Levelfilter = " + int.Parse(Session["GroupId"].ToString()), txtsearch, "swname", (int)ReportName.Software, ref final, ((UserInfo)Session["User"]).Id);
 
                         grdSoftwaresummary.DataSource = listFromDB;
                         grdSoftwaresummary.VirtualItemCount = final;
@@ -146,7 +147,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     }
                 else //Todos
                 {
-                    listFromDB = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "1 = 1", txtsearch, "swname", 23, ref final, ((UserInfo)Session["User"]).Id);
+                    listFromDB = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "1 = 1", txtsearch, "swname", (int)ReportName.Software, ref final, ((UserInfo)Session["User"]).Id);
 
                     grdSoftwaresummary.DataSource = listFromDB;
                     grdSoftwaresummary.VirtualItemCount = final;
