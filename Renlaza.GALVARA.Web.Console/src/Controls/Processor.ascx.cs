@@ -245,7 +245,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             ListDataPc listData = new ListDataPc();
             try
             {
-                listData.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                listData.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch
             {

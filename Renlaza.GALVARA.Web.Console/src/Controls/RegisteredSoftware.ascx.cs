@@ -279,7 +279,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             var dsData = new ListDataPc();
             try
             {
-                dsData.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                dsData.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch (Exception)
             {

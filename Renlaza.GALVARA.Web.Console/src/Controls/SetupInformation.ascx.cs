@@ -9,6 +9,7 @@ using Telerik.WebControls;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.GALVARA.Web.Console.App_Code;
 
 namespace Renlaza.GALVARA.Web.Console.Controls
@@ -164,7 +165,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             ListDataPc _listDataPc = new ListDataPc();
             try
             {
-                _listDataPc.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                _listDataPc.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch (Exception)
             {

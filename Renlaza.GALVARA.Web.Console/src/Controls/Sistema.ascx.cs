@@ -396,7 +396,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             ListDataPc pcinfo = new ListDataPc();
             try
             {
-                pcinfo.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                pcinfo.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch (Exception) 
             { 

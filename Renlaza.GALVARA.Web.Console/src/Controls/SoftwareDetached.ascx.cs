@@ -192,7 +192,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             try
             {
-                list.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                list.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
 
             }
             catch (Exception)

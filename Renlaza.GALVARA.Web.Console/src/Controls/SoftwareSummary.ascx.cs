@@ -264,7 +264,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             ListDataPc ddf = new ListDataPc();
             try
             {
-                ddf.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                ddf.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch (Exception)
             {
