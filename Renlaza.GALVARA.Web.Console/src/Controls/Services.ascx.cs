@@ -11,6 +11,8 @@ using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Common.Enumerators;
+using Renlaza.GALVARA.Common.Events;
+using Renlaza.GALVARA.Common.Objects;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using System.Text;
 
@@ -61,8 +63,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         /// </summary>        
         private void SetPermissions()
         {
-            this.RadMenuServices.Items[0].Enabled = Controller.HasPermition(101);
-            this.RadMenuServices.Items[1].Enabled = Controller.HasPermition(102);
+            this.RadMenuServices.Items[0].Enabled = Controller.HasPermition((int)eAction.SERVICESTOP);
+            this.RadMenuServices.Items[1].Enabled = Controller.HasPermition((int)eAction.SERVICESTART);
            
         }
 
@@ -244,7 +246,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             {
                 StringBuilder script_out = new StringBuilder();
                 vent = 1;
-                l_objQueryString.Add("type", "11");
+                l_objQueryString.Add("type", ((int)MenuApp.STOPSERVICE).ToString());
                 l_objQueryString.Add("parameter", strName);
                 l_objQueryString.Add("pcid", strpcID);
                 url = "../Pages/RemoteAdministration.aspx" + l_objQueryString.ToString();
@@ -258,7 +260,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 {
                     StringBuilder script_out2 = new StringBuilder();
                     vent = 1;
-                    l_objQueryString.Add("type", "12");
+                    l_objQueryString.Add("type", ((int)MenuApp.STARTSERVICE).ToString());
                     l_objQueryString.Add("parameter", strName);
                     l_objQueryString.Add("pcid", strpcID);
                     url = "../Pages/RemoteAdministration.aspx" + l_objQueryString.ToString();

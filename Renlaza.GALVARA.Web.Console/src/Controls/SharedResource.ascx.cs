@@ -14,6 +14,7 @@ using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Common.Enumerators;
+using Renlaza.GALVARA.Common.Objects;
 using Renlaza.Common.Objects;
 using Renlaza.GALVARA.Common;
 using Renlaza.Common;
@@ -360,7 +361,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             if (e.Item.Value == "RemoveSharedResources")
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                type = "14";
+                type = ((int)MenuApp.UNSHARESHARED).ToString();
 
                 qs.Add("type", type);
                 qs.Add("parameter", name);

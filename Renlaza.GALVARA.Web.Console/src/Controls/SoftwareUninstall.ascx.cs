@@ -9,6 +9,7 @@ using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.GALVARA.Common.Constants;
+using Renlaza.GALVARA.Common.Objects;
 using Renlaza.Common.Entities;
 using System.Web.Script.Serialization;
 using Renlaza.GALVARA.Web.Console.App_Code;
@@ -367,7 +368,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             var _query = new Renlaza.GALVARA.Web.Console.App_Code.QueryString();
             var _tabId = 1;
             var _url = "";
-            _query.Add("type", "34");
+            _query.Add("type", ((int)MenuApp.DELETESOFTWARE).ToString());
             var _selectedList = new List<InfoStationProfile>();
             _query.Add("pcid", "5");
             // Hidden para dejar un valor de PCId independientemente es para llamar la publicación en la función abajo
