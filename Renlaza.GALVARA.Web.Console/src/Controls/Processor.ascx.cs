@@ -152,16 +152,16 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (e.Item is GridPagerItem)
             {
-                Label GoToPageLabel = (Label)((GridPagerItem)e.Item).FindControl("GoToPageLabel");
+                Label GoToPageLabel = (Label)e.Item.FindControl("GoToPageLabel");
                 GoToPageLabel.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Changepage");
 
-                LinkButton GoToPageLinkButton = (LinkButton)((GridPagerItem)e.Item).FindControl("GoToPageLinkButton");
+                LinkButton GoToPageLinkButton = (LinkButton)e.Item.FindControl("GoToPageLinkButton");
                 GoToPageLinkButton.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Go");
 
-                Label ChangePageSizeLabel = (Label)((GridPagerItem)e.Item).FindControl("ChangePageSizeLabel");
+                Label ChangePageSizeLabel = (Label)e.Item.FindControl("ChangePageSizeLabel");
                 ChangePageSizeLabel.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Recordsperpage"); ;
 
-                LinkButton ChangePageSizeLinkButton = (LinkButton)((GridPagerItem)e.Item).FindControl("ChangePageSizeLinkButton");
+                LinkButton ChangePageSizeLinkButton = (LinkButton)e.Item.FindControl("ChangePageSizeLinkButton");
                 ChangePageSizeLinkButton.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Changepagebuttton"); ;
             }
         }

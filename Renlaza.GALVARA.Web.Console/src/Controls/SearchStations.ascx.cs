@@ -681,7 +681,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             foreach (GridItem item in grdData.SelectedItems)
             {
-                valuesPcIDs = ((GridEditableItem)item.OwnerTableView.Items[item.ItemIndex])["ID"].Text;
+                valuesPcIDs = item.OwnerTableView.Items[item.ItemIndex]["ID"].Text;
                 if (Session["StationByRemoteAdmin"] != null)
                 {
                     string previousIds = (string)Session["StationByRemoteAdmin"];

@@ -173,9 +173,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             string strNameStation = "";
             if (grdServices.SelectedValue != null)
             {
-                string PcId =  ((Telerik.WebControls.GridEditableItem)(grdServices.Items[grdServices.SelectedIndexes[0]]))["PcId"].Text;
+                string PcId =  grdServices.Items[grdServices.SelectedIndexes[0]]["PcId"].Text;
                 Session["StationByRemoteAdmin"] = int.Parse(PcId);
-                strNameStation =  ((Telerik.WebControls.GridEditableItem)(grdServices.Items[grdServices.SelectedIndexes[0]]))["Name"].Text;
+                strNameStation =  grdServices.Items[grdServices.SelectedIndexes[0]]["Name"].Text;
             }
             return strNameStation;
         }
@@ -236,8 +236,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             if (grdServices.SelectedValue != null)
             {
-                strpcID = ((Telerik.WebControls.GridEditableItem)(grdServices.Items[grdServices.SelectedIndexes[0]]))["PcId"].Text;
-                strName = ((Telerik.WebControls.GridEditableItem)(grdServices.Items[grdServices.SelectedIndexes[0]]))["Name"].Text;
+                strpcID = grdServices.Items[grdServices.SelectedIndexes[0]]["PcId"].Text;
+                strName = grdServices.Items[grdServices.SelectedIndexes[0]]["Name"].Text;
             }
 
             string url = "";

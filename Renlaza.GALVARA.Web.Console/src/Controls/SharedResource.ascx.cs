@@ -117,7 +117,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     if (Session["StationId"] != null)
                     {
 
-                        InfoPc = pcinfo.ListSharedResource((int)start, (int)(start + grdSharedResource.PageSize), "pcid = " + Convert.ToInt32(Session["StationId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                        InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "pcid = " + Convert.ToInt32(Session["StationId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                     }
                     else
                     {
@@ -126,17 +126,17 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                             if (Convert.ToInt32(Session["GroupId"]) == -2)
                             {
-                                InfoPc = pcinfo.ListSharedResource((int)start, (int)(start + grdSharedResource.PageSize), "1 = 1", txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                                InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "1 = 1", txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                             }
                             else
                             {
-                                InfoPc = pcinfo.ListSharedResource((int)start, (int)(start + grdSharedResource.PageSize), "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                                InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                             }
                         }
                         else
                         {
                             Session["GroupId"] = -1;
-                            InfoPc = pcinfo.ListSharedResource((int)start, (int)(start + grdSharedResource.PageSize), "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                            InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                         }
                     }
                 }
@@ -144,11 +144,11 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 {
                     int tempPcId = this.pcID;
 
-                    InfoPc = pcinfo.ListSharedResource((int)start, (int)(start + grdSharedResource.PageSize), "pcid = " + tempPcId, txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                    InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "pcid = " + tempPcId, txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                 }
 
                 this.grdSharedResource.DataSource = InfoPc;
-                this.grdSharedResource.VirtualItemCount = (int)numberOfResults;//Define el numero total de elementos;
+                this.grdSharedResource.VirtualItemCount = numberOfResults;//Define el numero total de elementos;
                 this.grdSharedResource.AllowCustomPaging = true;
 
                 if (!isNeedDS)
@@ -195,8 +195,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (grdSharedResource.SelectedValue!=null)
             {
-                int idSelection = Convert.ToInt32(((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["PcId"].Text);
-                string tempName= ((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["Name"].Text;
+                int idSelection = Convert.ToInt32(grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["PcId"].Text);
+                string tempName= grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["Name"].Text;
                 this.fillBelowGrid(idSelection, tempName);
             }
         }
@@ -230,8 +230,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     if (this.grdSharedResource.Items.Count>0 && this.grdSharedResource.Items[0]!=null)
                     {
 
-                        int id = Convert.ToInt32(((GridEditableItem)grdSharedResource.Items[0])["PcId"].Text);
-                        string name = ((GridEditableItem)grdSharedResource.Items[0])["Name"].Text;
+                        int id = Convert.ToInt32(grdSharedResource.Items[0]["PcId"].Text);
+                        string name = grdSharedResource.Items[0]["Name"].Text;
 
                         this.grdPermissions.DataSource = software.ListPermitBySharedResource(id, name);
                     }                    
@@ -261,8 +261,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 {
                     dataItem.Selected = true;
 
-                    string id = ((Hashtable)(dataItem.OwnerTableView.DataKeyValues[dataItem.ItemIndex]))["Pcid"].ToString();
-                    string name = (((Hashtable)(dataItem.OwnerTableView.DataKeyValues[dataItem.ItemIndex]))["Name"]).ToString();
+                    string id = dataItem.OwnerTableView.DataKeyValues[dataItem.ItemIndex]["Pcid"].ToString();
+                    string name = dataItem.OwnerTableView.DataKeyValues[dataItem.ItemIndex]["Name"].ToString();
                     fillBelowGrid(Convert.ToInt32(id), name);
 
                 }
@@ -352,8 +352,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             string name = "";
             if (grdSharedResource.SelectedValue != null)
             {
-                pcid = ((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["PcId"].Text;
-                name = ((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["Name"].Text;
+                pcid = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["PcId"].Text;
+                name = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["Name"].Text;
             }
             
             string NavigateUrl = ""; string type = "";
@@ -379,9 +379,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             if (grdSharedResource.SelectedValue != null)
             {
-                string strValuePCid = ((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["PcId"].Text.ToString();
+                string strValuePCid = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["PcId"].Text;
                 Session["StationByRemoteAdmin"] = strValuePCid;
-                strReturn = ((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["Name"].Text.ToString();
+                strReturn = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["Name"].Text;
             }
 
             return strReturn;

@@ -251,7 +251,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             {
                 GridDataItem dataItem = e.Item as GridDataItem;
 
-                DateTime dt = DateTime.Parse(((GridEditableItem)dataItem)["AssetDate"].Text.ToString());
+                DateTime dt = DateTime.Parse(dataItem["AssetDate"].Text);
                 TimeSpan ts = DateTime.Now - dt;
 
                 if (Session["UpdateDate"] != null)
@@ -260,13 +260,13 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     if (ts.TotalHours > updateDate)
                     {
 
-                        ((GridEditableItem)dataItem)["AssetDate"].BackColor = System.Drawing.Color.Red;
-                        ((GridEditableItem)dataItem)["AssetDate"].ForeColor = System.Drawing.Color.White;
+                        dataItem["AssetDate"].BackColor = System.Drawing.Color.Red;
+                        dataItem["AssetDate"].ForeColor = System.Drawing.Color.White;
                     }
                     else
                     {
-                        ((GridEditableItem)dataItem)["AssetDate"].BackColor = System.Drawing.Color.FromArgb(108, 198, 108);
-                        ((GridEditableItem)dataItem)["AssetDate"].ForeColor = System.Drawing.Color.Black;
+                        dataItem["AssetDate"].BackColor = System.Drawing.Color.FromArgb(108, 198, 108);
+                        dataItem["AssetDate"].ForeColor = System.Drawing.Color.Black;
                     }
                 }
             }
