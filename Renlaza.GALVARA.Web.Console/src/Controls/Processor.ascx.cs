@@ -131,8 +131,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
                 else
                 {
-                    int pcId = this.pcID;
-                    processors = listData.ListProcessor(minimumRowsIndex, (minimumRowsIndex + this.grdProcessor.PageSize), "pcid = " + pcId + "", txtsearch, "pcid", tableId, ref totalRecords, ((UserInfo)Session["User"]).Id);
+                    processors = listData.ListProcessor(minimumRowsIndex, (minimumRowsIndex + this.grdProcessor.PageSize), "pcid = " + this.pcID + "", txtsearch, "pcid", tableId, ref totalRecords, ((UserInfo)Session["User"]).Id);
                 }
 
                 this.grdProcessor.DataSource = processors;
@@ -192,8 +191,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             if (this.grdProcessor.SelectedValue != null)
             {
-                string SelectedId = this.grdProcessor.SelectedValue.ToString();               
-                Session["StationByRemoteAdmin"] = SelectedId;
+                Session["StationByRemoteAdmin"] = this.grdProcessor.SelectedValue.ToString();
             }
             return "";
         }

@@ -171,11 +171,10 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
                 else
                 {
-                    int extId = pcID;
                     pInfEqAct = dsData.ListRegisteredSoftware(
                         pageNumberBegin,
                         pageNumberBegin + grdRegisteredSoftware.PageSize,
-                        "pcid = " + extId,
+                        "pcid = " + pcID,
                         txtsearch,
                         "pcid",
                         tableId,
@@ -240,9 +239,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (grdRegisteredSoftware.SelectedValue != null)
             {
-                var selectValue = grdRegisteredSoftware.SelectedValue.ToString();
-
-                Session["StationByRemoteAdmin"] = selectValue;
+                Session["StationByRemoteAdmin"] = grdRegisteredSoftware.SelectedValue.ToString();
             }
 
             return "";

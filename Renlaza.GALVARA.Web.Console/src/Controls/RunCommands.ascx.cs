@@ -171,8 +171,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 } 
                 else
                 {
-                    int extId = pcID;
-                    pInfEqAct = dsData.ListRunCommands(pageNumberBegin, pageNumberBegin + grdRunCommands.PageSize, "pcid = " + extId,
+                    pInfEqAct = dsData.ListRunCommands(pageNumberBegin, pageNumberBegin + grdRunCommands.PageSize, "pcid = " + pcID,
                                                    txtsearch, "pcid", tableId, ref totalRows,
                                                    ((UserInfo)this.Session["User"]).Id);
                 }
@@ -234,9 +233,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (grdRunCommands.SelectedValue != null)
             {
-                var selectValue = grdRunCommands.SelectedValue.ToString();
-
-                Session["StationByRemoteAdmin"] = selectValue;
+                Session["StationByRemoteAdmin"] = grdRunCommands.SelectedValue.ToString();
             }
 
             return "";

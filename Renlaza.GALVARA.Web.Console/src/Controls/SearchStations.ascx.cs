@@ -684,8 +684,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 valuesPcIDs = item.OwnerTableView.Items[item.ItemIndex]["ID"].Text;
                 if (Session["StationByRemoteAdmin"] != null)
                 {
-                    string previousIds = (string)Session["StationByRemoteAdmin"];
-                    Session["StationByRemoteAdmin"] = previousIds + "," + valuesPcIDs;
+                    Session["StationByRemoteAdmin"] = (string)Session["StationByRemoteAdmin"] + "," + valuesPcIDs;
                 }
                 else
                 {

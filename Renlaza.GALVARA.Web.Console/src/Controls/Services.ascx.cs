@@ -127,9 +127,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             else {
 
-                int _pcID = pcID;
-
-                listDataProvider = listDataPc.ListServices(startRowIndex, startRowIndex + grdServices.PageSize, "pcid = " + _pcID, txtsearch, "pcid", tableId, out _totalCount, ((UserInfo)Session["User"]).Id);
+                listDataProvider = listDataPc.ListServices(startRowIndex, startRowIndex + grdServices.PageSize, "pcid = " + pcID, txtsearch, "pcid", tableId, out _totalCount, ((UserInfo)Session["User"]).Id);
             }
 
                 grdServices.DataSource = listDataProvider;
@@ -173,8 +171,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             string strNameStation = "";
             if (grdServices.SelectedValue != null)
             {
-                string PcId =  grdServices.Items[grdServices.SelectedIndexes[0]]["PcId"].Text;
-                Session["StationByRemoteAdmin"] = int.Parse(PcId);
+                Session["StationByRemoteAdmin"] = int.Parse(grdServices.Items[grdServices.SelectedIndexes[0]]["PcId"].Text);
                 strNameStation =  grdServices.Items[grdServices.SelectedIndexes[0]]["Name"].Text;
             }
             return strNameStation;

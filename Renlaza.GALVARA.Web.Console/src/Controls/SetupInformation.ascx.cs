@@ -119,8 +119,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (grdSetupInformation.SelectedValue != null)
             {
-                string PcId = grdSetupInformation.SelectedValue.ToString();
-                Session["StationByRemoteAdmin"] = PcId;
+                Session["StationByRemoteAdmin"] = grdSetupInformation.SelectedValue.ToString();
             }
             return "";
         }

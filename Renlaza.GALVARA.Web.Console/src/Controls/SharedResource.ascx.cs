@@ -142,9 +142,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
                 else
                 {
-                    int tempPcId = this.pcID;
-
-                    InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "pcid = " + tempPcId, txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                    InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "pcid = " + this.pcID, txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                 }
 
                 this.grdSharedResource.DataSource = InfoPc;
@@ -379,8 +377,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             if (grdSharedResource.SelectedValue != null)
             {
-                string strValuePCid = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["PcId"].Text;
-                Session["StationByRemoteAdmin"] = strValuePCid;
+                Session["StationByRemoteAdmin"] = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["PcId"].Text;
                 strReturn = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["Name"].Text;
             }
 

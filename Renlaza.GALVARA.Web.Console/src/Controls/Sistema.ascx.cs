@@ -348,8 +348,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             if (this.grdSystem.SelectedValue != null)
             {
-                string strValuePCid = this.grdSystem.SelectedValue.ToString();
-                Session["StationByRemoteAdmin"] = strValuePCid;
+                Session["StationByRemoteAdmin"] = this.grdSystem.SelectedValue.ToString();
             }
 
             return strReturn;

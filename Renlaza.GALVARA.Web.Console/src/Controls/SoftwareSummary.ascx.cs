@@ -187,8 +187,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (grdSoftwaresummarystation.SelectedValue != null)
             {
-                string stationName = (grdSoftwaresummarystation.SelectedValue).ToString();
-                Session["StationByRemoteAdmin"] = stationName;
+                Session["StationByRemoteAdmin"] = grdSoftwaresummarystation.SelectedValue.ToString();
             }
             return "";
         }

@@ -108,8 +108,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
                 else
                 {
-                    var _pcIdInt = pcID;
-                    _data = _dataPc.ListUnitMapping(pageFrom, pageFrom + grdUnitMapping.PageSize, "pcid = " + _pcIdInt, txtsearch, "pcid", tableId, out _pageTotalRows, ((UserInfo)Session["User"]).Id);
+                    _data = _dataPc.ListUnitMapping(pageFrom, pageFrom + grdUnitMapping.PageSize, "pcid = " + pcID, txtsearch, "pcid", tableId, out _pageTotalRows, ((UserInfo)Session["User"]).Id);
                 }
                 //Asigna el origen de datos al control
                 grdUnitMapping.DataSource = _data;
@@ -170,8 +169,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (this.grdUnitMapping.SelectedValue != null)
             {
-                String _PCid = this.grdUnitMapping.SelectedValue.ToString();
-                Session["StationByRemoteAdmin"] = _PCid;
+                Session["StationByRemoteAdmin"] = this.grdUnitMapping.SelectedValue.ToString();
             }
             return "";
         }

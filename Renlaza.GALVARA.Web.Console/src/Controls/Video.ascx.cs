@@ -104,8 +104,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
                 else
                 {
-                    var _pcIdInt = pcID;
-                    _data = _dataPc.ListVideo(pageFrom, pageFrom + grdVideo.PageSize, "pcid = " + _pcIdInt, txtsearch, "pcid", tableId, out _pageTotalRows, ((UserInfo)Session["User"]).Id);
+                    _data = _dataPc.ListVideo(pageFrom, pageFrom + grdVideo.PageSize, "pcid = " + pcID, txtsearch, "pcid", tableId, out _pageTotalRows, ((UserInfo)Session["User"]).Id);
                 }
 
                 //Asigna el origen de datos al control
@@ -168,8 +167,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (this.grdVideo.SelectedValue != null)
             {
-                String _PCid = this.grdVideo.SelectedValue.ToString();
-                Session["StationByRemoteAdmin"] = _PCid;
+                Session["StationByRemoteAdmin"] = this.grdVideo.SelectedValue.ToString();
             }
             return "";
         }
