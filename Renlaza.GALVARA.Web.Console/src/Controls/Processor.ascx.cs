@@ -84,8 +84,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
         protected void grdProcessor_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
-            SearchControl searchca = new SearchControl();
-            string txtsrch = searchca.Filter_Search((int)ReportName.Processor);
+            SearchControl searchControl = new SearchControl();
+            string txtsrch = searchControl.Filter_Search((int)ReportName.Processor);
             this.Filter(txtsrch,(int)ReportName.Processor,true);
         }
 

@@ -30,24 +30,24 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             get
             {
-                var external_id = -1;
+                var pcid = -1;
                 QueryString qstr = QueryString.FromCurrent();
                 if (qstr != null)
                 {
                     if (qstr.GetValue("pcid") != null)
                     {
-                        external_id = int.Parse(qstr.GetValue("pcid"));
+                        pcid = int.Parse(qstr.GetValue("pcid"));
                     }
                     else
                     {
-                        external_id = -1;
+                        pcid = -1;
                     }
                 }
                 else
                 {
-                    external_id = -1;
+                    pcid = -1;
                 }
-                return external_id;
+                return pcid;
             }
             set { pcID = value; }
         }
@@ -110,14 +110,14 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                 var dsData = new ListDataPc();
 
-                List<InfoRegisteredSoftware> pInfEqAct = new List<InfoRegisteredSoftware>();
+                List<InfoRegisteredSoftware> registeredSoftware = new List<InfoRegisteredSoftware>();
 
 
                 if (pcID == -1)
                 {
                     if (Session["StationId"] != null)
                     {
-                        pInfEqAct = dsData.ListRegisteredSoftware(
+                        registeredSoftware = dsData.ListRegisteredSoftware(
                             pageNumberBegin,
                             pageNumberBegin + grdRegisteredSoftware.PageSize,
                             "pcid = " + int.Parse(Session["StationId"].ToString()),
@@ -131,7 +131,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         if (int.Parse(Session["GroupId"].ToString()) == -2)
                         {
-                            pInfEqAct = dsData.ListRegisteredSoftware(
+                            registeredSoftware = dsData.ListRegisteredSoftware(
                                 pageNumberBegin,
                                 pageNumberBegin + grdRegisteredSoftware.PageSize,
                                 "1 = 1",
@@ -143,7 +143,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                         }
                         else
                         {
-                            pInfEqAct = dsData.ListRegisteredSoftware(
+                            registeredSoftware = dsData.ListRegisteredSoftware(
                                 pageNumberBegin,
                                 pageNumberBegin + grdRegisteredSoftware.PageSize,
                                                            "Levelfilter = " + int.Parse(Session["GroupId"].ToString()),
@@ -158,7 +158,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         Session["GroupId"] = -1;
 
-                        pInfEqAct = dsData.ListRegisteredSoftware(
+                        registeredSoftware = dsData.ListRegisteredSoftware(
                             pageNumberBegin,
                             pageNumberBegin + grdRegisteredSoftware.PageSize,
                             "Levelfilter = " + int.Parse(Session["GroupId"].ToString()),
@@ -171,7 +171,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
                 else
                 {
-                    pInfEqAct = dsData.ListRegisteredSoftware(
+                    registeredSoftware = dsData.ListRegisteredSoftware(
                         pageNumberBegin,
                         pageNumberBegin + grdRegisteredSoftware.PageSize,
                         "pcid = " + pcID,
@@ -183,7 +183,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
 
 
-                grdRegisteredSoftware.DataSource = pInfEqAct;
+                grdRegisteredSoftware.DataSource = registeredSoftware;
                 grdRegisteredSoftware.VirtualItemCount = totalRows;
                 grdRegisteredSoftware.AllowCustomPaging = true;
 

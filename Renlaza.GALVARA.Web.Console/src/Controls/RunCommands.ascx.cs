@@ -30,24 +30,24 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             get
             {
-                var external_id = -1;
+                var pcid = -1;
                 QueryString qstr = QueryString.FromCurrent();
                 if (qstr != null)
                 {
                     if (qstr.GetValue("pcid") != null)
                     {
-                        external_id = int.Parse(qstr.GetValue("pcid"));
+                        pcid = int.Parse(qstr.GetValue("pcid"));
                     }
                     else
                     {
-                        external_id = -1;
+                        pcid = -1;
                     }
                 }
                 else
                 {
-                    external_id = -1;
+                    pcid = -1;
                 }
-                return external_id;
+                return pcid;
             }
             set { pcID = value; }
         }
@@ -110,14 +110,14 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                 var dsData = new ListDataPc();
 
-                List<InfoRunCommands> pInfEqAct=new List<InfoRunCommands>();
+                List<InfoRunCommands> runCommands=new List<InfoRunCommands>();
 
 
                 if (pcID == -1)
                 {
                     if (Session["StationId"] != null)
                     {
-                        pInfEqAct = dsData.ListRunCommands(
+                        runCommands = dsData.ListRunCommands(
                             pageNumberBegin,
                             pageNumberBegin + grdRunCommands.PageSize,
                             "pcid = " + int.Parse(Session["StationId"].ToString()),
@@ -131,7 +131,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         if (int.Parse(Session["GroupId"].ToString()) == -2)
                         {
-                            pInfEqAct = dsData.ListRunCommands(
+                            runCommands = dsData.ListRunCommands(
                                 pageNumberBegin,
                                 pageNumberBegin + grdRunCommands.PageSize,
                                 "1 = 1",
@@ -143,7 +143,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                         }
                         else
                         {
-                            pInfEqAct = dsData.ListRunCommands(
+                            runCommands = dsData.ListRunCommands(
                                 pageNumberBegin,
                                 pageNumberBegin+ grdRunCommands.PageSize,
                                 "Levelfilter = " + int.Parse(Session["GroupId"].ToString()),
@@ -158,7 +158,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         Session["GroupId"] = -1;
 
-                        pInfEqAct = dsData.ListRunCommands(
+                        runCommands = dsData.ListRunCommands(
                             pageNumberBegin, 
                             pageNumberBegin + grdRunCommands.PageSize,
                             "Levelfilter = " + int.Parse(Session["GroupId"].ToString()),
@@ -171,13 +171,13 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 } 
                 else
                 {
-                    pInfEqAct = dsData.ListRunCommands(pageNumberBegin, pageNumberBegin + grdRunCommands.PageSize, "pcid = " + pcID,
+                    runCommands = dsData.ListRunCommands(pageNumberBegin, pageNumberBegin + grdRunCommands.PageSize, "pcid = " + pcID,
                                                    txtsearch, "pcid", tableId, ref totalRows,
                                                    ((UserInfo)this.Session["User"]).Id);
                 }
 
                 
-                grdRunCommands.DataSource = pInfEqAct;
+                grdRunCommands.DataSource = runCommands;
                 grdRunCommands.VirtualItemCount = totalRows;
                 grdRunCommands.AllowCustomPaging = true;
 

@@ -66,8 +66,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         /// </summary>
         private void FillCtrls()
         {
-            StationProfile Ubc = new StationProfile();
-            TableMapping Criteria = Ubc.GetSearchMapping();
+            StationProfile stationProfile = new StationProfile();
+            TableMapping Criteria = stationProfile.GetSearchMapping();
 
             foreach (FieldMapping dataField in Criteria.Fields)
             {
@@ -257,7 +257,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             try
             {
-                Stations oCon = new Stations();
+                Stations stations = new Stations();
                 List<StationInfo> resp = new List<StationInfo>();
                 string operador, criterios, currentCriteira, currentOperator, SelectedValue, currentValueSelected;
                 bool addedCondition = false;
@@ -336,13 +336,13 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         query = "AND " + SearchCondition.GetFilterQueryList(conditions);
                     }
-                    grdData.DataSource = oCon.Search(query);
+                    grdData.DataSource = stations.Search(query);
                 }
                 else
                 {
                     query = "AND " + SearchCondition.GetFilterQueryList(conditions);
                     UserInfo ui = (UserInfo)HttpContext.Current.Session["User"];
-                    grdData.DataSource = oCon.Search(query, ui.Id);
+                    grdData.DataSource = stations.Search(query, ui.Id);
                 }
 
                 LblValueCount.Text = ((List<StationInfo>)grdData.DataSource).Count.ToString();
@@ -677,18 +677,18 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             Session["StationByRemoteAdmin"] = null;
 
-            string valuesPcIDs = "";
+            string pcId = "";
 
             foreach (GridItem item in grdData.SelectedItems)
             {
-                valuesPcIDs = item.OwnerTableView.Items[item.ItemIndex]["ID"].Text;
+                pcId = item.OwnerTableView.Items[item.ItemIndex]["ID"].Text;
                 if (Session["StationByRemoteAdmin"] != null)
                 {
-                    Session["StationByRemoteAdmin"] = (string)Session["StationByRemoteAdmin"] + "," + valuesPcIDs;
+                    Session["StationByRemoteAdmin"] = (string)Session["StationByRemoteAdmin"] + "," + pcId;
                 }
                 else
                 {
-                    Session["StationByRemoteAdmin"] = valuesPcIDs;
+                    Session["StationByRemoteAdmin"] = pcId;
                 }
 
             }
@@ -713,10 +713,10 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                     if (grdData.SelectedValue != null)
                     {
-                        string stations = grdData.SelectedValue.ToString();
+                        string pcid = grdData.SelectedValue.ToString();
                         System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
-                        parameters.Add("pcid", stations);
+                        parameters.Add("pcid", pcid);
                         string urlView = "../Pages/PcBrowser.aspx" + parameters.ToString();
 
                         sb.Append("<script Type=\"text/javascript\">");

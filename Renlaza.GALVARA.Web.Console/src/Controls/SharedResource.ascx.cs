@@ -109,7 +109,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             int start = (this.grdSharedResource.CurrentPageIndex) * grdSharedResource.PageSize + 1;
             int numberOfResults = 0;
             ListDataPc pcinfo = new ListDataPc();
-            List<InfoSharedResource> InfoPc = new List<InfoSharedResource>();
+            List<InfoSharedResource> sharedResources = new List<InfoSharedResource>();
             try
             {
                 if (this.pcID == -1)
@@ -117,7 +117,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     if (Session["StationId"] != null)
                     {
 
-                        InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "pcid = " + Convert.ToInt32(Session["StationId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                        sharedResources = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "pcid = " + Convert.ToInt32(Session["StationId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                     }
                     else
                     {
@@ -126,26 +126,26 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                             if (Convert.ToInt32(Session["GroupId"]) == -2)
                             {
-                                InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "1 = 1", txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                                sharedResources = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "1 = 1", txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                             }
                             else
                             {
-                                InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                                sharedResources = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                             }
                         }
                         else
                         {
                             Session["GroupId"] = -1;
-                            InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                            sharedResources = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                         }
                     }
                 }
                 else
                 {
-                    InfoPc = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "pcid = " + this.pcID, txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                    sharedResources = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "pcid = " + this.pcID, txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                 }
 
-                this.grdSharedResource.DataSource = InfoPc;
+                this.grdSharedResource.DataSource = sharedResources;
                 this.grdSharedResource.VirtualItemCount = numberOfResults;//Define el numero total de elementos;
                 this.grdSharedResource.AllowCustomPaging = true;
 
@@ -194,8 +194,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             if (grdSharedResource.SelectedValue!=null)
             {
                 int idSelection = Convert.ToInt32(grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["PcId"].Text);
-                string tempName= grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["Name"].Text;
-                this.fillBelowGrid(idSelection, tempName);
+                string name= grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["Name"].Text;
+                this.fillBelowGrid(idSelection, name);
             }
         }
         /// <summary>

@@ -371,9 +371,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         this.grdSystem.Rebind();
 
-                        Default masterPage = (Default)Parent.Page;
+                        Default defaultPage = (Default)Parent.Page;
 
-                        masterPage.reloadGroups();
+                        defaultPage.reloadGroups();
                     }
                 }
             }

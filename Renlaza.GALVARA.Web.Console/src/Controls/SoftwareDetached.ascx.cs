@@ -40,7 +40,6 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         /// </summary>
         protected void grdSoftwareDetached_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
-            SearchControl searchControl = new SearchControl();
             string txtsearch = "";
             Filter(txtsearch, (int)ReportName.Software, true);
         }
@@ -63,12 +62,12 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             int startrow = this.grdSoftwareDetached.CurrentPageIndex * this.grdSoftwareDetached.PageSize + 1;
             int totalrows = 0;
             ListDataPc oList = new ListDataPc();
-            List<InfoSoftwareList> InDetached = new List<InfoSoftwareList>();
+            List<InfoSoftwareList> detached = new List<InfoSoftwareList>();
 
             try
             {
-                InDetached = oList.ListSoftwareUnassociated(startrow, startrow + this.grdSoftwareDetached.PageSize, "1 = 1", txtsearch, "swid", tableId, ref totalrows, ((UserInfo)Session["User"]).Id);
-                this.grdSoftwareDetached.DataSource = InDetached;
+                detached = oList.ListSoftwareUnassociated(startrow, startrow + this.grdSoftwareDetached.PageSize, "1 = 1", txtsearch, "swid", tableId, ref totalrows, ((UserInfo)Session["User"]).Id);
+                this.grdSoftwareDetached.DataSource = detached;
                 this.grdSoftwareDetached.VirtualItemCount = totalrows;
                 this.grdSoftwareDetached.AllowCustomPaging = true;
                 if (!isNeedDS)
@@ -132,8 +131,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             {
                 //Get the items from the datagrid
                 GridDataItem itm = e.Item as GridDataItem;
-                string img = (itm["Uninstaller"]).Text;
-                if (img == "1")
+                string uninstaller = (itm["Uninstaller"]).Text;
+                if (uninstaller == "1")
                 {
                     ((Image)itm["Image"].FindControl("Imageicon")).ImageUrl = "../images/Iconos/coninstalador.gif";
                 }
@@ -167,8 +166,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             if (grdSoftwareDetached != null)
             {
-                GridColumnCollection x = grdSoftwareDetached.Columns;
-                foreach (GridColumn item in x)
+                GridColumnCollection columns = grdSoftwareDetached.Columns;
+                foreach (GridColumn item in columns)
                 {
                     if (item.UniqueName.ToUpper() == AliasName.ToUpper()) {
                         sColumnName = item.HeaderText;

@@ -45,8 +45,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         protected void grdSoftwaresummarystation_NeedDataSource(object source, Telerik.WebControls.GridNeedDataSourceEventArgs e)
         {
 
-            SearchControl sc = new SearchControl();
-            string txtsearch = sc.Filter_Search((int)ReportName.Software);
+            SearchControl searchControl = new SearchControl();
+            string txtsearch = searchControl.Filter_Search((int)ReportName.Software);
             //get a source based on your business rule
             FilterSummaryByStation(txtsearch, (int)ReportName.Software, true);
         }
@@ -62,9 +62,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                 //calculate the init index and end index in the grid
                 int init = (grdSoftwaresummarystation.CurrentPageIndex) * grdSoftwaresummarystation.PageSize + 1;
-                int final = 0;
+                int totalRows = 0;
                 //instance facade
-                ListDataPc ddf = new ListDataPc();
+                ListDataPc listData = new ListDataPc();
 
                 //declare a list of software summary type.
                 List<InfoSoftwareSummary1> listFromDB = new List<InfoSoftwareSummary1>();
@@ -72,14 +72,14 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 //set the data sources to the grid,              
                 if (Session["GroupId"] != null)
                     if (int.Parse(Session["GroupId"].ToString()) == -2) //root
-                        listFromDB = ddf.ListSoftwareSummaryByStation(init, init + grdSoftwaresummarystation.PageSize, "1 = 1", txtsearch, "pcaliasname", tableId, ref final, ((UserInfo)Session["User"]).Id);
+                        listFromDB = listData.ListSoftwareSummaryByStation(init, init + grdSoftwaresummarystation.PageSize, "1 = 1", txtsearch, "pcaliasname", tableId, ref totalRows, ((UserInfo)Session["User"]).Id);
                     else //group
-                        listFromDB = ddf.ListSoftwareSummaryByStation(init, init + grdSoftwaresummarystation.PageSize, "Levelfilter = " + int.Parse(Session["GroupId"].ToString()), txtsearch, "pcaliasname", tableId, ref final, ((UserInfo)Session["User"]).Id);
+                        listFromDB = listData.ListSoftwareSummaryByStation(init, init + grdSoftwaresummarystation.PageSize, "Levelfilter = " + int.Parse(Session["GroupId"].ToString()), txtsearch, "pcaliasname", tableId, ref totalRows, ((UserInfo)Session["User"]).Id);
                 else //all
-                    listFromDB = ddf.ListSoftwareSummaryByStation(init, init + grdSoftwaresummarystation.PageSize, "1 = 1", txtsearch, "pcaliasname", tableId, ref final, ((UserInfo)Session["User"]).Id);
+                    listFromDB = listData.ListSoftwareSummaryByStation(init, init + grdSoftwaresummarystation.PageSize, "1 = 1", txtsearch, "pcaliasname", tableId, ref totalRows, ((UserInfo)Session["User"]).Id);
 
                 grdSoftwaresummarystation.DataSource = listFromDB;
-                grdSoftwaresummarystation.VirtualItemCount = final;
+                grdSoftwaresummarystation.VirtualItemCount = totalRows;
                 grdSoftwaresummarystation.AllowCustomPaging = true;
 
                 //bind  the datas
@@ -118,39 +118,39 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             try
             {   //calculate the init index and end index in the grid
                 int init = (grdSoftwaresummary.CurrentPageIndex) * grdSoftwaresummary.PageSize + 1;
-                int final = 0;
+                int totalRows = 0;
                 //instance facade
-                ListDataPc ddf = new ListDataPc();
-                SearchControl sc = new SearchControl();
+                ListDataPc listData = new ListDataPc();
+                SearchControl searchControl = new SearchControl();
                 //declare a list of software summary type.
                 List<InfoSoftwareSummary2> listFromDB = new List<InfoSoftwareSummary2>();
-                string txtsearch = sc.Filter_Search((int)ReportName.Software);
+                string txtsearch = searchControl.Filter_Search((int)ReportName.Software);
                 //set the data sources to the grid
 
                 if (Session["GroupId"] != null)
                     if (int.Parse(Session["GroupId"].ToString()) == -2) //root
                     {
-                        listFromDB = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "1 = 1", txtsearch, "swname", (int)ReportName.Software, ref final, ((UserInfo)Session["User"]).Id);
+                        listFromDB = listData.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "1 = 1", txtsearch, "swname", (int)ReportName.Software, ref totalRows, ((UserInfo)Session["User"]).Id);
 
                         grdSoftwaresummary.DataSource = listFromDB;
-                        grdSoftwaresummary.VirtualItemCount = final;
+                        grdSoftwaresummary.VirtualItemCount = totalRows;
                         grdSoftwaresummary.AllowCustomPaging = true;
                     }
                     else //grupo
                     {
-                        listFromDB = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "Levelfilter = " + int.Parse(Session["GroupId"].ToString()), txtsearch, "swname", (int)ReportName.Software, ref final, ((UserInfo)Session["User"]).Id);
+                        listFromDB = listData.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "Levelfilter = " + int.Parse(Session["GroupId"].ToString()), txtsearch, "swname", (int)ReportName.Software, ref totalRows, ((UserInfo)Session["User"]).Id);
 
                         grdSoftwaresummary.DataSource = listFromDB;
-                        grdSoftwaresummary.VirtualItemCount = final;
+                        grdSoftwaresummary.VirtualItemCount = totalRows;
                         grdSoftwaresummary.AllowCustomPaging = true;
 
                     }
                 else //Todos
                 {
-                    listFromDB = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "1 = 1", txtsearch, "swname", (int)ReportName.Software, ref final, ((UserInfo)Session["User"]).Id);
+                    listFromDB = listData.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, "1 = 1", txtsearch, "swname", (int)ReportName.Software, ref totalRows, ((UserInfo)Session["User"]).Id);
 
                     grdSoftwaresummary.DataSource = listFromDB;
-                    grdSoftwaresummary.VirtualItemCount = final;
+                    grdSoftwaresummary.VirtualItemCount = totalRows;
                     grdSoftwaresummary.AllowCustomPaging = true;
                 }
             }
@@ -244,14 +244,14 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         public void FilterSummary(string txtsearch, int tableId)
         {
 
-            ListDataPc ddf = new ListDataPc();
+            ListDataPc listData = new ListDataPc();
             List<InfoSoftwareSummary2> list = new List<InfoSoftwareSummary2>();
             int init = (grdSoftwaresummary.CurrentPageIndex) * grdSoftwaresummary.PageSize + 1;
-            int final = 0;
-            list = ddf.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, Session["GroupId"] != null && int.Parse(Session["GroupId"].ToString()) != -2 ? "Levelfilter = " + int.Parse(Session["GroupId"].ToString()) : "1 = 1", txtsearch, "swname", tableId, ref final, ((UserInfo)Session["User"]).Id);
+            int totalRows = 0;
+            list = listData.ListSoftwareSummary(init, init + grdSoftwaresummary.PageSize, Session["GroupId"] != null && int.Parse(Session["GroupId"].ToString()) != -2 ? "Levelfilter = " + int.Parse(Session["GroupId"].ToString()) : "1 = 1", txtsearch, "swname", tableId, ref totalRows, ((UserInfo)Session["User"]).Id);
 
             grdSoftwaresummary.DataSource = list;
-            grdSoftwaresummary.VirtualItemCount = final;
+            grdSoftwaresummary.VirtualItemCount = totalRows;
             grdSoftwaresummary.AllowCustomPaging = true;
             grdSoftwaresummary.DataBind();
 
@@ -260,10 +260,10 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
         public void UpdateConfSummary(int userId, int fieldId, int value, int tableId)
         {
-            ListDataPc ddf = new ListDataPc();
+            ListDataPc listData = new ListDataPc();
             try
             {
-                ddf.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
+                listData.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch (Exception)
             {

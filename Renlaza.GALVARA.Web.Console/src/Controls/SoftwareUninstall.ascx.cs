@@ -261,11 +261,11 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             List<InfoStationProfile> _infoStationProfileList = null;
             try
             {
-                var _software = 0;
-                int.TryParse(SoftwareId, out _software);
+                var _softwareId = 0;
+                int.TryParse(SoftwareId, out _softwareId);
                 var stationProfile = new StationProfile();
 
-                if (_software > 0)
+                if (_softwareId > 0)
                 {
                     var _controlList = (CheckBoxList)FindControlRecursive(RadPanelbar1, "CheckBoxListStations");
 
@@ -344,8 +344,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             int.TryParse(DropSoftware.SelectedValue, out _softwareid);
             if (_pcid > 0 && _softwareid > 0) 
             {
-                Renlaza.GALVARA.Business.Facade.Software _NewCommand = new Renlaza.GALVARA.Business.Facade.Software();
-                _NewCommand.UpdateCustomSoftware(int.Parse(DropSoftware.SelectedValue), _pcid, CustomCommand.Text);
+                Renlaza.GALVARA.Business.Facade.Software _software = new Renlaza.GALVARA.Business.Facade.Software();
+                _software.UpdateCustomSoftware(int.Parse(DropSoftware.SelectedValue), _pcid, CustomCommand.Text);
                 //actualizando el valor en la lista.
                 foreach (InfoStationProfile item in StationsProfile)
                 {
