@@ -13,7 +13,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 {
     /// <summary>
     /// A section of the main page: a paged grid of the inventory rows of the chosen station or group, listed by
-    /// the subclass's ListDataPc lister (the pattern of Video).
+    /// the subclass's ListDataPc lister.
     /// </summary>
     public abstract class SectionGrid : UserControl
     {

@@ -241,7 +241,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
         }
 
-        #region AURA RENLAZA 6132: Cambiar los header de columna
+        #region Selección del primer registro
 
 
         /// <summary>
