@@ -127,7 +127,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     else
                     {
                         //se valida que los datos cumplan la regla de validacion establecida
-                        if (!ValidateFll())
+                        if (!ValidateCriteria())
                             break;
 
                         AddUpdate();
@@ -140,7 +140,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     break;
 
                 case "Search":
-                    if (ValidateFll())
+                    if (ValidateCriteria())
                     {
                         Search();
                     }
@@ -152,7 +152,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         }
 
 
-        private bool ValidateFll()
+        private bool ValidateCriteria()
         {
             bool bRes = true;
 
@@ -258,7 +258,6 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             try
             {
                 Stations stations = new Stations();
-                List<StationInfo> resp = new List<StationInfo>();
                 string operador, criterios, currentCriteira, currentOperator, SelectedValue, currentValueSelected;
                 bool addedCondition = false;
 

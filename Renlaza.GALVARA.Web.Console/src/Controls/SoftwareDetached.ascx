@@ -1,7 +1,7 @@
 <%@ Control Language="C#" AutoEventWireup="true" Inherits="Renlaza.GALVARA.Web.Console.Controls.SoftwareDetached" %>
 <asp:Label ID="lblSubTitulo" runat="server" CssClass="subtitle" Text="<%$ Resources:Resource, SoftwareDetached %>" />
 <rad:RadMenu ID="RadMenuSoftwareDetached" runat="server" OnItemClick="RadMenuSoftwareDetached_ItemClick">
-    <rad:RadMenuItem ID="DelHardware" runat="server" Text="<%$ Resources:Resource, DeleteSoftware %>" Value="Delete" />
+    <rad:RadMenuItem ID="DelSoftware" runat="server" Text="<%$ Resources:Resource, DeleteSoftware %>" Value="Delete" />
 </rad:RadMenu>
 <rad:RadGrid ID="grdSoftwareDetached" runat="server" AllowPaging="true" PageSize="10" OnNeedDataSource="grdSoftwareDetached_NeedDataSource"
     OnItemCreated="grdSoftwareDetached_ItemCreated" OnItemDataBound="grdSoftwareDetached_ItemDataBound" OnPageSizeChanged="grdSoftwareDetached_PageSizeChanged">

@@ -23,7 +23,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         protected Label lblSubTitulo;
         protected RadGrid grdSoftwareDetached;
         protected RadMenu RadMenuSoftwareDetached;
-        protected RadMenuItem DelHardware;
+        protected RadMenuItem DelSoftware;
 
         #region metodos
         /// <summary>
