@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.Common.Entities;
 using Telerik.WebControls;
@@ -29,24 +30,24 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             get
             {
-                var external_id = -1;
+                var pcid = -1;
                 QueryString qstr = QueryString.FromCurrent();
                 if (qstr != null)
                 {
                     if (qstr.GetValue("pcid") != null)
                     {
-                        external_id = int.Parse(qstr.GetValue("pcid"));
+                        pcid = int.Parse(qstr.GetValue("pcid"));
                     }
                     else
                     {
-                        external_id = -1;
+                        pcid = -1;
                     }
                 }
                 else
                 {
-                    external_id = -1;
+                    pcid = -1;
                 }
-                return external_id;
+                return pcid;
             }
             set { pcID = value; }
         }
@@ -83,9 +84,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         protected void grdRegisteredSoftware_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
             var objSearchControl = new SearchControl();
-            string strFilterValue = objSearchControl.Filter_Search(18);
+            string strFilterValue = objSearchControl.Filter_Search((int)ReportName.RegisteredSoftware);
 
-            Filter(strFilterValue, 18, true);
+            Filter(strFilterValue, (int)ReportName.RegisteredSoftware, true);
         }
 
         /// <summary>
@@ -109,14 +110,14 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                 var dsData = new ListDataPc();
 
-                List<InfoRegisteredSoftware> pInfEqAct = new List<InfoRegisteredSoftware>();
+                List<InfoRegisteredSoftware> registeredSoftware = new List<InfoRegisteredSoftware>();
 
 
                 if (pcID == -1)
                 {
                     if (Session["StationId"] != null)
                     {
-                        pInfEqAct = dsData.ListRegisteredSoftware(
+                        registeredSoftware = dsData.ListRegisteredSoftware(
                             pageNumberBegin,
                             pageNumberBegin + grdRegisteredSoftware.PageSize,
                             "pcid = " + int.Parse(Session["StationId"].ToString()),
@@ -130,7 +131,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         if (int.Parse(Session["GroupId"].ToString()) == -2)
                         {
-                            pInfEqAct = dsData.ListRegisteredSoftware(
+                            registeredSoftware = dsData.ListRegisteredSoftware(
                                 pageNumberBegin,
                                 pageNumberBegin + grdRegisteredSoftware.PageSize,
                                 "1 = 1",
@@ -142,7 +143,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                         }
                         else
                         {
-                            pInfEqAct = dsData.ListRegisteredSoftware(
+                            registeredSoftware = dsData.ListRegisteredSoftware(
                                 pageNumberBegin,
                                 pageNumberBegin + grdRegisteredSoftware.PageSize,
                                                            "Levelfilter = " + int.Parse(Session["GroupId"].ToString()),
@@ -157,7 +158,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         Session["GroupId"] = -1;
 
-                        pInfEqAct = dsData.ListRegisteredSoftware(
+                        registeredSoftware = dsData.ListRegisteredSoftware(
                             pageNumberBegin,
                             pageNumberBegin + grdRegisteredSoftware.PageSize,
                             "Levelfilter = " + int.Parse(Session["GroupId"].ToString()),
@@ -170,11 +171,10 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
                 else
                 {
-                    int extId = pcID;
-                    pInfEqAct = dsData.ListRegisteredSoftware(
+                    registeredSoftware = dsData.ListRegisteredSoftware(
                         pageNumberBegin,
                         pageNumberBegin + grdRegisteredSoftware.PageSize,
-                        "pcid = " + extId,
+                        "pcid = " + pcID,
                         txtsearch,
                         "pcid",
                         tableId,
@@ -183,7 +183,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
 
 
-                grdRegisteredSoftware.DataSource = pInfEqAct;
+                grdRegisteredSoftware.DataSource = registeredSoftware;
                 grdRegisteredSoftware.VirtualItemCount = totalRows;
                 grdRegisteredSoftware.AllowCustomPaging = true;
 
@@ -239,9 +239,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (grdRegisteredSoftware.SelectedValue != null)
             {
-                var selectValue = grdRegisteredSoftware.SelectedValue.ToString();
-
-                Session["StationByRemoteAdmin"] = selectValue;
+                Session["StationByRemoteAdmin"] = grdRegisteredSoftware.SelectedValue.ToString();
             }
 
             return "";
@@ -278,7 +276,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             var dsData = new ListDataPc();
             try
             {
-                dsData.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                dsData.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch (Exception)
             {

@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.Common.Entities;
 using Telerik.WebControls;
@@ -29,24 +30,24 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             get
             {
-                var external_id = -1;
+                var pcid = -1;
                 QueryString qstr = QueryString.FromCurrent();
                 if (qstr != null)
                 {
                     if (qstr.GetValue("pcid") != null)
                     {
-                        external_id = int.Parse(qstr.GetValue("pcid"));
+                        pcid = int.Parse(qstr.GetValue("pcid"));
                     }
                     else
                     {
-                        external_id = -1;
+                        pcid = -1;
                     }
                 }
                 else
                 {
-                    external_id = -1;
+                    pcid = -1;
                 }
-                return external_id;
+                return pcid;
             }
             set { pcID = value; }
         }
@@ -83,9 +84,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         protected void grdRunCommands_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
             var objSearchControl = new SearchControl();
-            string strFilterValue = objSearchControl.Filter_Search(10);
+            string strFilterValue = objSearchControl.Filter_Search((int)ReportName.RunCommands);
 
-            Filter(strFilterValue, 10, true);
+            Filter(strFilterValue, (int)ReportName.RunCommands, true);
         }
 
         /// <summary>
@@ -109,14 +110,14 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                 var dsData = new ListDataPc();
 
-                List<InfoRunCommands> pInfEqAct=new List<InfoRunCommands>();
+                List<InfoRunCommands> runCommands=new List<InfoRunCommands>();
 
 
                 if (pcID == -1)
                 {
                     if (Session["StationId"] != null)
                     {
-                        pInfEqAct = dsData.ListRunCommands(
+                        runCommands = dsData.ListRunCommands(
                             pageNumberBegin,
                             pageNumberBegin + grdRunCommands.PageSize,
                             "pcid = " + int.Parse(Session["StationId"].ToString()),
@@ -130,7 +131,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         if (int.Parse(Session["GroupId"].ToString()) == -2)
                         {
-                            pInfEqAct = dsData.ListRunCommands(
+                            runCommands = dsData.ListRunCommands(
                                 pageNumberBegin,
                                 pageNumberBegin + grdRunCommands.PageSize,
                                 "1 = 1",
@@ -142,7 +143,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                         }
                         else
                         {
-                            pInfEqAct = dsData.ListRunCommands(
+                            runCommands = dsData.ListRunCommands(
                                 pageNumberBegin,
                                 pageNumberBegin+ grdRunCommands.PageSize,
                                 "Levelfilter = " + int.Parse(Session["GroupId"].ToString()),
@@ -157,7 +158,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         Session["GroupId"] = -1;
 
-                        pInfEqAct = dsData.ListRunCommands(
+                        runCommands = dsData.ListRunCommands(
                             pageNumberBegin, 
                             pageNumberBegin + grdRunCommands.PageSize,
                             "Levelfilter = " + int.Parse(Session["GroupId"].ToString()),
@@ -170,14 +171,13 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 } 
                 else
                 {
-                    int extId = pcID;
-                    pInfEqAct = dsData.ListRunCommands(pageNumberBegin, pageNumberBegin + grdRunCommands.PageSize, "pcid = " + extId,
+                    runCommands = dsData.ListRunCommands(pageNumberBegin, pageNumberBegin + grdRunCommands.PageSize, "pcid = " + pcID,
                                                    txtsearch, "pcid", tableId, ref totalRows,
                                                    ((UserInfo)this.Session["User"]).Id);
                 }
 
                 
-                grdRunCommands.DataSource = pInfEqAct;
+                grdRunCommands.DataSource = runCommands;
                 grdRunCommands.VirtualItemCount = totalRows;
                 grdRunCommands.AllowCustomPaging = true;
 
@@ -233,9 +233,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (grdRunCommands.SelectedValue != null)
             {
-                var selectValue = grdRunCommands.SelectedValue.ToString();
-
-                Session["StationByRemoteAdmin"] = selectValue;
+                Session["StationByRemoteAdmin"] = grdRunCommands.SelectedValue.ToString();
             }
 
             return "";
@@ -272,7 +270,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             var dsData = new ListDataPc();
             try
             {
-                dsData.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                dsData.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch (Exception)
             {

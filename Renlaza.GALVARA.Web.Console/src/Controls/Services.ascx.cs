@@ -10,6 +10,9 @@ using Telerik.WebControls;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
+using Renlaza.GALVARA.Common.Events;
+using Renlaza.GALVARA.Common.Objects;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using System.Text;
 
@@ -60,8 +63,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         /// </summary>        
         private void SetPermissions()
         {
-            this.RadMenuServices.Items[0].Enabled = Controller.HasPermition(101);
-            this.RadMenuServices.Items[1].Enabled = Controller.HasPermition(102);
+            this.RadMenuServices.Items[0].Enabled = Controller.HasPermition((int)eAction.SERVICESTOP);
+            this.RadMenuServices.Items[1].Enabled = Controller.HasPermition((int)eAction.SERVICESTART);
            
         }
 
@@ -124,9 +127,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
             else {
 
-                int _pcID = pcID;
-
-                listDataProvider = listDataPc.ListServices(startRowIndex, startRowIndex + grdServices.PageSize, "pcid = " + _pcID, txtsearch, "pcid", tableId, out _totalCount, ((UserInfo)Session["User"]).Id);
+                listDataProvider = listDataPc.ListServices(startRowIndex, startRowIndex + grdServices.PageSize, "pcid = " + pcID, txtsearch, "pcid", tableId, out _totalCount, ((UserInfo)Session["User"]).Id);
             }
 
                 grdServices.DataSource = listDataProvider;
@@ -170,9 +171,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             string strNameStation = "";
             if (grdServices.SelectedValue != null)
             {
-                string PcId =  ((Telerik.WebControls.GridEditableItem)(grdServices.Items[grdServices.SelectedIndexes[0]]))["PcId"].Text;
-                Session["StationByRemoteAdmin"] = int.Parse(PcId);
-                strNameStation =  ((Telerik.WebControls.GridEditableItem)(grdServices.Items[grdServices.SelectedIndexes[0]]))["Name"].Text;
+                Session["StationByRemoteAdmin"] = int.Parse(grdServices.Items[grdServices.SelectedIndexes[0]]["PcId"].Text);
+                strNameStation =  grdServices.Items[grdServices.SelectedIndexes[0]]["Name"].Text;
             }
             return strNameStation;
         }
@@ -217,7 +217,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             ListDataPc _listDataPc = new ListDataPc();
             try
             {
-                _listDataPc.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                _listDataPc.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch (Exception)
             {
@@ -233,8 +233,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             if (grdServices.SelectedValue != null)
             {
-                strpcID = ((Telerik.WebControls.GridEditableItem)(grdServices.Items[grdServices.SelectedIndexes[0]]))["PcId"].Text;
-                strName = ((Telerik.WebControls.GridEditableItem)(grdServices.Items[grdServices.SelectedIndexes[0]]))["Name"].Text;
+                strpcID = grdServices.Items[grdServices.SelectedIndexes[0]]["PcId"].Text;
+                strName = grdServices.Items[grdServices.SelectedIndexes[0]]["Name"].Text;
             }
 
             string url = "";
@@ -243,7 +243,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             {
                 StringBuilder script_out = new StringBuilder();
                 vent = 1;
-                l_objQueryString.Add("type", "11");
+                l_objQueryString.Add("type", ((int)MenuApp.STOPSERVICE).ToString());
                 l_objQueryString.Add("parameter", strName);
                 l_objQueryString.Add("pcid", strpcID);
                 url = "../Pages/RemoteAdministration.aspx" + l_objQueryString.ToString();
@@ -257,7 +257,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 {
                     StringBuilder script_out2 = new StringBuilder();
                     vent = 1;
-                    l_objQueryString.Add("type", "12");
+                    l_objQueryString.Add("type", ((int)MenuApp.STARTSERVICE).ToString());
                     l_objQueryString.Add("parameter", strName);
                     l_objQueryString.Add("pcid", strpcID);
                     url = "../Pages/RemoteAdministration.aspx" + l_objQueryString.ToString();

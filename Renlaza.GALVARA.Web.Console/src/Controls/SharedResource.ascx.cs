@@ -13,6 +13,8 @@ using Telerik.WebControls;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
+using Renlaza.GALVARA.Common.Objects;
 using Renlaza.Common.Objects;
 using Renlaza.GALVARA.Common;
 using Renlaza.Common;
@@ -93,9 +95,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             SearchControl SearchControl = new SearchControl();
 
-            string txtsearch = SearchControl.Filter_Search(8);
+            string txtsearch = SearchControl.Filter_Search((int)ReportName.SharedResource);
 
-            Filter(txtsearch, 8, true);
+            Filter(txtsearch, (int)ReportName.SharedResource, true);
         }
 
         public void Filter(string txtsearch, int tableId, bool isNeedDS)
@@ -107,7 +109,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             int start = (this.grdSharedResource.CurrentPageIndex) * grdSharedResource.PageSize + 1;
             int numberOfResults = 0;
             ListDataPc pcinfo = new ListDataPc();
-            List<InfoSharedResource> InfoPc = new List<InfoSharedResource>();
+            List<InfoSharedResource> sharedResources = new List<InfoSharedResource>();
             try
             {
                 if (this.pcID == -1)
@@ -115,7 +117,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     if (Session["StationId"] != null)
                     {
 
-                        InfoPc = pcinfo.ListSharedResource((int)start, (int)(start + grdSharedResource.PageSize), "pcid = " + Convert.ToInt32(Session["StationId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                        sharedResources = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "pcid = " + Convert.ToInt32(Session["StationId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                     }
                     else
                     {
@@ -124,29 +126,27 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
                             if (Convert.ToInt32(Session["GroupId"]) == -2)
                             {
-                                InfoPc = pcinfo.ListSharedResource((int)start, (int)(start + grdSharedResource.PageSize), "1 = 1", txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                                sharedResources = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "1 = 1", txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                             }
                             else
                             {
-                                InfoPc = pcinfo.ListSharedResource((int)start, (int)(start + grdSharedResource.PageSize), "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                                sharedResources = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                             }
                         }
                         else
                         {
                             Session["GroupId"] = -1;
-                            InfoPc = pcinfo.ListSharedResource((int)start, (int)(start + grdSharedResource.PageSize), "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                            sharedResources = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "Levelfilter = " + Convert.ToInt32(Session["GroupId"]), txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                         }
                     }
                 }
                 else
                 {
-                    int tempPcId = this.pcID;
-
-                    InfoPc = pcinfo.ListSharedResource((int)start, (int)(start + grdSharedResource.PageSize), "pcid = " + tempPcId, txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
+                    sharedResources = pcinfo.ListSharedResource(start, start + grdSharedResource.PageSize, "pcid = " + this.pcID, txtsearch, "pcid", tableId, ref numberOfResults, ((UserInfo)Session["User"]).Id);
                 }
 
-                this.grdSharedResource.DataSource = InfoPc;
-                this.grdSharedResource.VirtualItemCount = (int)numberOfResults;//Define el numero total de elementos;
+                this.grdSharedResource.DataSource = sharedResources;
+                this.grdSharedResource.VirtualItemCount = numberOfResults;//Define el numero total de elementos;
                 this.grdSharedResource.AllowCustomPaging = true;
 
                 if (!isNeedDS)
@@ -193,9 +193,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (grdSharedResource.SelectedValue!=null)
             {
-                int idSelection = Convert.ToInt32(((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["PcId"].Text);
-                string tempName= ((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["Name"].Text;
-                this.fillBelowGrid(idSelection, tempName);
+                int idSelection = Convert.ToInt32(grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["PcId"].Text);
+                string name= grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["Name"].Text;
+                this.fillBelowGrid(idSelection, name);
             }
         }
         /// <summary>
@@ -228,8 +228,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     if (this.grdSharedResource.Items.Count>0 && this.grdSharedResource.Items[0]!=null)
                     {
 
-                        int id = Convert.ToInt32(((GridEditableItem)grdSharedResource.Items[0])["PcId"].Text);
-                        string name = ((GridEditableItem)grdSharedResource.Items[0])["Name"].Text;
+                        int id = Convert.ToInt32(grdSharedResource.Items[0]["PcId"].Text);
+                        string name = grdSharedResource.Items[0]["Name"].Text;
 
                         this.grdPermissions.DataSource = software.ListPermitBySharedResource(id, name);
                     }                    
@@ -241,7 +241,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             }
         }
 
-        #region AURA RENLAZA 6132: Cambiar los header de columna
+        #region Selección del primer registro
 
 
         /// <summary>
@@ -259,8 +259,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 {
                     dataItem.Selected = true;
 
-                    string id = ((Hashtable)(dataItem.OwnerTableView.DataKeyValues[dataItem.ItemIndex]))["Pcid"].ToString();
-                    string name = (((Hashtable)(dataItem.OwnerTableView.DataKeyValues[dataItem.ItemIndex]))["Name"]).ToString();
+                    string id = dataItem.OwnerTableView.DataKeyValues[dataItem.ItemIndex]["Pcid"].ToString();
+                    string name = dataItem.OwnerTableView.DataKeyValues[dataItem.ItemIndex]["Name"].ToString();
                     fillBelowGrid(Convert.ToInt32(id), name);
 
                 }
@@ -336,7 +336,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             ListDataPc pcinfo = new ListDataPc();
             try
             {
-                pcinfo.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                pcinfo.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch (Exception) { MessageBox.ShowGlobal("UnknowError"); }
         }
@@ -350,8 +350,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             string name = "";
             if (grdSharedResource.SelectedValue != null)
             {
-                pcid = ((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["PcId"].Text;
-                name = ((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["Name"].Text;
+                pcid = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["PcId"].Text;
+                name = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["Name"].Text;
             }
             
             string NavigateUrl = ""; string type = "";
@@ -359,7 +359,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             if (e.Item.Value == "RemoveSharedResources")
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                type = "14";
+                type = ((int)MenuApp.UNSHARESHARED).ToString();
 
                 qs.Add("type", type);
                 qs.Add("parameter", name);
@@ -377,9 +377,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             if (grdSharedResource.SelectedValue != null)
             {
-                string strValuePCid = ((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["PcId"].Text.ToString();
-                Session["StationByRemoteAdmin"] = strValuePCid;
-                strReturn = ((GridEditableItem)grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]])["Name"].Text.ToString();
+                Session["StationByRemoteAdmin"] = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["PcId"].Text;
+                strReturn = grdSharedResource.Items[grdSharedResource.SelectedIndexes[0]]["Name"].Text;
             }
 
             return strReturn;

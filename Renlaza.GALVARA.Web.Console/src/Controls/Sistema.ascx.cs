@@ -14,6 +14,7 @@ using Telerik.WebControls;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.Common.Objects;
 
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
@@ -119,8 +120,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             SearchControl SearchControl = new SearchControl();
 
-            string txtsearch = SearchControl.Filter_Search(1);
-            Filter(txtsearch, 1, true);
+            string txtsearch = SearchControl.Filter_Search((int)ReportName.System);
+            Filter(txtsearch, (int)ReportName.System, true);
         }
 
        
@@ -250,7 +251,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             {
                 GridDataItem dataItem = e.Item as GridDataItem;
 
-                DateTime dt = DateTime.Parse(((GridEditableItem)dataItem)["AssetDate"].Text.ToString());
+                DateTime dt = DateTime.Parse(dataItem["AssetDate"].Text);
                 TimeSpan ts = DateTime.Now - dt;
 
                 if (Session["UpdateDate"] != null)
@@ -259,13 +260,13 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     if (ts.TotalHours > updateDate)
                     {
 
-                        ((GridEditableItem)dataItem)["AssetDate"].BackColor = System.Drawing.Color.Red;
-                        ((GridEditableItem)dataItem)["AssetDate"].ForeColor = System.Drawing.Color.White;
+                        dataItem["AssetDate"].BackColor = System.Drawing.Color.Red;
+                        dataItem["AssetDate"].ForeColor = System.Drawing.Color.White;
                     }
                     else
                     {
-                        ((GridEditableItem)dataItem)["AssetDate"].BackColor = System.Drawing.Color.FromArgb(108, 198, 108);
-                        ((GridEditableItem)dataItem)["AssetDate"].ForeColor = System.Drawing.Color.Black;
+                        dataItem["AssetDate"].BackColor = System.Drawing.Color.FromArgb(108, 198, 108);
+                        dataItem["AssetDate"].ForeColor = System.Drawing.Color.Black;
                     }
                 }
             }
@@ -347,8 +348,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             if (this.grdSystem.SelectedValue != null)
             {
-                string strValuePCid = this.grdSystem.SelectedValue.ToString();
-                Session["StationByRemoteAdmin"] = strValuePCid;
+                Session["StationByRemoteAdmin"] = this.grdSystem.SelectedValue.ToString();
             }
 
             return strReturn;
@@ -371,9 +371,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                     {
                         this.grdSystem.Rebind();
 
-                        Default masterPage = (Default)Parent.Page;
+                        Default defaultPage = (Default)Parent.Page;
 
-                        masterPage.reloadGroups();
+                        defaultPage.reloadGroups();
                     }
                 }
             }
@@ -395,7 +395,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             ListDataPc pcinfo = new ListDataPc();
             try
             {
-                pcinfo.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                pcinfo.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch (Exception) 
             { 

@@ -9,6 +9,7 @@ using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.GALVARA.Common.Constants;
+using Renlaza.GALVARA.Common.Objects;
 using Renlaza.Common.Entities;
 using System.Web.Script.Serialization;
 using Renlaza.GALVARA.Web.Console.App_Code;
@@ -260,11 +261,11 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             List<InfoStationProfile> _infoStationProfileList = null;
             try
             {
-                var _software = 0;
-                int.TryParse(SoftwareId, out _software);
+                var _softwareId = 0;
+                int.TryParse(SoftwareId, out _softwareId);
                 var stationProfile = new StationProfile();
 
-                if (_software > 0)
+                if (_softwareId > 0)
                 {
                     var _controlList = (CheckBoxList)FindControlRecursive(RadPanelbar1, "CheckBoxListStations");
 
@@ -343,8 +344,8 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             int.TryParse(DropSoftware.SelectedValue, out _softwareid);
             if (_pcid > 0 && _softwareid > 0) 
             {
-                Renlaza.GALVARA.Business.Facade.Software _NewCommand = new Renlaza.GALVARA.Business.Facade.Software();
-                _NewCommand.UpdateCustomSoftware(int.Parse(DropSoftware.SelectedValue), _pcid, CustomCommand.Text);
+                Renlaza.GALVARA.Business.Facade.Software _software = new Renlaza.GALVARA.Business.Facade.Software();
+                _software.UpdateCustomSoftware(int.Parse(DropSoftware.SelectedValue), _pcid, CustomCommand.Text);
                 //actualizando el valor en la lista.
                 foreach (InfoStationProfile item in StationsProfile)
                 {
@@ -367,7 +368,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             var _query = new Renlaza.GALVARA.Web.Console.App_Code.QueryString();
             var _tabId = 1;
             var _url = "";
-            _query.Add("type", "34");
+            _query.Add("type", ((int)MenuApp.DELETESOFTWARE).ToString());
             var _selectedList = new List<InfoStationProfile>();
             _query.Add("pcid", "5");
             // Hidden para dejar un valor de PCId independientemente es para llamar la publicación en la función abajo

@@ -13,6 +13,7 @@ using Renlaza.GALVARA.Common.Resources;
 using Renlaza.GALVARA.Common.Objects;
 using System.Data.SqlClient;
 using Renlaza.Common;
+using Renlaza.GALVARA.Common.Enumerators;
 
 namespace Renlaza.GALVARA.Web.Console.Controls
 {
@@ -83,9 +84,9 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
         protected void grdProcessor_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
         {
-            SearchControl searchca = new SearchControl();
-            string txtsrch = searchca.Filter_Search(6);
-            this.Filter(txtsrch,6,true);
+            SearchControl searchControl = new SearchControl();
+            string txtsrch = searchControl.Filter_Search((int)ReportName.Processor);
+            this.Filter(txtsrch,(int)ReportName.Processor,true);
         }
 
 
@@ -130,8 +131,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
                 }
                 else
                 {
-                    int pcId = this.pcID;
-                    processors = listData.ListProcessor(minimumRowsIndex, (minimumRowsIndex + this.grdProcessor.PageSize), "pcid = " + pcId + "", txtsearch, "pcid", tableId, ref totalRecords, ((UserInfo)Session["User"]).Id);
+                    processors = listData.ListProcessor(minimumRowsIndex, (minimumRowsIndex + this.grdProcessor.PageSize), "pcid = " + this.pcID + "", txtsearch, "pcid", tableId, ref totalRecords, ((UserInfo)Session["User"]).Id);
                 }
 
                 this.grdProcessor.DataSource = processors;
@@ -151,16 +151,16 @@ namespace Renlaza.GALVARA.Web.Console.Controls
         {
             if (e.Item is GridPagerItem)
             {
-                Label GoToPageLabel = (Label)((GridPagerItem)e.Item).FindControl("GoToPageLabel");
+                Label GoToPageLabel = (Label)e.Item.FindControl("GoToPageLabel");
                 GoToPageLabel.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Changepage");
 
-                LinkButton GoToPageLinkButton = (LinkButton)((GridPagerItem)e.Item).FindControl("GoToPageLinkButton");
+                LinkButton GoToPageLinkButton = (LinkButton)e.Item.FindControl("GoToPageLinkButton");
                 GoToPageLinkButton.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Go");
 
-                Label ChangePageSizeLabel = (Label)((GridPagerItem)e.Item).FindControl("ChangePageSizeLabel");
+                Label ChangePageSizeLabel = (Label)e.Item.FindControl("ChangePageSizeLabel");
                 ChangePageSizeLabel.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Recordsperpage"); ;
 
-                LinkButton ChangePageSizeLinkButton = (LinkButton)((GridPagerItem)e.Item).FindControl("ChangePageSizeLinkButton");
+                LinkButton ChangePageSizeLinkButton = (LinkButton)e.Item.FindControl("ChangePageSizeLinkButton");
                 ChangePageSizeLinkButton.Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Changepagebuttton"); ;
             }
         }
@@ -191,8 +191,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
 
             if (this.grdProcessor.SelectedValue != null)
             {
-                string SelectedId = this.grdProcessor.SelectedValue.ToString();               
-                Session["StationByRemoteAdmin"] = SelectedId;
+                Session["StationByRemoteAdmin"] = this.grdProcessor.SelectedValue.ToString();
             }
             return "";
         }
@@ -244,7 +243,7 @@ namespace Renlaza.GALVARA.Web.Console.Controls
             ListDataPc listData = new ListDataPc();
             try
             {
-                listData.UpdateConfigFrontEnd(userId, tableId, fieldId, 1, value);
+                listData.UpdateConfigFrontEnd(userId, tableId, fieldId, (int)TypeValueEnum.Integer, value);
             }
             catch
             {
