@@ -33,9 +33,8 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
             }
             if (!IsPostBack)
             {
-				Renlaza.Common.Entities.UserInfo user = new Renlaza.Common.Entities.UserInfo();
-				user = Session["User"] as Renlaza.Common.Entities.UserInfo;
-				LblUser.Text = Convert.ToString(user.Name);
+				Renlaza.Common.Entities.UserInfo user = Session["User"] as Renlaza.Common.Entities.UserInfo;
+				LblUser.Text = user.Name;
 				LblDate.Text = DateTime.Now.ToString();
             }
         }

@@ -15,9 +15,8 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         {
             if (!IsPostBack)
             {
-                Renlaza.Common.Entities.UserInfo user = new Renlaza.Common.Entities.UserInfo();
-                user = Session["User"] as Renlaza.Common.Entities.UserInfo;
-                lblUser.Text = Convert.ToString(user.Name);
+                Renlaza.Common.Entities.UserInfo user = Session["User"] as Renlaza.Common.Entities.UserInfo;
+                lblUser.Text = user.Name;
                 lblDate.Text = DateTime.Now.ToString();
             }
         }
