@@ -9,7 +9,6 @@ using System.Web.UI.WebControls.WebParts;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using System.Text;
 using Renlaza.GALVARA.Web.Console.Controls;
-using SWHttp = System.Web;
 
 /// <summary>
 /// Proposito:  Maneja el formato del las páginas secundarias
@@ -53,7 +52,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
 
             if (Session["User"] == null)
             {
-                Session["Error"] = SWHttp.HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
+                Session["Error"] = HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
                 Response.Redirect("~/Logout.aspx");
                 return;
             }

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using SWHttp = System.Web;
 
 /// <summary>
 /// Proposito:  Maneja el formato de las paginas tipo Información
@@ -25,7 +24,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         {
             if (Session["User"] == null)
             {
-                Session["Error"] = SWHttp.HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
+                Session["Error"] = HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
                 Response.Redirect("~/Logout.aspx");
                 return;
             }

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Renlaza.GALVARA.Web.Console.Controls;
 using System.Text;
-using SWHttp = System.Web;
 
 namespace Renlaza.GALVARA.Web.Console.MasterPages
 {
@@ -35,7 +34,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         {
             if (Session["User"] == null)
             {
-                Session["Error"] = SWHttp.HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
+                Session["Error"] = HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
                 Response.Redirect("~/Logout.aspx");
                 return;
             }

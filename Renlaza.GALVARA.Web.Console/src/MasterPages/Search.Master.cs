@@ -1,15 +1,15 @@
 using System;
-using SWHttp = System.Web;
+using System.Web;
 
 namespace Renlaza.GALVARA.Web.Console.MasterPages
 {
-    public partial class Search : SWHttp.UI.MasterPage
+    public partial class Search : System.Web.UI.MasterPage
     {
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Session["User"] == null)
             {
-                Session["Error"] = SWHttp.HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
+                Session["Error"] = HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
                 Page.ClientScript.RegisterStartupScript(typeof(string), "CloseAndRebind", "<script Type=\"text/javascript\">CloseAndRebind()</script>");
             }
         }
