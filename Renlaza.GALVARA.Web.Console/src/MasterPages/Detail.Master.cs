@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Renlaza.GALVARA.Web.Console.App_Code;
-using System.Text;
 using Renlaza.GALVARA.Web.Console.Controls;
 
 /// <summary>
@@ -75,9 +74,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
             }
             else
             {
-                StringBuilder str = new StringBuilder();
-                str.Append("<script>OpenItem ()</script>");
-                this.Page.ClientScript.RegisterStartupScript(typeof(string), "OpenItem", str.ToString());
+                this.Page.ClientScript.RegisterStartupScript(typeof(string), "OpenItem", "<script>OpenItem ()</script>");
             }
         }
 

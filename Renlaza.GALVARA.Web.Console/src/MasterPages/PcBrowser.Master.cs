@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Renlaza.GALVARA.Web.Console.Controls;
-using System.Text;
 
 namespace Renlaza.GALVARA.Web.Console.MasterPages
 {
@@ -50,11 +49,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         {
             if (e.Item.Value == "Close")
             {
-                StringBuilder str = new StringBuilder();
-
-                str.Append("<script>Close ()</script>");
-
-                this.Page.ClientScript.RegisterStartupScript(typeof(string), "Close", str.ToString());
+                this.Page.ClientScript.RegisterStartupScript(typeof(string), "Close", "<script>Close ()</script>");
             }
         }
     }

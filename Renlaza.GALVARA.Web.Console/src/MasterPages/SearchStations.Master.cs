@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Renlaza.GALVARA.Web.Console.Controls;
-using System.Text;
 using Telerik.WebControls;
 
 namespace Renlaza.GALVARA.Web.Console.MasterPages
@@ -67,11 +66,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         /// </summary>
         protected void ExpandSections()
         {
-            StringBuilder str = new StringBuilder();
-
-            str.Append("<script>OpenItem ()</script>");
-
-            this.Page.ClientScript.RegisterStartupScript(typeof(string), "OpenItem", str.ToString());
+            this.Page.ClientScript.RegisterStartupScript(typeof(string), "OpenItem", "<script>OpenItem ()</script>");
         }
 
         /// <summary>
