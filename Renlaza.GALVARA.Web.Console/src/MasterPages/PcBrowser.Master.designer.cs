@@ -6,7 +6,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder2;
         protected global::Telerik.WebControls.RadPanelbar RadPanelbar1;
         protected global::System.Web.UI.WebControls.Label LblUser;
-        protected global::System.Web.UI.WebControls.SiteMapPath SiteMapPatd1;
+        protected global::System.Web.UI.WebControls.SiteMapPath SiteMapPath1;
         protected global::System.Web.UI.WebControls.Label LabelControl;
         protected global::Renlaza.GALVARA.Web.Console.Controls.SearchControl SearchInfo;
         protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder1;

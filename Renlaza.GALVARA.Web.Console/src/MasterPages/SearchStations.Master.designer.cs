@@ -8,7 +8,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         protected global::Telerik.WebControls.RadPanelbar RadPanelbar1;
         protected global::System.Web.UI.WebControls.Label LblUser;
         protected global::System.Web.UI.WebControls.Label LblDate;
-        protected global::System.Web.UI.WebControls.SiteMapPath SiteMapPatd1;
+        protected global::System.Web.UI.WebControls.SiteMapPath SiteMapPath1;
         protected global::System.Web.UI.WebControls.Label LabelControl;
         protected global::System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder1;
         protected global::System.Web.UI.WebControls.Label lblFooter;
