@@ -20,16 +20,16 @@ namespace Renlaza.GALVARA.Web.Console.App_Code
         /// <returns>nombre del icono</returns>
         public static string GetIcon(string id)
         {
-            int att;
+            int iconNumber;
             try
             {
-                att = int.Parse(id);
+                iconNumber = int.Parse(id);
             }
-            catch (Exception) { att = -1; }
+            catch (Exception) { iconNumber = -1; }
 
             string icon = "activos_fijos.jpg";
 
-            switch (att)
+            switch (iconNumber)
             {
                 case 0:
                     icon = "activos_fijos.jpg";
@@ -157,16 +157,16 @@ namespace Renlaza.GALVARA.Web.Console.App_Code
         /// <returns>nombre del icono</returns>
         public static string GetGroupingIcon(string id)
         {
-            int att;
+            int iconNumber;
             try
             {
-                att = int.Parse(id);
+                iconNumber = int.Parse(id);
             }
-            catch (Exception) { att = -1; }
+            catch (Exception) { iconNumber = -1; }
 
             string icon = "windowsxp.gif";
 
-            switch (att)
+            switch (iconNumber)
             {
                 case 0:
                     icon = "windowsxp.gif";
@@ -351,16 +351,16 @@ namespace Renlaza.GALVARA.Web.Console.App_Code
         /// <returns>nombre del icono</returns>
         public static string getIcon(string id)
         {
-            int att;
+            int iconNumber;
             try
             {
-                att = int.Parse(id);
+                iconNumber = int.Parse(id);
             }
-            catch (Exception) { att = -1; }
+            catch (Exception) { iconNumber = -1; }
 
             string icon = "default.gif";
 
-            switch (att)
+            switch (iconNumber)
             {
                 case 0:
                     icon = "access.gif";
