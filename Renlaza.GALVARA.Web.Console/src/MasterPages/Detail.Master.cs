@@ -22,8 +22,8 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         {
             get
             {
-                Telerik.WebControls.RadPanelItem pi = RadPanelbar1.Items.FindItemByText("Agrupaciones");
-                return (Groups)pi.FindControl("Groups1");
+                Telerik.WebControls.RadPanelItem item = RadPanelbar1.Items.FindItemByText("Agrupaciones");
+                return (Groups)item.FindControl("Groups1");
             }
         }
 

@@ -24,10 +24,10 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
 
             foreach (Control c in root.Controls)
             {
-                Control t = FindControlRecursive(c, id);
-                if (t != null)
+                Control found = FindControlRecursive(c, id);
+                if (found != null)
                 {
-                    return t;
+                    return found;
                 }
             }
 
