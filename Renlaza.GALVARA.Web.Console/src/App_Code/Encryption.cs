@@ -28,19 +28,15 @@ namespace Renlaza.GALVARA.Web.Console.App_Code
 
         public static NameValueCollection DecryptQueryString(string queryString)
         {
-            var NameValuteCollection = HttpUtility.ParseQueryString(Decrypt(queryString));
-            
-            return NameValuteCollection;
+            return HttpUtility.ParseQueryString(Decrypt(queryString));
         }
 
         internal static byte[] GenerateSalt()
         {
-            var aByte = new byte[]
+            return new byte[]
                 {
                     0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00, 0x00
                 };
-
-            return aByte;
         }
 
         private static SymmetricAlgorithm CreateAlgorithm()
