@@ -9,16 +9,16 @@ using Renlaza.GALVARA.Web.Console.App_Code;
 namespace Renlaza.GALVARA.Web.Console
 {
     /// <summary>
-    /// Сlase aplicación que maneja los eventos a nivel de aplicación <see cref="System.Web.HttpApplication" />
+    /// Clase aplicación que maneja los eventos a nivel de aplicación <see cref="System.Web.HttpApplication" />
     /// </summary>
     public class Global : System.Web.HttpApplication
     {
 
         /// <summary>
-        /// Evento pre render de la página. Se lanza antes de iniciar el procesamiento de la petición
+        /// Se lanza antes de que la página procese la petición: valida la sesión y fija el idioma
         /// </summary>
-        /// <param name="sender"> Генератор</param>
-        /// <param name="e">Информация о событии</param>
+        /// <param name="sender">Source object</param>
+        /// <param name="e">Argument</param>
         protected void Application_PreRequestHandlerExecute(object sender, EventArgs e)
         {
             Controller.ValidateSession();
