@@ -7,9 +7,7 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Renlaza.GALVARA.Web.Console.App_Code;
-using System.Text;
 using Renlaza.GALVARA.Web.Console.Controls;
-using SWHttp = System.Web;
 
 /// <summary>
 /// Proposito:  Maneja el formato del las páginas secundarias
@@ -24,8 +22,8 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         {
             get
             {
-                Telerik.WebControls.RadPanelItem pi = RadPanelbar1.Items.FindItemByText("Agrupaciones");
-                return (Groups)pi.FindControl("Groups1");
+                Telerik.WebControls.RadPanelItem item = RadPanelbar1.Items.FindItemByText("Agrupaciones");
+                return (Groups)item.FindControl("Groups1");
             }
         }
 
@@ -53,15 +51,14 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
 
             if (Session["User"] == null)
             {
-                Session["Error"] = SWHttp.HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
+                Session["Error"] = HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
                 Response.Redirect("~/Logout.aspx");
                 return;
             }
             if (!IsPostBack)
             {
-                Renlaza.Common.Entities.UserInfo user = new Renlaza.Common.Entities.UserInfo();
-                user = Session["User"] as Renlaza.Common.Entities.UserInfo;
-                LblUser.Text = Convert.ToString(user.Name);
+                Renlaza.Common.Entities.UserInfo user = Session["User"] as Renlaza.Common.Entities.UserInfo;
+                LblUser.Text = user.Name;
                 ExpandSections();
             }
         }
@@ -77,9 +74,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
             }
             else
             {
-                StringBuilder str = new StringBuilder();
-                str.Append("<script>OpenItem ()</script>");
-                this.Page.ClientScript.RegisterStartupScript(typeof(string), "OpenItem", str.ToString());
+                this.Page.ClientScript.RegisterStartupScript(typeof(string), "OpenItem", "<script>OpenItem ()</script>");
             }
         }
 

@@ -7,8 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Renlaza.GALVARA.Web.Console.Controls;
-using System.Text;
-using SWHttp = System.Web;
 
 namespace Renlaza.GALVARA.Web.Console.MasterPages
 {
@@ -35,15 +33,14 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         {
             if (Session["User"] == null)
             {
-                Session["Error"] = SWHttp.HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
+                Session["Error"] = HttpContext.GetGlobalResourceObject("Resource", "SessionEnd");
                 Response.Redirect("~/Logout.aspx");
                 return;
             }
             if (!IsPostBack)
             {
-                Renlaza.Common.Entities.UserInfo user = new Renlaza.Common.Entities.UserInfo();
-                user = Session["User"] as Renlaza.Common.Entities.UserInfo;
-                LblUser.Text = Convert.ToString(user.Name);
+                Renlaza.Common.Entities.UserInfo user = Session["User"] as Renlaza.Common.Entities.UserInfo;
+                LblUser.Text = user.Name;
             }
 
         }
@@ -52,11 +49,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         {
             if (e.Item.Value == "Close")
             {
-                StringBuilder str = new StringBuilder();
-
-                str.Append("<script>Close ()</script>");
-
-                this.Page.ClientScript.RegisterStartupScript(typeof(string), "Close", str.ToString());
+                this.Page.ClientScript.RegisterStartupScript(typeof(string), "Close", "<script>Close ()</script>");
             }
         }
     }

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using Renlaza.GALVARA.Web.Console.Controls;
-using System.Text;
 using Telerik.WebControls;
 
 namespace Renlaza.GALVARA.Web.Console.MasterPages
@@ -25,10 +24,10 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
 
             foreach (Control c in root.Controls)
             {
-                Control t = FindControlRecursive(c, id);
-                if (t != null)
+                Control found = FindControlRecursive(c, id);
+                if (found != null)
                 {
-                    return t;
+                    return found;
                 }
             }
 
@@ -54,9 +53,8 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
             if (!IsPostBack && Session["User"] != null)
             {
                 Session["SearchStation"] = true;
-                Renlaza.Common.Entities.UserInfo user = new Renlaza.Common.Entities.UserInfo();
-                user = Session["User"] as Renlaza.Common.Entities.UserInfo;
-                LblUser.Text = Convert.ToString(user.Name); ;
+                Renlaza.Common.Entities.UserInfo user = Session["User"] as Renlaza.Common.Entities.UserInfo;
+                LblUser.Text = user.Name;
                 LblDate.Text = DateTime.Now.ToString();
                 Groups.ExpandFirstNode();
                 ExpandSections();
@@ -68,11 +66,7 @@ namespace Renlaza.GALVARA.Web.Console.MasterPages
         /// </summary>
         protected void ExpandSections()
         {
-            StringBuilder str = new StringBuilder();
-
-            str.Append("<script>OpenItem ()</script>");
-
-            this.Page.ClientScript.RegisterStartupScript(typeof(string), "OpenItem", str.ToString());
+            this.Page.ClientScript.RegisterStartupScript(typeof(string), "OpenItem", "<script>OpenItem ()</script>");
         }
 
         /// <summary>
