@@ -16,7 +16,7 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
 
         private const int MaxSizeSetting = 301;
 
-        private const string Select = "select id, url, path, url = (select value from setting where id = 300) as isdefault from afs_server";
+        private static readonly string Select = "select id, url, path, url = (select value from setting where id = " + DefaultSetting + ") as isdefault from afs_server";
 
         public AFS(Database db) : base(db)
         {
