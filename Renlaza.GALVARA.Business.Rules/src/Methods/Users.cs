@@ -253,15 +253,15 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         /// <summary>
         /// @p0 the id, then the values of Columns.
         /// </summary>
-        private static object[] Values(User u)
+        private static object[] Values(User user)
         {
             return new object[]
             {
-                u.CodeUser, u.Uname, u.CodeDepto, u.NumberDepartmentId, u.CountryId, u.CityId, u.SiteId, u.BuildingId, u.FloorId,
-                u.ChargeId, u.CompanyId, u.UserBirthDate, u.IdentityType, u.IdentityNumber, u.Email, u.Ext, u.Fax, u.Mobil,
-                u.Phone1, u.Phone2, u.Phone3, u.Address1, u.Address2, u.Address3, u.AduField1, u.AduField2, u.AduField3,
-                u.AduField4, u.AduField5, u.AduField6, u.AduField7, u.AduField8, u.AduField9, u.AduField10, u.Photo,
-                u.UserName, u.Role, u.State, u.CodeProfile, u.Password
+                user.CodeUser, user.Uname, user.CodeDepto, user.NumberDepartmentId, user.CountryId, user.CityId, user.SiteId, user.BuildingId, user.FloorId,
+                user.ChargeId, user.CompanyId, user.UserBirthDate, user.IdentityType, user.IdentityNumber, user.Email, user.Ext, user.Fax, user.Mobil,
+                user.Phone1, user.Phone2, user.Phone3, user.Address1, user.Address2, user.Address3, user.AduField1, user.AduField2, user.AduField3,
+                user.AduField4, user.AduField5, user.AduField6, user.AduField7, user.AduField8, user.AduField9, user.AduField10, user.Photo,
+                user.UserName, user.Role, user.State, user.CodeProfile, user.Password
             };
         }
 
