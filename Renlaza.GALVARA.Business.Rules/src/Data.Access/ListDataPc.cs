@@ -68,8 +68,8 @@ namespace Renlaza.GALVARA.Data.Access
         {
             var columns = typeof(T).GetProperties();
             string order = columns.Any(p => p.Name.Equals(orderField, StringComparison.OrdinalIgnoreCase)) ? orderField : columns.Any(p => p.Name == "Pcid") ? "pcid" : "1";
-            string text = string.Join(", ", columns.Where(p => p.PropertyType == typeof(string)).Select(p => p.Name));
-            string sql = "select * from (" + string.Format(rows, "(" + condition + ")") + ") s where strpos(lower(concat_ws(' ', " + text + ")), lower(@p0)) > 0";
+            string textColumns = string.Join(", ", columns.Where(p => p.PropertyType == typeof(string)).Select(p => p.Name));
+            string sql = "select * from (" + string.Format(rows, "(" + condition + ")") + ") s where strpos(lower(concat_ws(' ', " + textColumns + ")), lower(@p0)) > 0";
             var all = new List<object> { search ?? "", Math.Max(lastRow - firstRow, 0), Math.Max(firstRow - 1, 0) };
             all.AddRange(values);
             totalRows = Convert.ToInt32(db.Scalar("select count(*) from (" + sql + ") c", all.ToArray()));
