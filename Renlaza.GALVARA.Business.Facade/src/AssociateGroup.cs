@@ -36,13 +36,13 @@ namespace Renlaza.GALVARA.Business.Facade
         /// <summary>
         /// Actualizar y crear los agrupamientos para cada estacion 
         /// </summary>
-        /// <param name="stationId">Lista de las estaciones</param>
+        /// <param name="stationIds">Lista de las estaciones</param>
         /// <param name="groupId">Identificador del grupo</param>
-        public bool Update(List<int> stationId, int groupId)
+        public bool Update(List<int> stationIds, int groupId)
         {
             // The list is passed by reference and is not copied or checked here, so an empty list,
             // duplicate ids or null reach the module as given.
-            return module.Update(stationId, groupId);
+            return module.Update(stationIds, groupId);
         }
 
     }

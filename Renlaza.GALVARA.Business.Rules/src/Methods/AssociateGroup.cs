@@ -14,9 +14,9 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         }
 
         #region IAssociateGroup
-        public bool Update(List<int> stationId, int groupId)
+        public bool Update(List<int> stationIds, int groupId)
         {
-            db.Execute("insert into filtertree (ftr_index, pcid) select @p0, unnest(@p1) on conflict do nothing", groupId, stationId.ToArray());
+            db.Execute("insert into filtertree (ftr_index, pcid) select @p0, unnest(@p1) on conflict do nothing", groupId, stationIds.ToArray());
             return true;
         }
         #endregion

@@ -59,9 +59,9 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         /// <summary>
         /// Writes the entry for the console (AppInformation.RenlazaGALVARA) and returns its id.
         /// </summary>
-        public int AuditAction(EventLogInfo ActionInfo, int userId)
+        public int AuditAction(EventLogInfo eventLog, int userId)
         {
-            return Log(false, (int)AppInformation.RenlazaGALVARA, userId, ActionInfo, null);
+            return Log(false, (int)AppInformation.RenlazaGALVARA, userId, eventLog, null);
         }
 
         /// <summary>

@@ -143,17 +143,17 @@ namespace Renlaza.GALVARA.Business.Rules.Methods
         }
 
         /// <summary>
-        /// Relates the user to its ProjectId, as a specialist when flag is set; returns the relations added.
+        /// Relates the user to its ProjectId, as a specialist or not; returns the relations added.
         /// </summary>
-        public int AddUserProject(User item, bool flag)
+        public int AddUserProject(User item, bool specialist)
         {
             return db.Execute("insert into user_project (projectid, coduser, specialist) values (@p0, @p1, @p2) on conflict do nothing",
-                item.ProjectId, item.CodeUser, flag);
+                item.ProjectId, item.CodeUser, specialist);
         }
 
-        public void DeleteUserProject(User item, bool flag)
+        public void DeleteUserProject(User item, bool specialist)
         {
-            db.Execute("delete from user_project where projectid = @p0 and coduser = @p1 and specialist = @p2", item.ProjectId, item.CodeUser, flag);
+            db.Execute("delete from user_project where projectid = @p0 and coduser = @p1 and specialist = @p2", item.ProjectId, item.CodeUser, specialist);
         }
 
         /// <summary>
