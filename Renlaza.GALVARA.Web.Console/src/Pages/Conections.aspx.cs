@@ -6,6 +6,7 @@ using Renlaza.GALVARA.Business.Facade;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Common.Constants;
+using Renlaza.GALVARA.Common.Config;
 using Telerik.WebControls;
 using Resources;
 
@@ -95,7 +96,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
             //Se obtiene el puerto del comunicator
             Settings setting = new Settings();
-            int port = setting.GetSettingTCP(1);
+            int port = setting.GetSettingTCP((int)eSetting.ARAConsolePort);
 
             Administrator admni = new Administrator(ip, port);
 
@@ -143,7 +144,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             }            
             
             Settings setting = new Settings();
-            int puerto = setting.GetSettingTCP(1);            
+            int puerto = setting.GetSettingTCP((int)eSetting.ARAConsolePort);            
             Administrator objadmnistrator = new Administrator(ip, puerto);
 
             try
