@@ -550,8 +550,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         private InfoRouterConfiguration SelectedRouter()
         {
             int routerid = int.Parse(cboRouters.SelectedValue);
-            InfoRouterConfiguration routerinfo = RouterList.Find(item => item.Id == routerid);
-            return routerinfo;
+            return RouterList.Find(item => item.Id == routerid);
         }
         #endregion
     }
