@@ -7,11 +7,13 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Renlaza.GALVARA.Business.Facade;
+using Renlaza.Common;
 using Renlaza.Common.Entities;
 using System.Data.SqlClient;
 using Renlaza.GALVARA.Web.Console.Controls;
 using Renlaza.GALVARA.Common;
 using Renlaza.GALVARA.Common.Objects;
+using Renlaza.GALVARA.Common.Enumerators;
 using Telerik.WebControls;
 
 namespace Renlaza.GALVARA.Web.Console.Pages
@@ -205,8 +207,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             var master = (Renlaza.GALVARA.Web.Console.MasterPages.Detail)this.Master;
             
             Label lbl = (Label)this.FindControlRecursive(this.Master, "LabelControl");
-            string t = loadCaptionControl();
-            lbl.Text = t;
+            lbl.Text = loadCaptionControl();
             var menur = (RadMenu)menu_app.FindControl("RadMenu1");
             menur.Items[0].Items[0].Items[7].Visible = VisibleControl == "Files1"; // le indica al sub nodo que se valide su visibilidad segun el control a mostrar
             menur.Items[0].Items[0].Items[8].Visible = VisibleControl == "Services1";
@@ -626,8 +627,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             grid.ExportSettings.IgnorePaging = true;
             grid.ExportSettings.OpenInNewWindow = true;
             grid.ExportSettings.ExportOnlyData = true;
-            int valueofmenu = export;
-            switch (valueofmenu)
+            switch (export)
             {
                 case (int)MenuApp.EXPORTWORD:
                     grid.MasterTableView.ExportToWord();
@@ -663,7 +663,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         private void Permissions()
         {
             var menur = (RadMenu)menu_app.FindControl("RadMenu1");
-            menur.Items[0].Items[0].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.ApplicationId == 1;
+            menur.Items[0].Items[0].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.ApplicationId == (int)AppInformation.RenlazaGALVARA;
             menur.Items[0].Items[1].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.ApplicationId != 10;
             menur.Items[0].Items[3].Enabled = Renlaza.GALVARA.Web.Console.App_Code.Controller.HasPermition(Convert.ToInt32(FunctionalityEnum.Users));
 
@@ -825,8 +825,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             string parameter = "";
             SeccionId = loadStationsInSession(ref parameter);
             int pcid = int.Parse(SelectOneStation(true));
-            string ptmPath = string.Empty;
-            int w = 0;
+            string pagePath = string.Empty;
+            int windowNumber = 0;
             bool visibleWindow = false;
             switch (valueofmenu)
             {
@@ -844,9 +844,9 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 case (int)MenuApp.UPDATEGROUP:
                 case (int)MenuApp.CONFIGAGENT:
                     visibleWindow = true;
-                    w = 1;
+                    windowNumber = 1;
                     qs.Add("type", valueofmenu.ToString());
-                    ptmPath = "RemoteAdministration.aspx" + qs.ToString();
+                    pagePath = "RemoteAdministration.aspx" + qs.ToString();
                     break;
 
                 case (int)MenuApp.INSTALLFILE:
@@ -859,10 +859,10 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     if (parameter != "")
                     {
                         visibleWindow = true;
-                        w = 1;
+                        windowNumber = 1;
                         qs.Add("type", valueofmenu.ToString());
                         qs.Add("parameter", parameter);
-                        ptmPath = "RemoteAdministration.aspx" + qs.ToString();
+                        pagePath = "RemoteAdministration.aspx" + qs.ToString();
                     }
                     else
                     {
@@ -894,67 +894,67 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     
                 case (int)MenuApp.VIEWPROCESS:
                     visibleWindow = true;
-                    w = 2;
+                    windowNumber = 2;
                     qs.Add("pcid", pcid.ToString());
-                    ptmPath = "Process.aspx" + qs.ToString();
+                    pagePath = "Process.aspx" + qs.ToString();
                     break;
 
                 case (int)MenuApp.VIEWCONNECTIONS:
                     visibleWindow = true;
-                    w = 2;
+                    windowNumber = 2;
                     qs.Add("pcid", pcid.ToString());
-                    ptmPath = "Conections.aspx" + qs.ToString();
+                    pagePath = "Conections.aspx" + qs.ToString();
                     break;
 
                 case (int)MenuApp.VIEWSERVICES:
                     visibleWindow = true;
-                    w = 2;
+                    windowNumber = 2;
                     qs.Add("pcid", pcid.ToString());
-                    ptmPath = "Services.aspx" + qs.ToString();
+                    pagePath = "Services.aspx" + qs.ToString();
                     break;
 
                 case (int)MenuApp.VIEWSESSIONS:
                     visibleWindow = true;
-                    w = 2;
+                    windowNumber = 2;
                     qs.Add("pcid", pcid.ToString());
-                    ptmPath = "Sessions.aspx" + qs.ToString();
+                    pagePath = "Sessions.aspx" + qs.ToString();
                     break;
 
                 case (int)MenuApp.CONTROLMOUSE:
                     visibleWindow = true;
-                    w = 4;
+                    windowNumber = 4;
                     qs.Add("type", "1");
                     qs.Add("pcid", pcid.ToString());
-                    ptmPath = "ControlRemote.aspx" + qs.ToString();
+                    pagePath = "ControlRemote.aspx" + qs.ToString();
                     break;
 
                 case (int)MenuApp.REMOTECONTROL:
                     visibleWindow = true;
-                    w = 4;
+                    windowNumber = 4;
                     qs.Add("type", "2");
                     qs.Add("pcid", pcid.ToString());
-                    ptmPath = "ControlRemote.aspx" + qs.ToString();
+                    pagePath = "ControlRemote.aspx" + qs.ToString();
                     break;
 
                 case (int)MenuApp.VIEWPROFILE:
                     visibleWindow = true;
-                    w = 2;
+                    windowNumber = 2;
                     qs.Add("pcid", pcid.ToString());
-                    ptmPath = "StationProfile.aspx" + qs.ToString();
+                    pagePath = "StationProfile.aspx" + qs.ToString();
                     break;
 
                 case (int)MenuApp.REMOTEFILES:
                     visibleWindow = true;
-                    w = 2;
+                    windowNumber = 2;
                     qs.Add("pcid", pcid.ToString());
-                    ptmPath = "RemoteFiles.aspx" + qs.ToString();
+                    pagePath = "RemoteFiles.aspx" + qs.ToString();
                     break;
 
                 case (int)MenuApp.REMOTEREGISTRY:
                     visibleWindow = true;
-                    w = 2;
+                    windowNumber = 2;
                     qs.Add("pcid", pcid.ToString());
-                    ptmPath = "RemoteRegistry.aspx" + qs.ToString();
+                    pagePath = "RemoteRegistry.aspx" + qs.ToString();
                     break;
 
                 case 28:
@@ -964,8 +964,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                 case (int)MenuApp.ASSOCIATEGROUPING:
                     visibleWindow = true;
-                    w = 6;
-                    ptmPath = "AssociateGrouping.aspx";
+                    windowNumber = 6;
+                    pagePath = "AssociateGrouping.aspx";
                     break;
                 
                 default:                    
@@ -974,16 +974,16 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
             if (visibleWindow == true)
             {
-                if (valueofmenu == 30 && !(SeccionId == "Sistema1") && !(SeccionId == "SearchStations1"))
+                if (valueofmenu == (int)MenuApp.ASSOCIATEGROUPING && !(SeccionId == "Sistema1") && !(SeccionId == "SearchStations1"))
                 {
                     App_Code.MessageBox.Show((string)HttpContext.GetGlobalResourceObject("Resource", "PageToSelectStation"));
                     return;
                 }
 
-                if (Session["StationByRemoteAdmin"] != null || valueofmenu == 23)// este el valor de la opcion remotect
+                if (Session["StationByRemoteAdmin"] != null || valueofmenu == (int)MenuApp.REMOTECONTROL)// este el valor de la opcion remotect
                 {
                     StringBuilder scriptString = new StringBuilder();
-                    scriptString.Append("<script Type=\"text/javascript\">showwindow(" + w + ",'" + ptmPath + "')</script>");
+                    scriptString.Append("<script Type=\"text/javascript\">showwindow(" + windowNumber + ",'" + pagePath + "')</script>");
                     ClientScript.RegisterStartupScript(typeof(string), "showwindow", scriptString.ToString());
                 }
                 else
@@ -1005,14 +1005,12 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
         protected void RadMenuExport_ItemClick(object sender, RadMenuEventArgs e)
         {
-            int valueofmenu = int.Parse(e.Item.Value);
-            ExportDocument(valueofmenu);
+            ExportDocument(int.Parse(e.Item.Value));
         }
 
         protected void RadMenuProcess_ItemClick(object sender, RadMenuEventArgs e)
         {
-            int valuemenu = int.Parse(e.Item.Value);
-            ProcessMenuOptions(valuemenu);
+            ProcessMenuOptions(int.Parse(e.Item.Value));
         }
 
         protected void ajxManager_AjaxRequest(object sender, AjaxRequestEventArgs e)
@@ -1069,11 +1067,11 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                             valor = 0;
                         }
 
-                        Sistema1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                        Sistema1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                     }
                 }
 
-                Sistema1.Filter(e.Text, 1, false);
+                Sistema1.Filter(e.Text, (int)ReportName.System, false);
             }
 
             else if (id == "OS1")
@@ -1093,14 +1091,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            OS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            OS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            OS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 4);
+                            OS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.OS);
                         }
                     }
-                    OS1.Filter(e.Text, 4, false);
+                    OS1.Filter(e.Text, (int)ReportName.OS, false);
                 }
 
             }
@@ -1121,14 +1119,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            BIOS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            BIOS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            BIOS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 5);
+                            BIOS1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.Bios);
                         }
                     }
-                    BIOS1.Filter(e.Text, 5, false);
+                    BIOS1.Filter(e.Text, (int)ReportName.Bios, false);
                 }
 
             }
@@ -1150,14 +1148,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            Memory1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            Memory1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            Memory1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 19);
+                            Memory1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.Memory);
                         }
                     }
-                    Memory1.Filter(e.Text, 19, false);
+                    Memory1.Filter(e.Text, (int)ReportName.Memory, false);
                 }
             }
 
@@ -1178,14 +1176,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            Processor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            Processor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            Processor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 6);
+                            Processor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.Processor);
                         }
                     }
-                    Processor1.Filter(e.Text, 6, false);
+                    Processor1.Filter(e.Text, (int)ReportName.Processor, false);
                 }
             }
 
@@ -1206,14 +1204,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            Video1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            Video1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            Video1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 13);
+                            Video1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.Video);
                         }
                     }
-                    Video1.Filter(e.Text, 13, false);
+                    Video1.Filter(e.Text, (int)ReportName.Video, false);
                 }
             }
             else if (id == "PhysicalDisks1")
@@ -1233,14 +1231,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            PhysicalDisks1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            PhysicalDisks1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            PhysicalDisks1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 7);
+                            PhysicalDisks1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.PhysicalDisks);
                         }
                     }
-                    PhysicalDisks1.Filter(e.Text, 7, false);
+                    PhysicalDisks1.Filter(e.Text, (int)ReportName.PhysicalDisks, false);
                 }
             }
             else if (id == "Monitor1")
@@ -1260,14 +1258,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            Monitor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            Monitor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            Monitor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 15);
+                            Monitor1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.Monitor);
                         }
                     }
-                    Monitor1.Filter(e.Text, 15, false);
+                    Monitor1.Filter(e.Text, (int)ReportName.Monitor, false);
                 }
             }
             else if (id == "Network1")
@@ -1287,14 +1285,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            Network1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            Network1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            Network1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 16);
+                            Network1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.Network);
                         }
                     }
-                    Network1.Filter(e.Text, 16, false);
+                    Network1.Filter(e.Text, (int)ReportName.Network, false);
                 }
             }
             else if (id == "Hardware1")
@@ -1314,14 +1312,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            Hardware1.UpdateConfHardware(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            Hardware1.UpdateConfHardware(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            Hardware1.UpdateConfHardware(e.UserId, System.Convert.ToInt32(fld.Name), valor, 22);
+                            Hardware1.UpdateConfHardware(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.Hardware);
                         }
                     }
-                    Hardware1.FilterHardware(e.Text, 22, false);
+                    Hardware1.FilterHardware(e.Text, (int)ReportName.Hardware, false);
                 }
             }
             else if (id == "NetworkPrinters1")
@@ -1341,14 +1339,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            NetworkPrinters1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            NetworkPrinters1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            NetworkPrinters1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 11);
+                            NetworkPrinters1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.NetworkPrinters);
                         }
                     }
-                    NetworkPrinters1.Filter(e.Text, 11, false);
+                    NetworkPrinters1.Filter(e.Text, (int)ReportName.NetworkPrinters, false);
                 }
             }
             else if (id == "Keyboard1")
@@ -1368,14 +1366,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            Keyboard1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            Keyboard1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            Keyboard1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 17);
+                            Keyboard1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.Keyboard);
                         }
                     }
-                    Keyboard1.Filter(e.Text, 17, false);
+                    Keyboard1.Filter(e.Text, (int)ReportName.Keyboard, false);
                 }
             }
             else if (id == "SetupInformation1")
@@ -1395,14 +1393,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            SetupInformation1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            SetupInformation1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            SetupInformation1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 12);
+                            SetupInformation1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.SetupInformation);
                         }
                     }
-                    SetupInformation1.Filter(e.Text, 12, false);
+                    SetupInformation1.Filter(e.Text, (int)ReportName.SetupInformation, false);
                 }
             }
             else if (id == "Services1")
@@ -1422,15 +1420,15 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            Services1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            Services1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            Services1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 14);
+                            Services1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.Services);
                         }
                     }
 
-                    Services1.Filter(e.Text, 14, false);
+                    Services1.Filter(e.Text, (int)ReportName.Services, false);
                 }
             }
             else if (id == "Software1")
@@ -1450,14 +1448,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            Software1.UpdateConfSoftware(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            Software1.UpdateConfSoftware(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            Software1.UpdateConfSoftware(e.UserId, System.Convert.ToInt32(fld.Name), valor, 23);
+                            Software1.UpdateConfSoftware(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.Software);
                         }
                     }
-                    Software1.FilterSoftware(e.Text, 23, false);
+                    Software1.FilterSoftware(e.Text, (int)ReportName.Software, false);
                 }
             }
             else if (id == "UnitMapping1")
@@ -1477,14 +1475,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            UnitMapping1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            UnitMapping1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            UnitMapping1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 9);
+                            UnitMapping1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.UnitMapping);
                         }
                     }
-                    UnitMapping1.Filter(e.Text, 9, false);
+                    UnitMapping1.Filter(e.Text, (int)ReportName.UnitMapping, false);
                 }
             }
             else if (id == "SharedResource1")
@@ -1504,14 +1502,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            SharedResource1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            SharedResource1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            SharedResource1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 8);
+                            SharedResource1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.SharedResource);
                         }
                     }
-                    SharedResource1.Filter(e.Text, 8, false);
+                    SharedResource1.Filter(e.Text, (int)ReportName.SharedResource, false);
                 }
             }
             else if (id == "RunCommands1")
@@ -1531,14 +1529,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            RunCommands1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            RunCommands1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            RunCommands1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 10);
+                            RunCommands1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.RunCommands);
                         }
                     }
-                    RunCommands1.Filter(e.Text, 10, false);
+                    RunCommands1.Filter(e.Text, (int)ReportName.RunCommands, false);
                 }
             }
             else if (id == "ChangeList1")
@@ -1558,16 +1556,16 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            ChangeList1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            ChangeList1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            ChangeList1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 24);
+                            ChangeList1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.ChangeList);
                         }
                     }
                 }
 
-                ChangeList1.Filter(e.Text, 24, false);
+                ChangeList1.Filter(e.Text, (int)ReportName.ChangeList, false);
             }
 
             else if (id == "DataAdditional1")
@@ -1587,15 +1585,15 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            DataAdditional1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            DataAdditional1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            DataAdditional1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 25);
+                            DataAdditional1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.DataAdditional);
                         }
                     }
 
-                    DataAdditional1.Filter(e.Text, 25, false);
+                    DataAdditional1.Filter(e.Text, (int)ReportName.DataAdditional, false);
                 }
             }
 
@@ -1616,15 +1614,15 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            RegisteredSoftware1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            RegisteredSoftware1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            RegisteredSoftware1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 18);
+                            RegisteredSoftware1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.RegisteredSoftware);
                         }
                     }
 
-                    RegisteredSoftware1.Filter(e.Text, 18, false);
+                    RegisteredSoftware1.Filter(e.Text, (int)ReportName.RegisteredSoftware, false);
                 }
             }
             else if (id == "Files1")
@@ -1643,7 +1641,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         }
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            Files1.UpdateConfFiles(e.UserId, System.Convert.ToInt32(fld.Name), valor , 1);
+                            Files1.UpdateConfFiles(e.UserId, System.Convert.ToInt32(fld.Name), valor , (int)ReportName.System);
                         }
                         else
                         {
@@ -1672,15 +1670,15 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         }
                         if (fld.Name == "1" || fld.Name == "2")
                         {
-                            LocalUsers1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 1);
+                            LocalUsers1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.System);
                         }
                         else
                         {
-                            LocalUsers1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, 43);
+                            LocalUsers1.UpdateConf(e.UserId, System.Convert.ToInt32(fld.Name), valor, (int)ReportName.LocalUsers);
                         }
                     }
 
-                    LocalUsers1.Filter(e.Text, 43, false);
+                    LocalUsers1.Filter(e.Text, (int)ReportName.LocalUsers, false);
                 }
             }
         }
