@@ -332,34 +332,34 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                 CodeProfile = int.Parse(cmboGrpEspecia.SelectedValue);
 
                             CodeDepto = cmbDepto != null ? int.Parse(cmbDepto.SelectedItem.Value) : new int?();
-                            Address1 = txtAddress1 != null ? (string)(Address1 = txtAddress1.Text) : Address1;
-                            Address2 = txtAddress2 != null ? (string)(Address2 = txtAddress2.Text) : Address2;
-                            Phone1 = txtPhone1 != null ? (string)(Phone1 = txtPhone1.Text) : Phone1;
-                            Phone2 = txtPhone2 != null ? (string)(Phone2 = txtPhone2.Text) : Phone2;
-                            Phone3 = txtPhone3 != null ? (string)(Phone3 = txtPhone3.Text) : Phone3;
-                            Ext = txtExt != null ? (string)(Ext = txtExt.Text) : Ext;
-                            Fax = txtFax != null ? (string)(Fax = txtFax.Text) : Fax;
-                            Mobil = txtMobil != null ? (string)(Mobil = txtMobil.Text) : Mobil;
-                            Mail = txtMail != null ? (string)(Mail = txtMail.Text) : Mail;
+                            Address1 = txtAddress1 != null ? (Address1 = txtAddress1.Text) : Address1;
+                            Address2 = txtAddress2 != null ? (Address2 = txtAddress2.Text) : Address2;
+                            Phone1 = txtPhone1 != null ? (Phone1 = txtPhone1.Text) : Phone1;
+                            Phone2 = txtPhone2 != null ? (Phone2 = txtPhone2.Text) : Phone2;
+                            Phone3 = txtPhone3 != null ? (Phone3 = txtPhone3.Text) : Phone3;
+                            Ext = txtExt != null ? (Ext = txtExt.Text) : Ext;
+                            Fax = txtFax != null ? (Fax = txtFax.Text) : Fax;
+                            Mobil = txtMobil != null ? (Mobil = txtMobil.Text) : Mobil;
+                            Mail = txtMail != null ? (Mail = txtMail.Text) : Mail;
                             CountryId = cmbCountry != null ? int.Parse(cmbCountry.SelectedItem.Value) : new int?();
                             CityId = cmbCity != null ? int.Parse(cmbCity.SelectedItem.Value) : new int?();
                             SiteId = cmbSite != null ? int.Parse(cmbSite.SelectedItem.Value) : new int?();
                             BuildingId = cmbBulding != null ? int.Parse(cmbBulding.SelectedItem.Value) : new int?();
                             FloorId = cmbFloor != null ? int.Parse(cmbFloor.SelectedItem.Value) : new int?();
                             NumberDepartmentId = cmbNumDepto != null ? int.Parse(cmbNumDepto.SelectedItem.Value) : new int?();
-                            UserBirthDate = this.DateIniTextBox != null ? (this.DateIniTextBox.IsEmpty ? new DateTime?() : this.DateIniTextBox.SelectedDate) : (DateTime?)UserBirthDate;
-                            TypeId = cmbTypeId != null ? (string)(TypeId = cmbTypeId.SelectedItem.Value.Trim()) : TypeId;
-                            IdentificationNumber = txtIdentification != null ? (string)(IdentificationNumber = txtIdentification.Text) : IdentificationNumber;
-                            AduField1 = Field1TextBox != null ? (string)(AduField1 = Field1TextBox.Text) : AduField1;
-                            AduField2 = Field2TextBox != null ? (string)(AduField2 = Field2TextBox.Text) : AduField2;
-                            AduField3 = Field3TextBox != null ? (string)(AduField3 = Field3TextBox.Text) : AduField3;
-                            AduField4 = Field4TextBox != null ? (string)(AduField4 = Field4TextBox.Text) : AduField4;
-                            AduField5 = Field5TextBox != null ? (string)(AduField5 = Field5TextBox.Text) : AduField5;
-                            AduField6 = Field6TextBox != null ? (string)(AduField6 = Field6TextBox.Text) : AduField6;
-                            AduField7 = Field7TextBox != null ? (string)(AduField7 = Field7TextBox.Text) : AduField7;
-                            AduField8 = Field8TextBox != null ? (string)(AduField8 = Field8TextBox.Text) : AduField8;
-                            AduField9 = Field9TextBox != null ? (string)(AduField9 = Field9TextBox.Text) : AduField9;
-                            AduField10 = Field10TextBox != null ? (string)(AduField10 = Field10TextBox.Text) : AduField10;
+                            UserBirthDate = this.DateIniTextBox != null ? (this.DateIniTextBox.IsEmpty ? new DateTime?() : this.DateIniTextBox.SelectedDate) : UserBirthDate;
+                            TypeId = cmbTypeId != null ? (TypeId = cmbTypeId.SelectedItem.Value.Trim()) : TypeId;
+                            IdentificationNumber = txtIdentification != null ? (IdentificationNumber = txtIdentification.Text) : IdentificationNumber;
+                            AduField1 = Field1TextBox != null ? (AduField1 = Field1TextBox.Text) : AduField1;
+                            AduField2 = Field2TextBox != null ? (AduField2 = Field2TextBox.Text) : AduField2;
+                            AduField3 = Field3TextBox != null ? (AduField3 = Field3TextBox.Text) : AduField3;
+                            AduField4 = Field4TextBox != null ? (AduField4 = Field4TextBox.Text) : AduField4;
+                            AduField5 = Field5TextBox != null ? (AduField5 = Field5TextBox.Text) : AduField5;
+                            AduField6 = Field6TextBox != null ? (AduField6 = Field6TextBox.Text) : AduField6;
+                            AduField7 = Field7TextBox != null ? (AduField7 = Field7TextBox.Text) : AduField7;
+                            AduField8 = Field8TextBox != null ? (AduField8 = Field8TextBox.Text) : AduField8;
+                            AduField9 = Field9TextBox != null ? (AduField9 = Field9TextBox.Text) : AduField9;
+                            AduField10 = Field10TextBox != null ? (AduField10 = Field10TextBox.Text) : AduField10;
                             var us = new Renlaza.GALVARA.Business.Facade.User();
                             var lstUsuario = new List<User>();
                             if (e.Button.CommandName == "Nuevo")
@@ -388,8 +388,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                     this.UserId = us.Add(usu);
                                     if (this.UserId > 0)
                                     {
-                                        User usErr = us.GetObject(this.UserId);
-                                        lstUsuario.Add(usErr);
+                                        User savedUser = us.GetObject(this.UserId);
+                                        lstUsuario.Add(savedUser);
                                         Session["cliente"] = lstUsuario;
                                         this.msg(1);
                                     }
@@ -425,13 +425,13 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                     usu.Role = 2; // El usuario es regular
                                 else
                                     usu.Role = 0; //El usuario no es de ningún tipo
-                                bool otrue = false;
-                                otrue = us.Update(usu);
+                                bool updated = false;
+                                updated = us.Update(usu);
                                 {
-                                    if (otrue)
+                                    if (updated)
                                     {
-                                        User usErr = us.GetObject(this.UserId);
-                                        lstUsuario.Add(usErr);
+                                        User savedUser = us.GetObject(this.UserId);
+                                        lstUsuario.Add(savedUser);
                                         Session["cliente"] = lstUsuario;
                                         this.msg(1);
                                     }
@@ -568,25 +568,25 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             return false;
         }
 
-        private void fillFields(User dv)
+        private void fillFields(User user)
         {
             try
             {
                 var afs = new AFS();
                 if (!IsPostBack)
                 {
-                    txtNombre.Text = dv.Uname;
-                    txtUserName.Text = dv.UserName;
+                    txtNombre.Text = user.Uname;
+                    txtUserName.Text = user.UserName;
 
-                    if (dv.Role == 1)
+                    if (user.Role == 1)
                     {
                         chkBoxUsuarioEspec.Checked = true;
-                        if (dv.CodeProfile != null)
+                        if (user.CodeProfile != null)
                         {
                             lblGrupoTrabajo.Visible = true;
                             cmboGrpEspecia.Visible = true;
-                            if (dv.CodeProfile.ToString() != "")
-                                cmboGrpEspecia.SelectedValue = dv.CodeProfile.ToString();
+                            if (user.CodeProfile.ToString() != "")
+                                cmboGrpEspecia.SelectedValue = user.CodeProfile.ToString();
                             else
                                 cmboGrpEspecia.SelectedIndex = -1;
                         }
@@ -597,26 +597,26 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                             cmboGrpEspecia.Visible = false;
                         }
                     }
-                    else if (dv.Role == 2)
+                    else if (user.Role == 2)
                     {
                         chkBoxUsuario.Checked = true;
-                        if (dv.CodeProfile.ToString() != "")
-                            cmboGrpEspecia.SelectedValue = dv.CodeProfile.ToString();
+                        if (user.CodeProfile.ToString() != "")
+                            cmboGrpEspecia.SelectedValue = user.CodeProfile.ToString();
                         else
                             cmboGrpEspecia.SelectedIndex = -1;
                     }
-                    else if (dv.Role == 3)
+                    else if (user.Role == 3)
                     {
 
                         chkBoxUsuario.Checked = true;
                         chkBoxUsuarioEspec.Checked = true;
 
-                        if (dv.CodeProfile != null)
+                        if (user.CodeProfile != null)
                         {
                             lblGrupoTrabajo.Visible = true;
                             cmboGrpEspecia.Visible = true;
-                            if (dv.CodeProfile.ToString() != "")
-                                cmboGrpEspecia.SelectedValue = dv.CodeProfile.ToString();
+                            if (user.CodeProfile.ToString() != "")
+                                cmboGrpEspecia.SelectedValue = user.CodeProfile.ToString();
                             else
                                 cmboGrpEspecia.SelectedIndex = -1;
                         }
@@ -631,76 +631,76 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     {
                         if (cmbDepto != null)
                         {
-                            if (dv.CodeDepto.ToString() != "" && dv.CodeDepto.ToString() != "0")
-                                cmbDepto.SelectedValue = dv.CodeDepto.ToString();
+                            if (user.CodeDepto.ToString() != "" && user.CodeDepto.ToString() != "0")
+                                cmbDepto.SelectedValue = user.CodeDepto.ToString();
                             else
                                 cmbDepto.SelectedIndex = -1;
                         }
-                        txtAddress1.Text = txtAddress1 != null ? (string)(txtAddress1.Text = dv.Address1) : txtAddress1.Text;
-                        txtAddress2.Text = txtAddress2 != null ? (string)(txtAddress2.Text = dv.Address2) : txtAddress2.Text;
-                        txtPhone1.Text = txtPhone1 != null ? (string)(txtPhone1.Text = dv.Phone1) : txtPhone1.Text;
-                        txtPhone2.Text = txtPhone2 != null ? (string)(txtPhone2.Text = dv.Phone2) : txtPhone2.Text;
-                        txtPhone3.Text = txtPhone3 != null ? (string)(txtPhone3.Text = dv.Phone3) : txtPhone3.Text;
-                        txtExt.Text = txtExt != null ? (string)(txtExt.Text = dv.Ext) : txtExt.Text;
-                        txtFax.Text = txtFax != null ? (string)(txtFax.Text = dv.Fax) : txtFax.Text;
-                        txtMobil.Text = txtMobil != null ? (string)(txtMobil.Text = dv.Mobil) : txtMobil.Text;
-                        txtMail.Text = txtMail != null ? (string)(txtMail.Text = dv.Email) : txtMail.Text;
+                        txtAddress1.Text = txtAddress1 != null ? (txtAddress1.Text = user.Address1) : txtAddress1.Text;
+                        txtAddress2.Text = txtAddress2 != null ? (txtAddress2.Text = user.Address2) : txtAddress2.Text;
+                        txtPhone1.Text = txtPhone1 != null ? (txtPhone1.Text = user.Phone1) : txtPhone1.Text;
+                        txtPhone2.Text = txtPhone2 != null ? (txtPhone2.Text = user.Phone2) : txtPhone2.Text;
+                        txtPhone3.Text = txtPhone3 != null ? (txtPhone3.Text = user.Phone3) : txtPhone3.Text;
+                        txtExt.Text = txtExt != null ? (txtExt.Text = user.Ext) : txtExt.Text;
+                        txtFax.Text = txtFax != null ? (txtFax.Text = user.Fax) : txtFax.Text;
+                        txtMobil.Text = txtMobil != null ? (txtMobil.Text = user.Mobil) : txtMobil.Text;
+                        txtMail.Text = txtMail != null ? (txtMail.Text = user.Email) : txtMail.Text;
                         if (cmbCountry != null)
-                            if (dv.CountryId.ToString() != "" && dv.CountryId.ToString() != "0")
-                                this.cmbCountry.SelectedValue = dv.CountryId.ToString();
+                            if (user.CountryId.ToString() != "" && user.CountryId.ToString() != "0")
+                                this.cmbCountry.SelectedValue = user.CountryId.ToString();
                             else
                                 cmbCountry.SelectedIndex = -1;
                         if (cmbCity != null)
-                            if (dv.CityId.ToString() != "" && dv.CityId.ToString() != "0")
-                                cmbCity.SelectedValue = dv.CityId.ToString();
+                            if (user.CityId.ToString() != "" && user.CityId.ToString() != "0")
+                                cmbCity.SelectedValue = user.CityId.ToString();
                             else
                                 cmbCity.SelectedIndex = -1;
                         if (cmbSite != null)
-                            if (dv.SiteId.ToString() != "" && dv.SiteId.ToString() != "0")
-                                cmbSite.SelectedValue = dv.SiteId.ToString();
+                            if (user.SiteId.ToString() != "" && user.SiteId.ToString() != "0")
+                                cmbSite.SelectedValue = user.SiteId.ToString();
                             else
                                 cmbSite.SelectedIndex = -1;
                         if (cmbBulding != null)
-                            if (dv.BuildingId.ToString() != "" && dv.BuildingId.ToString() != "0")
-                                cmbBulding.SelectedValue = dv.BuildingId.ToString();
+                            if (user.BuildingId.ToString() != "" && user.BuildingId.ToString() != "0")
+                                cmbBulding.SelectedValue = user.BuildingId.ToString();
                             else
                                 cmbBulding.SelectedIndex = -1;
                         if (cmbFloor != null)
-                            if (dv.FloorId.ToString() != "" && dv.FloorId.ToString() != "0")
-                                cmbFloor.SelectedValue = dv.FloorId.ToString();
+                            if (user.FloorId.ToString() != "" && user.FloorId.ToString() != "0")
+                                cmbFloor.SelectedValue = user.FloorId.ToString();
                             else
                                 cmbFloor.SelectedIndex = -1;
                         if (cmbNumDepto != null)
-                            if (dv.NumberDepartmentId.ToString() != "" && dv.NumberDepartmentId.ToString() != "0")
-                                cmbNumDepto.SelectedValue = dv.NumberDepartmentId.ToString();
+                            if (user.NumberDepartmentId.ToString() != "" && user.NumberDepartmentId.ToString() != "0")
+                                cmbNumDepto.SelectedValue = user.NumberDepartmentId.ToString();
                             else
                                 cmbNumDepto.SelectedIndex = -1;
 
                         if (this.DateIniTextBox != null)
-                            if (dv.UserBirthDate != null)
-                                this.DateIniTextBox.SelectedDate = dv.UserBirthDate;
+                            if (user.UserBirthDate != null)
+                                this.DateIniTextBox.SelectedDate = user.UserBirthDate;
                         if (this.cmbTypeId != null)
                         {
                             try
                             {
-                                if (dv.IdentityType.ToString() != "")
-                                    this.cmbTypeId.SelectedValue = this.cmbTypeId.Items.FindByText(dv.IdentityType.ToString()).Value;
+                                if (user.IdentityType.ToString() != "")
+                                    this.cmbTypeId.SelectedValue = this.cmbTypeId.Items.FindByText(user.IdentityType.ToString()).Value;
                                 else
                                     this.cmbTypeId.SelectedIndex = -1;
                             }
                             catch (Exception) { }
                         }
-                        this.txtIdentification.Text = this.txtIdentification != null ? (string)(this.txtIdentification.Text = dv.IdentityNumber) : this.txtIdentification.Text;
-                        Field1TextBox.Text = Field1TextBox != null ? (string)(Field1TextBox.Text = dv.AduField1) : Field1TextBox.Text;
-                        Field2TextBox.Text = Field2TextBox != null ? (string)(Field2TextBox.Text = dv.AduField2) : Field2TextBox.Text;
-                        Field3TextBox.Text = Field3TextBox != null ? (string)(Field3TextBox.Text = dv.AduField3) : Field3TextBox.Text;
-                        Field4TextBox.Text = Field4TextBox != null ? (string)(Field4TextBox.Text = dv.AduField4) : Field4TextBox.Text;
-                        Field5TextBox.Text = Field5TextBox != null ? (string)(Field5TextBox.Text = dv.AduField5) : Field5TextBox.Text;
-                        Field6TextBox.Text = Field6TextBox != null ? (string)(Field6TextBox.Text = dv.AduField6) : Field6TextBox.Text;
-                        Field7TextBox.Text = Field7TextBox != null ? (string)(Field7TextBox.Text = dv.AduField7) : Field7TextBox.Text;
-                        Field8TextBox.Text = Field8TextBox != null ? (string)(Field8TextBox.Text = dv.AduField8) : Field8TextBox.Text;
-                        Field9TextBox.Text = Field9TextBox != null ? (string)(Field9TextBox.Text = dv.AduField9) : Field9TextBox.Text;
-                        Field10TextBox.Text = Field10TextBox != null ? (string)(Field10TextBox.Text = dv.AduField10) : Field10TextBox.Text;
+                        this.txtIdentification.Text = this.txtIdentification != null ? (this.txtIdentification.Text = user.IdentityNumber) : this.txtIdentification.Text;
+                        Field1TextBox.Text = Field1TextBox != null ? (Field1TextBox.Text = user.AduField1) : Field1TextBox.Text;
+                        Field2TextBox.Text = Field2TextBox != null ? (Field2TextBox.Text = user.AduField2) : Field2TextBox.Text;
+                        Field3TextBox.Text = Field3TextBox != null ? (Field3TextBox.Text = user.AduField3) : Field3TextBox.Text;
+                        Field4TextBox.Text = Field4TextBox != null ? (Field4TextBox.Text = user.AduField4) : Field4TextBox.Text;
+                        Field5TextBox.Text = Field5TextBox != null ? (Field5TextBox.Text = user.AduField5) : Field5TextBox.Text;
+                        Field6TextBox.Text = Field6TextBox != null ? (Field6TextBox.Text = user.AduField6) : Field6TextBox.Text;
+                        Field7TextBox.Text = Field7TextBox != null ? (Field7TextBox.Text = user.AduField7) : Field7TextBox.Text;
+                        Field8TextBox.Text = Field8TextBox != null ? (Field8TextBox.Text = user.AduField8) : Field8TextBox.Text;
+                        Field9TextBox.Text = Field9TextBox != null ? (Field9TextBox.Text = user.AduField9) : Field9TextBox.Text;
+                        Field10TextBox.Text = Field10TextBox != null ? (Field10TextBox.Text = user.AduField10) : Field10TextBox.Text;
                     }
                 }
             }
