@@ -2,6 +2,7 @@ using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Renlaza.Common.Entities;
+using Renlaza.GALVARA.Common.Enumerators;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.GALVARA.Web.Console.Controls;
@@ -40,7 +41,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 foreach (SearchControl.Field field in args.Fields)
                 {
                     int fieldId = int.Parse(field.Name);
-                    new ListDataPc().UpdateConfigFrontEnd(args.UserId, fieldId <= 2 ? 1 : search.TableId, fieldId, 1, field.IsChecked ? 1 : 0);
+                    new ListDataPc().UpdateConfigFrontEnd(args.UserId, fieldId <= 2 ? (int)ReportName.System : search.TableId, fieldId, (int)TypeValueEnum.Integer, field.IsChecked ? 1 : 0);
                 }
                 section.DataBind();
             };
