@@ -17,6 +17,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 	using Renlaza.GALVARA.Business.Facade;
 	using Renlaza.GALVARA.Common.Language;
 	using Renlaza.GALVARA.Common.Entities;
+	using Renlaza.GALVARA.Common.Config;
+	using ConstantsMessages;
 	using Renlaza.GALVARA.Web.Console.App_Code;
 		
 	/// <summary>
@@ -93,7 +95,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 				strHostAddress = LabelHostValue.Text;
 
 			Settings settingsServer = new Settings();
-			int _ServiceTCP = settingsServer.GetSettingTCP(1);
+			int _ServiceTCP = settingsServer.GetSettingTCP((int)eSetting.ARAConsolePort);
 
 			Administrator objAdministrator = new Administrator(strHostAddress, _ServiceTCP);
 			int _AgentIsOnlineResult = objAdministrator.AgentIsOnline();
@@ -131,7 +133,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 				_strHostAddress = LabelHostValue.Text;
 
 			Settings settingsServer = new Settings();
-			int _ServiceTCP = settingsServer.GetSettingTCP(1);
+			int _ServiceTCP = settingsServer.GetSettingTCP((int)eSetting.ARAConsolePort);
 
 			Administrator objAdministrator = new Administrator(_strHostAddress, _ServiceTCP);
 			try
@@ -166,30 +168,30 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			_IPAddress = this.LabelIpValue.Text != "" ? this.LabelIpValue.Text : this.LabelHostValue.Text;
 
 			Settings _setting = new Settings();
-			int _ServiceTCP = _setting.GetSettingTCP(1);
+			int _ServiceTCP = _setting.GetSettingTCP((int)eSetting.ARAConsolePort);
 
 			if (e.Button.CommandName == "Kill")
 			{			
 				if (grdProcess.SelectedValue != null && Controller.HasPermition(247))
 				{
-					Administrator job = new Administrator(_IPAddress, _ServiceTCP);
+					Administrator agent = new Administrator(_IPAddress, _ServiceTCP);
 					string _key = ((GridEditableItem)grdProcess.Items[grdProcess.SelectedIndexes[0]])["Name"].Text;
 					
 					logApp(247, this.LabelIpValue.Text, this.LabelHostValue.Text, _key);
 										
 					try
 					{
-						_Result = job.KillProcess(_key);
+						_Result = agent.KillProcess(_key);
 					}
 					finally
 					{
-						job.DisconnectSocket();
+						agent.DisconnectSocket();
 					}
 					if (_Result == 100001)
 					{
 						MessageBox.Show((String)HttpContext.GetGlobalResourceObject("Resource", "Killprocessconfirmation"));
 					}
-					else if (_Result == 100099)
+					else if (_Result == (int)eConnectionError.SucessfulRefreshService)
 					{
 						MessageBox.Show((String)HttpContext.GetGlobalResourceObject("Resource", "Refreshconfirmation"));
 					}
@@ -268,9 +270,9 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 		{
 			if (OneStation)
 			{
-				string _string = Convert.ToString(Session["StationByRemoteAdmin"]);
-				string[] _array = _string.Split(',');
-				Session["StationByRemoteAdmin"] = _array[0];
+				string _stations = Convert.ToString(Session["StationByRemoteAdmin"]);
+				string[] _pcids = _stations.Split(',');
+				Session["StationByRemoteAdmin"] = _pcids[0];
 			}
 		}
 				
