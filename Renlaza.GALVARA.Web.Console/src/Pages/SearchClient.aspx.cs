@@ -378,35 +378,35 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			{
 
 				//Valores posibles para la búsqueda
-				string _classOperator, _operator, _fieldText, _operatorText;
+				string _classOperator, _fieldName, _fieldText, _operatorText;
 				string _fieldValue = "";
 				_classOperator = cmboOperator.SelectedValue;
 				_operatorText = cmboOperator.SelectedItem.Text;
-				_operator = cmboCriteria1.SelectedValue;
+				_fieldName = cmboCriteria1.SelectedValue;
 				_fieldText = cmboCriteria1.SelectedItem.Text;
-				string toEnd;
+				string _valueText;
 				if (cmbCatalog.Visible == false)
 				{
 					if (cmboOperator.SelectedValue == "=")
 					{
 						_fieldValue = txtCriteria.Text.Trim() == "" ? "" : "'" + txtCriteria.Text.Trim() + "'";
-						toEnd = txtCriteria.Text.Trim();
+						_valueText = txtCriteria.Text.Trim();
 					}
 					else
 					{
 						_fieldValue = txtCriteria.Text.Trim();
-						toEnd = txtCriteria.Text.Trim();
+						_valueText = txtCriteria.Text.Trim();
 					}
 				}
 				else
 				{
 					_fieldValue = cmbCatalog.SelectedValue;
-					toEnd = cmbCatalog.SelectedItem.Text;
+					_valueText = cmbCatalog.SelectedItem.Text;
 				}
 				
-				if (_fieldValue != "" && !dataSourceCond.Exists(c => c.FieldName == _operator && c.Operator == _classOperator && c.Value == _fieldValue))
+				if (_fieldValue != "" && !dataSourceCond.Exists(c => c.FieldName == _fieldName && c.Operator == _classOperator && c.Value == _fieldValue))
 				{
-					SearchCondition _condition = new SearchCondition(_classOperator, _operator, toEnd, _operatorText, _fieldText, _fieldValue);
+					SearchCondition _condition = new SearchCondition(_classOperator, _fieldName, _valueText, _operatorText, _fieldText, _fieldValue);
 					this.dataSourceCond.Add(_condition);
 				}
 
