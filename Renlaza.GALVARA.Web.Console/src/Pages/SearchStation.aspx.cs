@@ -3,6 +3,7 @@ using System.Web.UI;
 using Renlaza.GALVARA.Web.Console.Controls;
 using Renlaza.GALVARA.Web.Console.App_Code;
 using Telerik.WebControls;
+using Renlaza.GALVARA.Common.Objects;
 
 
 
@@ -59,8 +60,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
         protected void RadMenuProcess_ItemClick(object sender, RadMenuEventArgs e)
         {
-            int valueofmenu = int.Parse(e.Item.Value);
-            ProcessMenuOptions(valueofmenu);
+            ProcessMenuOptions(int.Parse(e.Item.Value));
         }
         #endregion
 
@@ -74,15 +74,15 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             QueryString qs = new QueryString();
             int id = 0;
             string urlpage = "";
-            int opc = 0;
+            int windowNumber = 0;
 
             bool execute = false;
 
             switch (valueofmenu)
             {
-                case 23: //Control Remoto
+                case (int)MenuApp.REMOTECONTROL: //Control Remoto
                     execute = true;
-                    opc = 4;
+                    windowNumber = 4;
                     qs.Add("type", "2");
                     qs.Add("pcid", id.ToString());
                     urlpage = "ControlRemote.aspx" + qs.ToString();
@@ -91,10 +91,10 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
             if (execute)
             {
-                if (Session["StationByRemoteAdmin"] != null || valueofmenu == 23)
+                if (Session["StationByRemoteAdmin"] != null || valueofmenu == (int)MenuApp.REMOTECONTROL)
                 {
                     System.Text.StringBuilder str = new System.Text.StringBuilder();
-                    str.Append("<script Type=\"text/javascript\">showwindow(" + opc + ",'" + urlpage + "')</script>");
+                    str.Append("<script Type=\"text/javascript\">showwindow(" + windowNumber + ",'" + urlpage + "')</script>");
                     ClientScript.RegisterStartupScript(typeof(string), "showwindow", str.ToString());
                 }
             }
