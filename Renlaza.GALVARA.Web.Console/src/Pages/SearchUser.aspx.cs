@@ -69,15 +69,15 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         {
             try
             {
-                ListItem aux;
+                ListItem item;
                 cmbCatalog.Visible = false;
                 Renlaza.GALVARA.Business.Facade.User searchFacUser = new Renlaza.GALVARA.Business.Facade.User();
                 TableMapping searchMapping = searchFacUser.SearchMapping(System.Globalization.CultureInfo.CurrentUICulture.ToString());
 
                 foreach (FieldMapping fields in searchMapping.Fields)
                 {
-                    aux = new ListItem(fields.PropertyName.ToUpper(), fields.FieldName.ToUpper());
-                    cmboCriteria1.Items.Add(aux);
+                    item = new ListItem(fields.PropertyName.ToUpper(), fields.FieldName.ToUpper());
+                    cmboCriteria1.Items.Add(item);
                 }
 
                 if (cmboCriteria1.Items.Count > 0)
@@ -150,15 +150,15 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 cmbCatalog.Visible = true;
                 cmbCatalog.Items.Clear();
 
-                ListItem aux;
+                ListItem item;
                 List<CatalogInfo> lista;
                 Catalogs facturCatalog = new Catalogs();
                 lista = facturCatalog.List(enCatalog);
 
                 for (int i = 0; i < lista.Count; i++)
                 {
-                    aux = new ListItem(lista[i].Additional, lista[i].Value);
-                    cmbCatalog.Items.Add(aux);
+                    item = new ListItem(lista[i].Additional, lista[i].Value);
+                    cmbCatalog.Items.Add(item);
                 }
 
                 cmbCatalog.ClearSelection();
