@@ -188,7 +188,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					//Llamar funcion start services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorStart = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
 					string _serviceName = ((GridEditableItem)grdServices.Items[grdServices.SelectedIndexes[0]])["Servicename"].Text;
-					this.logApp(102, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
+					this.logApp((int)eAction.SERVICESTART, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
 					try
 					{
 						_result = _administratorStart.StartService(_serviceName);
@@ -206,7 +206,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					//Llamar funcion stop services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorStop = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
 					string _serviceName = ((GridEditableItem)grdServices.Items[grdServices.SelectedIndexes[0]])["Servicename"].Text;
-					this.logApp(101, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
+					this.logApp((int)eAction.SERVICESTOP, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
 					try
 					{
 						_result = _administratorStop.StopService(_serviceName);
@@ -227,7 +227,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					try
 					{
 						_result = _administratorPause.PauseService(_serviceName);
-						this.logApp(245, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
+						this.logApp((int)eAction.SERVICEPAUSE, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
 					}
 					finally
 					{
@@ -290,21 +290,21 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 		/// </summary>
 		private void Initialized()
 		{
-			string _radUser = "";
+			string _stations = "";
 
 			if (this.pcID == -1)
 			{
 				this.SelectOneStation(true);
-				_radUser = (String)Session["StationByRemoteAdmin"];
+				_stations = (String)Session["StationByRemoteAdmin"];
 			}
 			else
 			{
-				_radUser = this.pcID.ToString();
+				_stations = this.pcID.ToString();
 			}
 
 			Renlaza.GALVARA.Business.Facade.StationProfile _stationProfile = new Renlaza.GALVARA.Business.Facade.StationProfile();
 			List<InfoStationRA> _information = new List<InfoStationRA>();
-			_information = _stationProfile.ListStationsRA(_radUser);
+			_information = _stationProfile.ListStationsRA(_stations);
 
 			foreach (InfoStationRA _station in _information)
 			{
@@ -342,8 +342,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			{
 				String _userStation = Convert.ToString(Session["StationByRemoteAdmin"]);
 
-				string[] _val = _userStation.Split(',');
-				Session["StationByRemoteAdmin"] = _val[0];
+				string[] _pcids = _userStation.Split(',');
+				Session["StationByRemoteAdmin"] = _pcids[0];
 			}
 		}
 
@@ -353,51 +353,51 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			if (e.Item.ItemType == GridItemType.Item || e.Item.ItemType == GridItemType.AlternatingItem)
 			{
 				GridDataItem dataItem = e.Item as GridDataItem;
-				string _stateOption = ((GridEditableItem)dataItem)["Currentstate"].Text;
+				string _stateOption = dataItem["Currentstate"].Text;
 
 
 				if (_stateOption == "1")
 				{
-					((GridEditableItem)dataItem)["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Stopped");
+					dataItem["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Stopped");
 				}
 				else if (_stateOption == "2")
 				{
-					((GridEditableItem)dataItem)["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Startpending");
+					dataItem["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Startpending");
 				}
 				else if (_stateOption == "3")
 				{
-					((GridEditableItem)dataItem)["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Stoppending");
+					dataItem["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Stoppending");
 				}
 				else if (_stateOption == "4")
 				{
-					((GridEditableItem)dataItem)["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Started");
+					dataItem["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Started");
 				}
 				else if (_stateOption == "5")
 				{
-					((GridEditableItem)dataItem)["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Continuepending");
+					dataItem["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Continuepending");
 				}
 				else if (_stateOption == "6")
 				{
-					((GridEditableItem)dataItem)["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Pausepending");
+					dataItem["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Pausepending");
 				}
 				else if (_stateOption == "7")
 				{
-					((GridEditableItem)dataItem)["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Paused");
+					dataItem["Descriptioncurrentstate"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Paused");
 				}
 
-				string _typeService = ((GridEditableItem)dataItem)["Starttype"].Text;
+				string _typeService = dataItem["Starttype"].Text;
 
 				if (_typeService == "2")
 				{
-					((GridEditableItem)dataItem)["Descriptionstarttype"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Automatic");
+					dataItem["Descriptionstarttype"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Automatic");
 				}
 				else if (_typeService == "3")
 				{
-					((GridEditableItem)dataItem)["Descriptionstarttype"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Manual");
+					dataItem["Descriptionstarttype"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Manual");
 				}
 				else if (_typeService == "4")
 				{
-					((GridEditableItem)dataItem)["Descriptionstarttype"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Disabled");
+					dataItem["Descriptionstarttype"].Text = (string)HttpContext.GetGlobalResourceObject("Resource", "Disabled");
 				}
 			}
 		}
