@@ -13,6 +13,8 @@ using Renlaza.GALVARA.Web.Console.App_Code;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.Common.Entities;
+using Renlaza.GALVARA.Common.Config;
+using ConstantsMessages;
 using System.Collections.Generic;
 namespace Renlaza.GALVARA.Web.Console.Pages
 {
@@ -75,7 +77,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             else
                 IpAdress = LabelHostValue.Text;
             Renlaza.GALVARA.Business.Facade.Settings settings = new Renlaza.GALVARA.Business.Facade.Settings();
-            int port = settings.GetSettingTCP(1);
+            int port = settings.GetSettingTCP((int)eSetting.ARAConsolePort);
             Renlaza.GALVARA.Business.Facade.Administrator remoteAdmin = new Renlaza.GALVARA.Business.Facade.Administrator(IpAdress, port);
             int code = remoteAdmin.AgentIsOnline();
             remoteAdmin.DisconnectSocket();
@@ -106,7 +108,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             else
                 IpAdress = LabelHostValue.Text;
             Renlaza.GALVARA.Business.Facade.Settings settings = new Renlaza.GALVARA.Business.Facade.Settings();
-            int port = settings.GetSettingTCP(1);
+            int port = settings.GetSettingTCP((int)eSetting.ARAConsolePort);
             Renlaza.GALVARA.Business.Facade.Administrator remoteAdmin = new Renlaza.GALVARA.Business.Facade.Administrator(IpAdress, port);
             try
             {
@@ -130,12 +132,12 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         {
             //Ip address
             string IpAdress = "";
-            int Response=0;
+            int result=0;
             //Get Ip
             IpAdress = LabelIpValue.Text != "" ? LabelIpValue.Text : LabelHostValue.Text;
             Renlaza.GALVARA.Business.Facade.Settings settings = new Renlaza.GALVARA.Business.Facade.Settings();
             //Get Port
-            int port = settings.GetSettingTCP(1);
+            int port = settings.GetSettingTCP((int)eSetting.ARAConsolePort);
 
             if(e.Button.CommandName =="Kill"){
                 if(grdSessions.SelectedValue!=null && Controller.HasPermition(38))
@@ -146,18 +148,18 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     logApp(38, LabelIpValue.Text , LabelHostValue.Text, idSession);
                     try
                     {
-                        Response = remoteAdmin.CloseSession(idSession);
+                        result = remoteAdmin.CloseSession(idSession);
                     }
                     finally
                     {
                         remoteAdmin.DisconnectSocket ();
                     }
                     //If close responses
-                    if (Response == 100014)
+                    if (result == 100014)
                     {
                         MessageBox.Show((string)GetGlobalResourceObject("Resource", "Closesesionconfirmation"));
                     }
-                    if (Response == 100099)
+                    if (result == (int)eConnectionError.SucessfulRefreshService)
                     {
                         MessageBox.Show((string)GetGlobalResourceObject("Resource", "Refreshconfirmation"));
                     }
@@ -237,8 +239,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             {
                 //Select one station
                 string Stations = Convert.ToString(Session["StationByRemoteAdmin"]);
-                string[] Array = Stations.Split(',');
-                Session["StationByRemoteAdmin"] = Array[0];
+                string[] pcids = Stations.Split(',');
+                Session["StationByRemoteAdmin"] = pcids[0];
             }
         }
         #endregion
