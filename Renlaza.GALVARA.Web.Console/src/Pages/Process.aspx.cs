@@ -175,7 +175,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 				if (grdProcess.SelectedValue != null && Controller.HasPermition(247))
 				{
 					Administrator agent = new Administrator(_IPAddress, _ServiceTCP);
-					string _key = ((GridEditableItem)grdProcess.Items[grdProcess.SelectedIndexes[0]])["Name"].Text;
+					string _key = grdProcess.Items[grdProcess.SelectedIndexes[0]]["Name"].Text;
 					
 					logApp(247, this.LabelIpValue.Text, this.LabelHostValue.Text, _key);
 										

@@ -187,7 +187,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 				{
 					//Llamar funcion start services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorStart = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
-					string _serviceName = ((GridEditableItem)grdServices.Items[grdServices.SelectedIndexes[0]])["Servicename"].Text;
+					string _serviceName = grdServices.Items[grdServices.SelectedIndexes[0]]["Servicename"].Text;
 					this.logApp((int)eAction.SERVICESTART, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
 					try
 					{
@@ -205,7 +205,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 				{
 					//Llamar funcion stop services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorStop = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
-					string _serviceName = ((GridEditableItem)grdServices.Items[grdServices.SelectedIndexes[0]])["Servicename"].Text;
+					string _serviceName = grdServices.Items[grdServices.SelectedIndexes[0]]["Servicename"].Text;
 					this.logApp((int)eAction.SERVICESTOP, this.LabelIpValue.Text, this.LabelHostValue.Text, _serviceName);
 					try
 					{
@@ -223,7 +223,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 				{
 					//Llamar funcion pause services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorPause = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
-					string _serviceName = ((GridEditableItem)grdServices.Items[grdServices.SelectedIndexes[0]])["Servicename"].Text;
+					string _serviceName = grdServices.Items[grdServices.SelectedIndexes[0]]["Servicename"].Text;
 					try
 					{
 						_result = _administratorPause.PauseService(_serviceName);
@@ -241,7 +241,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 				{
 					//Llamar funcion continue services
 					Renlaza.GALVARA.Business.Facade.Administrator _administratorContinue = new Renlaza.GALVARA.Business.Facade.Administrator(_pcip, _port);
-					string _serviceName = ((GridEditableItem)grdServices.Items[grdServices.SelectedIndexes[0]])["Servicename"].Text;
+					string _serviceName = grdServices.Items[grdServices.SelectedIndexes[0]]["Servicename"].Text;
 					try
 					{
 						_result = _administratorContinue.ContinueService(_serviceName);

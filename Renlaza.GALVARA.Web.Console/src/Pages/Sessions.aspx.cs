@@ -144,7 +144,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 {
                     Renlaza.GALVARA.Business.Facade.Administrator remoteAdmin = new Renlaza.GALVARA.Business.Facade.Administrator(IpAdress, port);
                     //Get the session
-                    string idSession = ((Telerik.WebControls.GridEditableItem)grdSessions.Items[grdSessions.SelectedIndexes[0]])["Id"].Text;
+                    string idSession = grdSessions.Items[grdSessions.SelectedIndexes[0]]["Id"].Text;
                     logApp(38, LabelIpValue.Text , LabelHostValue.Text, idSession);
                     try
                     {
