@@ -276,7 +276,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                     catalogInfo.Id = int.Parse(this.grdLookUp.MasterTableView.DataKeyValues[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Id"].ToString());
                                     catalogInfo.Additional = txtName.Text;
                                     catalogInfo.Description = txtDescriptionOrCode.Text;
-                                    catalogInfo.Value = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["Value"].Text.Replace("&nbsp;", "");
+                                    catalogInfo.Value = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Value"].Text.Replace("&nbsp;", "");
                                     catalogs.Update(cboTable.SelectedValue, catalogInfo);
                                     break;
                             }
@@ -328,18 +328,18 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 switch (cboTable.SelectedValue)
                 {
                     case "STATUS_USER":
-                        txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["Name"].Text.Replace("&nbsp;", "");
-                        txtDescriptionOrCode.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["Description"].Text.Replace("&nbsp;", "");
+                        txtName.Text = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Name"].Text.Replace("&nbsp;", "");
+                        txtDescriptionOrCode.Text = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Description"].Text.Replace("&nbsp;", "");
                         break;
                     case "DETAILSSTATUS":
                         Color color;
                         string[] valor, valorCadena;
                         string html = "";
 
-                        txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["Description"].Text.Replace("&nbsp;", "");
+                        txtName.Text = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Description"].Text.Replace("&nbsp;", "");
                         try
                         {
-                            valor = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["ColorRegistroRgb"].Text.Replace("&nbsp;", "").Split(new Char[] { '.' });
+                            valor = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["ColorRegistroRgb"].Text.Replace("&nbsp;", "").Split(new Char[] { '.' });
                             if (valor.Length == 3)
                             {
                                 color = System.Drawing.Color.FromArgb(int.Parse(valor[0]), int.Parse(valor[1]), int.Parse(valor[2]));
@@ -361,7 +361,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         this.ajxManager.ResponseScripts.Add("chargeColorObject('txtOne', 'txtColorOne');");
                         try
                         {
-                            valorCadena = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["ColorFuenteRgb"].Text.Replace("&nbsp;", "").Split(new Char[] { '.' });
+                            valorCadena = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["ColorFuenteRgb"].Text.Replace("&nbsp;", "").Split(new Char[] { '.' });
                             if (valorCadena.Length == 3)
                             {
                                 color = System.Drawing.Color.FromArgb(int.Parse(valorCadena[0]), int.Parse(valorCadena[1]), int.Parse(valorCadena[2]));
@@ -383,12 +383,12 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         GridColor();
                         break;
                     case "COST_CENTER":
-                        txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["Additional"].Text.Replace("&nbsp;", "");
-                        txtDescriptionOrCode.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["Value"].Text.Replace("&nbsp;", "");
+                        txtName.Text = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Additional"].Text.Replace("&nbsp;", "");
+                        txtDescriptionOrCode.Text = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Value"].Text.Replace("&nbsp;", "");
                         break;                    
                     default:
-                        txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["Additional"].Text.Replace("&nbsp;", "");
-                        txtDescriptionOrCode.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["Description"].Text.Replace("&nbsp;", "");
+                        txtName.Text = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Additional"].Text.Replace("&nbsp;", "");
+                        txtDescriptionOrCode.Text = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Description"].Text.Replace("&nbsp;", "");
                         break;
                 }
                 #endregion
@@ -418,7 +418,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         break;                    
                     default:
                         catalogInfo.Id = int.Parse(this.grdLookUp.MasterTableView.DataKeyValues[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Id"].ToString());
-                        catalogInfo.Value = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])])["Value"].Text.Replace("&nbsp;", "");
+                        catalogInfo.Value = this.grdLookUp.MasterTableView.Items[int.Parse(this.grdLookUp.SelectedIndexes[0])]["Value"].Text.Replace("&nbsp;", "");
                         catalogs.Delete(cboTable.SelectedValue, catalogInfo.Value);
                         break;
                 }
@@ -435,8 +435,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         /// </summary>
         private void getComboBox(string value, string text)
         {
-            RadComboBoxItem seldOne = new RadComboBoxItem(text, value);
-            cboTable.Items.Add(seldOne);
+            cboTable.Items.Add(new RadComboBoxItem(text, value));
         }
 
         /// <summary>
@@ -591,28 +590,28 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
             for (int i = 0; i < grdLookUp.Items.Count; i++)
             {
-                string[] valor = (grdLookUp.Items[i] as GridDataItem).Cells[9].Text.Split(new Char[] { '.' });
+                string[] valor = grdLookUp.Items[i].Cells[9].Text.Split(new Char[] { '.' });
                 if (valor.Length == 3)
                 {
                     color = System.Drawing.Color.FromArgb(int.Parse(valor[0]),
                     int.Parse(valor[1]), int.Parse(valor[2]));
                     Color rgb = GetRGBColor(color.R + "." + color.G + "." + color.B);
                     html = rgb.Name.Substring(2, 6);
-                    (grdLookUp.Items[i] as GridDataItem).Cells[numberRows + 7].BackColor =
+                    grdLookUp.Items[i].Cells[numberRows + 7].BackColor =
                         System.Drawing.Color.FromName("#" + html.Substring(0, 2) + html.Substring(2, 2) + html.Substring(4, 2));
-                    (grdLookUp.Items[i] as GridDataItem).Cells[numberRows + 7].ForeColor =
+                    grdLookUp.Items[i].Cells[numberRows + 7].ForeColor =
                         System.Drawing.Color.FromName("#" + html.Substring(0, 2) + html.Substring(2, 2) + html.Substring(4, 2));
                 }
 
-                string[] valorCadena = (grdLookUp.Items[i] as GridDataItem).Cells[10].Text.Split(new Char[] { '.' });
+                string[] valorCadena = grdLookUp.Items[i].Cells[10].Text.Split(new Char[] { '.' });
                 if (valorCadena.Length == 3)
                 {
                     color = System.Drawing.Color.FromArgb(int.Parse(valorCadena[0]),
                     int.Parse(valorCadena[1]), int.Parse(valorCadena[2]));
                     html = GetRGBColor(color.R + "." + color.G + "." + color.B).Name.Substring(2, 6);
-                    (grdLookUp.Items[i] as GridDataItem).Cells[numberRows + 8].BackColor =
+                    grdLookUp.Items[i].Cells[numberRows + 8].BackColor =
                         System.Drawing.Color.FromName("#" + html.Substring(0, 2) + html.Substring(2, 2) + html.Substring(4, 2));
-                    (grdLookUp.Items[i] as GridDataItem).Cells[numberRows + 8].ForeColor =
+                    grdLookUp.Items[i].Cells[numberRows + 8].ForeColor =
                         System.Drawing.Color.FromName("#" + html.Substring(0, 2) + html.Substring(2, 2) + html.Substring(4, 2));
                 }
             }
@@ -628,18 +627,18 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 #region "Escoger Visualizar Registro"
                 grdLookUp.Items[0].Selected = true;
                 txtId.Value = this.grdLookUp.MasterTableView.DataKeyValues[0]["Id"].ToString();
-                txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Additional"].Text.Replace("&nbsp;", "");
+                txtName.Text = this.grdLookUp.MasterTableView.Items[0]["Additional"].Text.Replace("&nbsp;", "");
                 switch (cboTable.SelectedValue)
                 {
                     case "STATUS_USER":
-                        txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Name"].Text.Replace("&nbsp;", "");
-                        txtDescriptionOrCode.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Description"].Text.Replace("&nbsp;", "");
+                        txtName.Text = this.grdLookUp.MasterTableView.Items[0]["Name"].Text.Replace("&nbsp;", "");
+                        txtDescriptionOrCode.Text = this.grdLookUp.MasterTableView.Items[0]["Description"].Text.Replace("&nbsp;", "");
                         break;
                     case "DETAILSSTATUS":
-                        txtName.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Description"].Text.Replace("&nbsp;", "");
+                        txtName.Text = this.grdLookUp.MasterTableView.Items[0]["Description"].Text.Replace("&nbsp;", "");
                         try
                         {
-                            string[] valor = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["ColorRegistroRgb"].Text.Replace("&nbsp;", "").Split(new Char[] { '.' });
+                            string[] valor = this.grdLookUp.MasterTableView.Items[0]["ColorRegistroRgb"].Text.Replace("&nbsp;", "").Split(new Char[] { '.' });
                             if (valor.Length == 3)
                             {
                                 color = System.Drawing.Color.FromArgb(int.Parse(valor[0]), int.Parse(valor[1]), int.Parse(valor[2]));
@@ -661,7 +660,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         this.ajxManager.ResponseScripts.Add("chargeColorObject('txtOne', 'txtColorOne');");
                         try
                         {
-                            string[] valorCadena = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["ColorFuenteRgb"].Text.Replace("&nbsp;", "").Split(new Char[] { '.' });
+                            string[] valorCadena = this.grdLookUp.MasterTableView.Items[0]["ColorFuenteRgb"].Text.Replace("&nbsp;", "").Split(new Char[] { '.' });
                             if (valorCadena.Length == 3)
                             {
                                 color = System.Drawing.Color.FromArgb(int.Parse(valorCadena[0]), int.Parse(valorCadena[1]), int.Parse(valorCadena[2]));
@@ -682,10 +681,10 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         this.ajxManager.ResponseScripts.Add("chargeColorObject('txtTwo', 'txtColorTwo');");
                         break;
                     case "COST_CENTER":
-                        txtDescriptionOrCode.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Value"].Text.Replace("&nbsp;", "");
+                        txtDescriptionOrCode.Text = this.grdLookUp.MasterTableView.Items[0]["Value"].Text.Replace("&nbsp;", "");
                         break;                    
                     default:
-                        txtDescriptionOrCode.Text = ((GridEditableItem)this.grdLookUp.MasterTableView.Items[0])["Description"].Text.Replace("&nbsp;", "");
+                        txtDescriptionOrCode.Text = this.grdLookUp.MasterTableView.Items[0]["Description"].Text.Replace("&nbsp;", "");
                         break;                    
                 }
                 #endregion
