@@ -37,12 +37,12 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             get
             {
                 int _pcid = -1;
-                QueryString msg = QueryString.FromCurrent();
-                if ((msg != null))
+                QueryString qs = QueryString.FromCurrent();
+                if ((qs != null))
                 {
-                    if (msg.GetValue("pcid") != null)
+                    if (qs.GetValue("pcid") != null)
                     {
-                        _pcid = int.Parse(msg.GetValue("pcid"));
+                        _pcid = int.Parse(qs.GetValue("pcid"));
                     }
                     else
                     {
@@ -68,18 +68,18 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 lblTitulo.Text = Resources.Resource.StationProfile;
                 lblSubTitulo.Text = Resources.Resource.Workstationdetail;
                 LoadObject();
-                string val = "";
+                string stationId = "";
                 if (pcID == -1)
                 {
                     SelectOneStation(true);
                     //Obtener el identificador de la estación desde la sesión
-                    val = (string)Session["StationByRemoteAdmin"];
+                    stationId = (string)Session["StationByRemoteAdmin"];
                 }
                 else
                 {
-                    val = pcID.ToString();
+                    stationId = pcID.ToString();
                 }
-                GetInfo(int.Parse(val));
+                GetInfo(int.Parse(stationId));
             }
         }
 
@@ -358,9 +358,9 @@ namespace Renlaza.GALVARA.Web.Console.Pages
         {
             if (OneStation)
             {
-                string str = Session["StationByRemoteAdmin"].ToString();
-                string[] splitStr = str.Split(new char[] { ',' });
-                Session["StationByRemoteAdmin"] = splitStr[0];
+                string stations = Session["StationByRemoteAdmin"].ToString();
+                string[] pcids = stations.Split(new char[] { ',' });
+                Session["StationByRemoteAdmin"] = pcids[0];
             }
         }
     }
