@@ -9,6 +9,7 @@ using System.Web.UI.HtmlControls;
 using Telerik.WebControls;
 using Renlaza.GALVARA.Business.Facade;
 using Renlaza.GALVARA.Common.Entities;
+using Renlaza.GALVARA.Common.Objects;
 using Renlaza.GALVARA.Web.Console.App_Code;
 
 namespace Renlaza.GALVARA.Web.Console.Pages
@@ -309,11 +310,11 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     {
                         infoSurveyDetailConfig = new InfoSurveyDetailConfig();
 
-                        CheckBox chkIncluir = (CheckBox)((GridEditableItem)grdUser.Items[i])["Include"].Controls[0];
-                        CheckBox chkLook = (CheckBox)((GridEditableItem)grdUser.Items[i])["LookUp"].Controls[0];
-                        CheckBox chkVisible = (CheckBox)((GridEditableItem)grdUser.Items[i])["Visible"].Controls[0];
-                        CheckBox chkObligatorio = (CheckBox)((GridEditableItem)grdUser.Items[i])["Obligatory"].Controls[0];
-                        CheckBox chkEditar = (CheckBox)((GridEditableItem)grdUser.Items[i])["Edit"].Controls[0];
+                        CheckBox chkIncluir = (CheckBox)grdUser.Items[i]["Include"].Controls[0];
+                        CheckBox chkLook = (CheckBox)grdUser.Items[i]["LookUp"].Controls[0];
+                        CheckBox chkVisible = (CheckBox)grdUser.Items[i]["Visible"].Controls[0];
+                        CheckBox chkObligatorio = (CheckBox)grdUser.Items[i]["Obligatory"].Controls[0];
+                        CheckBox chkEditar = (CheckBox)grdUser.Items[i]["Edit"].Controls[0];
 
                         infoSurveyDetailConfig.Include = chkIncluir.Checked;
 
@@ -321,14 +322,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         {
                             infoSurveyDetailConfig.SurveyId = surveyId;
                             infoSurveyDetailConfig.LookUp = chkLook.Checked;
-                            infoSurveyDetailConfig.DataInternal = ((GridEditableItem)grdUser.Items[i]).KeyValues.Split(':')[1].Replace("\"", "").Replace("}", "");
-                            infoSurveyDetailConfig.DataType = ((GridEditableItem)grdUser.Items[i])["DataType"].Text.Split(' ')[0];
-                            infoSurveyDetailConfig.Length = Int32.Parse(((GridEditableItem)grdUser.Items[i])["Length"].Text);
+                            infoSurveyDetailConfig.DataInternal = grdUser.Items[i].KeyValues.Split(':')[1].Replace("\"", "").Replace("}", "");
+                            infoSurveyDetailConfig.DataType = grdUser.Items[i]["DataType"].Text.Split(' ')[0];
+                            infoSurveyDetailConfig.Length = Int32.Parse(grdUser.Items[i]["Length"].Text);
                             infoSurveyDetailConfig.Visible = chkVisible.Checked;
                             infoSurveyDetailConfig.Obligatory = chkObligatorio.Checked;
                             infoSurveyDetailConfig.Edit = chkEditar.Checked;
-                            infoSurveyDetailConfig.Label = ((GridEditableItem)grdUser.Items[i])["Label"].Text.Replace("&nbsp;", "");
-                            infoSurveyDetailConfig.Description = ((GridEditableItem)grdUser.Items[i])["Description"].Text.Replace("&nbsp;", "");
+                            infoSurveyDetailConfig.Label = grdUser.Items[i]["Label"].Text.Replace("&nbsp;", "");
+                            infoSurveyDetailConfig.Description = grdUser.Items[i]["Description"].Text.Replace("&nbsp;", "");
 
                             listInfoSurveyDetailConfig.Add(infoSurveyDetailConfig);
                         }
@@ -340,11 +341,11 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     {
                         infoSurveyDetailConfig = new InfoSurveyDetailConfig();
 
-                        CheckBox chkIncluir = (CheckBox)((GridEditableItem)grdStationProfile.Items[i])["Include"].Controls[0];
-                        CheckBox chkLook = (CheckBox)((GridEditableItem)grdStationProfile.Items[i])["LookUp"].Controls[0];
-                        CheckBox chkVisible = (CheckBox)((GridEditableItem)grdStationProfile.Items[i])["Visible"].Controls[0];
-                        CheckBox chkObligatorio = (CheckBox)((GridEditableItem)grdStationProfile.Items[i])["Obligatory"].Controls[0];
-                        CheckBox chkEditar = (CheckBox)((GridEditableItem)grdStationProfile.Items[i])["Edit"].Controls[0];
+                        CheckBox chkIncluir = (CheckBox)grdStationProfile.Items[i]["Include"].Controls[0];
+                        CheckBox chkLook = (CheckBox)grdStationProfile.Items[i]["LookUp"].Controls[0];
+                        CheckBox chkVisible = (CheckBox)grdStationProfile.Items[i]["Visible"].Controls[0];
+                        CheckBox chkObligatorio = (CheckBox)grdStationProfile.Items[i]["Obligatory"].Controls[0];
+                        CheckBox chkEditar = (CheckBox)grdStationProfile.Items[i]["Edit"].Controls[0];
 
                         infoSurveyDetailConfig.Include = chkIncluir.Checked;
 
@@ -352,14 +353,14 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         {
                             infoSurveyDetailConfig.SurveyId = surveyId;
                             infoSurveyDetailConfig.LookUp = chkLook.Checked;
-                            infoSurveyDetailConfig.DataInternal = ((GridEditableItem)grdStationProfile.Items[i]).KeyValues.Split(':')[1].Replace("\"", "").Replace("}", "");
-                            infoSurveyDetailConfig.DataType = ((GridEditableItem)grdStationProfile.Items[i])["DataType"].Text.Split(' ')[0];
-                            infoSurveyDetailConfig.Length = Int32.Parse(((GridEditableItem)grdStationProfile.Items[i])["Length"].Text);
+                            infoSurveyDetailConfig.DataInternal = grdStationProfile.Items[i].KeyValues.Split(':')[1].Replace("\"", "").Replace("}", "");
+                            infoSurveyDetailConfig.DataType = grdStationProfile.Items[i]["DataType"].Text.Split(' ')[0];
+                            infoSurveyDetailConfig.Length = Int32.Parse(grdStationProfile.Items[i]["Length"].Text);
                             infoSurveyDetailConfig.Visible = chkVisible.Checked;
                             infoSurveyDetailConfig.Obligatory = chkObligatorio.Checked;
                             infoSurveyDetailConfig.Edit = chkEditar.Checked;
-                            infoSurveyDetailConfig.Label = ((GridEditableItem)grdStationProfile.Items[i])["Label"].Text.Replace("&nbsp;", "");
-                            infoSurveyDetailConfig.Description = ((GridEditableItem)grdStationProfile.Items[i])["Description"].Text.Replace("&nbsp;", "");
+                            infoSurveyDetailConfig.Label = grdStationProfile.Items[i]["Label"].Text.Replace("&nbsp;", "");
+                            infoSurveyDetailConfig.Description = grdStationProfile.Items[i]["Description"].Text.Replace("&nbsp;", "");
 
                             listInfoSurveyDetailConfig.Add(infoSurveyDetailConfig);
                         }
@@ -374,11 +375,11 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     {
                         infoSurveyDetailConfig = new InfoSurveyDetailConfig();
 
-                        CheckBox chkIncluir = (CheckBox)((GridEditableItem)grdDataAdditional.Items[i])["Include"].Controls[0];
-                        CheckBox chkLook = (CheckBox)((GridEditableItem)grdDataAdditional.Items[i])["LookUp"].Controls[0];
-                        CheckBox chkVisible = (CheckBox)((GridEditableItem)grdDataAdditional.Items[i])["Visible"].Controls[0];
-                        CheckBox chkObligatorio = (CheckBox)((GridEditableItem)grdDataAdditional.Items[i])["Obligatory"].Controls[0];
-                        CheckBox chkEditar = (CheckBox)((GridEditableItem)grdDataAdditional.Items[i])["Edit"].Controls[0];
+                        CheckBox chkIncluir = (CheckBox)grdDataAdditional.Items[i]["Include"].Controls[0];
+                        CheckBox chkLook = (CheckBox)grdDataAdditional.Items[i]["LookUp"].Controls[0];
+                        CheckBox chkVisible = (CheckBox)grdDataAdditional.Items[i]["Visible"].Controls[0];
+                        CheckBox chkObligatorio = (CheckBox)grdDataAdditional.Items[i]["Obligatory"].Controls[0];
+                        CheckBox chkEditar = (CheckBox)grdDataAdditional.Items[i]["Edit"].Controls[0];
 
                         infoSurveyDetailConfig.Include = chkIncluir.Checked;
 
@@ -386,24 +387,24 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                         {
                             infoSurveyDetailConfig.SurveyId = surveyId;
                             infoSurveyDetailConfig.LookUp = chkLook.Checked;
-                            infoSurveyDetailConfig.DataInternal = ((GridEditableItem)grdDataAdditional.Items[i]).KeyValues.Split(':')[1].Replace("\"", "").Replace("}", "");
-                            infoSurveyDetailConfig.DataType = ((GridEditableItem)grdDataAdditional.Items[i])["DataType"].Text.Split(' ')[0];
-                            infoSurveyDetailConfig.Length = Int32.Parse(((GridEditableItem)grdDataAdditional.Items[i])["Length"].Text);
+                            infoSurveyDetailConfig.DataInternal = grdDataAdditional.Items[i].KeyValues.Split(':')[1].Replace("\"", "").Replace("}", "");
+                            infoSurveyDetailConfig.DataType = grdDataAdditional.Items[i]["DataType"].Text.Split(' ')[0];
+                            infoSurveyDetailConfig.Length = Int32.Parse(grdDataAdditional.Items[i]["Length"].Text);
                             infoSurveyDetailConfig.Visible = chkVisible.Checked;
                             infoSurveyDetailConfig.Obligatory = chkObligatorio.Checked;
                             infoSurveyDetailConfig.Edit = chkEditar.Checked;
-                            infoSurveyDetailConfig.Label = ((GridEditableItem)grdDataAdditional.Items[i])["Label"].Text.Replace("&nbsp;", "");
-                            infoSurveyDetailConfig.Description = ((GridEditableItem)grdDataAdditional.Items[i])["Description"].Text.Replace("&nbsp;", "");
+                            infoSurveyDetailConfig.Label = grdDataAdditional.Items[i]["Label"].Text.Replace("&nbsp;", "");
+                            infoSurveyDetailConfig.Description = grdDataAdditional.Items[i]["Description"].Text.Replace("&nbsp;", "");
 
                             listInfoSurveyDetailConfig.Add(infoSurveyDetailConfig);
 
                             infoFieldConfiguration = new InfoFieldConfiguration();
 
-                            infoFieldConfiguration.Name = ((GridEditableItem)grdDataAdditional.Items[i])["Label"].Text.Replace("&nbsp;", "");
-                            infoFieldConfiguration.Number = ((GridEditableItem)grdDataAdditional.Items[i])["DataInternal"].Text.Replace("&nbsp;", "");
+                            infoFieldConfiguration.Name = grdDataAdditional.Items[i]["Label"].Text.Replace("&nbsp;", "");
+                            infoFieldConfiguration.Number = grdDataAdditional.Items[i]["DataInternal"].Text.Replace("&nbsp;", "");
                             infoFieldConfiguration.Source = 1;
 
-                            switch (Int32.Parse(((GridEditableItem)grdDataAdditional.Items[i])["Length"].Text))
+                            switch (Int32.Parse(grdDataAdditional.Items[i]["Length"].Text))
                             {
                                 case 50:
                                     infoFieldConfiguration.TypeData = 1;
@@ -451,24 +452,22 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     if (grdUser.SelectedIndexes.Count > 0)
                     {
 
-                        string varSeleccionado;
-                        varSeleccionado = grdUser.SelectedIndexes[0].ToString();
-                        txtData.Value = varSeleccionado;
+                        txtData.Value = grdUser.SelectedIndexes[0].ToString();
 
-                        CheckBox chkIncluir = (CheckBox)((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Include"].Controls[0];
-                        CheckBox chkLook = (CheckBox)((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["LookUp"].Controls[0];
-                        CheckBox chkVisibilidad = (CheckBox)((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Visible"].Controls[0];
-                        CheckBox chkObligatorio = (CheckBox)((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Obligatory"].Controls[0];
-                        CheckBox chkEditar = (CheckBox)((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Edit"].Controls[0];
+                        CheckBox chkIncluir = (CheckBox)grdUser.Items[Int32.Parse(txtData.Value)]["Include"].Controls[0];
+                        CheckBox chkLook = (CheckBox)grdUser.Items[Int32.Parse(txtData.Value)]["LookUp"].Controls[0];
+                        CheckBox chkVisibilidad = (CheckBox)grdUser.Items[Int32.Parse(txtData.Value)]["Visible"].Controls[0];
+                        CheckBox chkObligatorio = (CheckBox)grdUser.Items[Int32.Parse(txtData.Value)]["Obligatory"].Controls[0];
+                        CheckBox chkEditar = (CheckBox)grdUser.Items[Int32.Parse(txtData.Value)]["Edit"].Controls[0];
 
                         chkInclude.Checked = chkIncluir.Checked;
                         chkLookUp.Checked = chkLook.Checked;
                         chkVisible.Checked = chkVisibilidad.Checked;
                         chkObligatory.Checked = chkObligatorio.Checked;
                         chkEdit.Checked = chkEditar.Checked;
-                        txtName.Text = ((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Data"].Text.Replace("&nbsp;", "");
-                        txtLabel.Text = ((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Label"].Text.Replace("&nbsp;", "");
-                        txtDescription.Text = ((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Description"].Text.Replace("&nbsp;", "");
+                        txtName.Text = grdUser.Items[Int32.Parse(txtData.Value)]["Data"].Text.Replace("&nbsp;", "");
+                        txtLabel.Text = grdUser.Items[Int32.Parse(txtData.Value)]["Label"].Text.Replace("&nbsp;", "");
+                        txtDescription.Text = grdUser.Items[Int32.Parse(txtData.Value)]["Description"].Text.Replace("&nbsp;", "");
 
                         txtTab.Value = "1";
                     }
@@ -477,22 +476,20 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     
                     if (grdStationProfile.SelectedIndexes.Count > 0)
                     {
-                        string varSeleccionado;
-                        varSeleccionado = grdStationProfile.SelectedIndexes[0].ToString();
-                        txtData.Value = varSeleccionado;
+                        txtData.Value = grdStationProfile.SelectedIndexes[0].ToString();
 
-                        CheckBox chkIncluir = (CheckBox)((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Include"].Controls[0];
-                        CheckBox chkVisibilidad = (CheckBox)((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Visible"].Controls[0];
-                        CheckBox chkObligatorio = (CheckBox)((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Obligatory"].Controls[0];
-                        CheckBox chkEditar = (CheckBox)((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Edit"].Controls[0];
+                        CheckBox chkIncluir = (CheckBox)grdStationProfile.Items[Int32.Parse(txtData.Value)]["Include"].Controls[0];
+                        CheckBox chkVisibilidad = (CheckBox)grdStationProfile.Items[Int32.Parse(txtData.Value)]["Visible"].Controls[0];
+                        CheckBox chkObligatorio = (CheckBox)grdStationProfile.Items[Int32.Parse(txtData.Value)]["Obligatory"].Controls[0];
+                        CheckBox chkEditar = (CheckBox)grdStationProfile.Items[Int32.Parse(txtData.Value)]["Edit"].Controls[0];
 
                         chkInclude.Checked = chkIncluir.Checked;
                         chkVisible.Checked = chkVisibilidad.Checked;
                         chkObligatory.Checked = chkObligatorio.Checked;
                         chkEdit.Checked = chkEditar.Checked;
-                        txtName.Text = ((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Data"].Text.Replace("&nbsp;", "");
-                        txtLabel.Text = ((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Label"].Text.Replace("&nbsp;", "");
-                        txtDescription.Text = ((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Description"].Text.Replace("&nbsp;", "");
+                        txtName.Text = grdStationProfile.Items[Int32.Parse(txtData.Value)]["Data"].Text.Replace("&nbsp;", "");
+                        txtLabel.Text = grdStationProfile.Items[Int32.Parse(txtData.Value)]["Label"].Text.Replace("&nbsp;", "");
+                        txtDescription.Text = grdStationProfile.Items[Int32.Parse(txtData.Value)]["Description"].Text.Replace("&nbsp;", "");
 
                         txtTab.Value = "2";
                     }
@@ -501,24 +498,22 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
                     if (grdDataAdditional.SelectedIndexes.Count > 0)
                     {
-                        string varSeleccionado;
-                        varSeleccionado = grdDataAdditional.SelectedIndexes[0].ToString();
-                        txtData.Value = varSeleccionado;
+                        txtData.Value = grdDataAdditional.SelectedIndexes[0].ToString();
 
-                        CheckBox chkIncluir = (CheckBox)((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Include"].Controls[0];
-                        CheckBox chkLook = (CheckBox)((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["LookUp"].Controls[0];
-                        CheckBox chkVisibilidad = (CheckBox)((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Visible"].Controls[0];
-                        CheckBox chkObligatorio = (CheckBox)((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Obligatory"].Controls[0];
-                        CheckBox chkEditar = (CheckBox)((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Edit"].Controls[0];
+                        CheckBox chkIncluir = (CheckBox)grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Include"].Controls[0];
+                        CheckBox chkLook = (CheckBox)grdDataAdditional.Items[Int32.Parse(txtData.Value)]["LookUp"].Controls[0];
+                        CheckBox chkVisibilidad = (CheckBox)grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Visible"].Controls[0];
+                        CheckBox chkObligatorio = (CheckBox)grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Obligatory"].Controls[0];
+                        CheckBox chkEditar = (CheckBox)grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Edit"].Controls[0];
 
                         chkInclude.Checked = chkIncluir.Checked;
                         chkLookUp.Checked = chkLook.Checked;
                         chkVisible.Checked = chkVisibilidad.Checked;
                         chkObligatory.Checked = chkObligatorio.Checked;
                         chkEdit.Checked = chkEditar.Checked;
-                        txtName.Text = ((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Data"].Text.Replace("&nbsp;", "");
-                        txtLabel.Text = ((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Label"].Text.Replace("&nbsp;", "");
-                        txtDescription.Text = ((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Description"].Text.Replace("&nbsp;", "");
+                        txtName.Text = grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Data"].Text.Replace("&nbsp;", "");
+                        txtLabel.Text = grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Label"].Text.Replace("&nbsp;", "");
+                        txtDescription.Text = grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Description"].Text.Replace("&nbsp;", "");
 
                         txtTab.Value = "3";
 
@@ -686,18 +681,18 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 case 1:
                     //correspondiente a usuarios
 
-                    CheckBox chkIncluir = (CheckBox)((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Include"].Controls[0];
-                    CheckBox chkVisibilidad = (CheckBox)((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Visible"].Controls[0];
-                    CheckBox chkObligatorio = (CheckBox)((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Obligatory"].Controls[0];
-                    CheckBox chkEditar = (CheckBox)((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Edit"].Controls[0];
+                    CheckBox chkIncluir = (CheckBox)grdUser.Items[Int32.Parse(txtData.Value)]["Include"].Controls[0];
+                    CheckBox chkVisibilidad = (CheckBox)grdUser.Items[Int32.Parse(txtData.Value)]["Visible"].Controls[0];
+                    CheckBox chkObligatorio = (CheckBox)grdUser.Items[Int32.Parse(txtData.Value)]["Obligatory"].Controls[0];
+                    CheckBox chkEditar = (CheckBox)grdUser.Items[Int32.Parse(txtData.Value)]["Edit"].Controls[0];
 
                     chkIncluir.Checked = chkInclude.Checked;
                     chkVisibilidad.Checked = chkVisible.Checked;
                     chkObligatorio.Checked = chkObligatory.Checked;
                     chkEditar.Checked = chkEdit.Checked;
 
-                    ((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Label"].Text = txtLabel.Text;
-                    ((GridEditableItem)grdUser.Items[Int32.Parse(txtData.Value)])["Description"].Text = txtDescription.Text;
+                    grdUser.Items[Int32.Parse(txtData.Value)]["Label"].Text = txtLabel.Text;
+                    grdUser.Items[Int32.Parse(txtData.Value)]["Description"].Text = txtDescription.Text;
 
                     rmpSurvey.SelectedIndex = 1;
 
@@ -705,18 +700,18 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 case 2:
                     //correspondiente al perfil
 
-                    chkIncluir = (CheckBox)((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Include"].Controls[0];
-                    chkVisibilidad = (CheckBox)((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Visible"].Controls[0];
-                    chkObligatorio = (CheckBox)((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Obligatory"].Controls[0];
-                    chkEditar = (CheckBox)((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Edit"].Controls[0];
+                    chkIncluir = (CheckBox)grdStationProfile.Items[Int32.Parse(txtData.Value)]["Include"].Controls[0];
+                    chkVisibilidad = (CheckBox)grdStationProfile.Items[Int32.Parse(txtData.Value)]["Visible"].Controls[0];
+                    chkObligatorio = (CheckBox)grdStationProfile.Items[Int32.Parse(txtData.Value)]["Obligatory"].Controls[0];
+                    chkEditar = (CheckBox)grdStationProfile.Items[Int32.Parse(txtData.Value)]["Edit"].Controls[0];
 
                     chkIncluir.Checked = chkInclude.Checked;
                     chkVisibilidad.Checked = chkVisible.Checked;
                     chkObligatorio.Checked = chkObligatory.Checked;
                     chkEditar.Checked = chkEdit.Checked;
 
-                    ((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Label"].Text = txtLabel.Text;
-                    ((GridEditableItem)grdStationProfile.Items[Int32.Parse(txtData.Value)])["Description"].Text = txtDescription.Text;
+                    grdStationProfile.Items[Int32.Parse(txtData.Value)]["Label"].Text = txtLabel.Text;
+                    grdStationProfile.Items[Int32.Parse(txtData.Value)]["Description"].Text = txtDescription.Text;
 
                     rmpSurvey.SelectedIndex = 2;
 
@@ -724,11 +719,11 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 case 3:
                     //correspondiente a los datos adicionales
 
-                    chkIncluir = (CheckBox)((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Include"].Controls[0];
-                    CheckBox chkLocal = (CheckBox)((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["LookUp"].Controls[0];
-                    chkVisibilidad = (CheckBox)((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Visible"].Controls[0];
-                    chkObligatorio = (CheckBox)((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Obligatory"].Controls[0];
-                    chkEditar = (CheckBox)((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Edit"].Controls[0];
+                    chkIncluir = (CheckBox)grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Include"].Controls[0];
+                    CheckBox chkLocal = (CheckBox)grdDataAdditional.Items[Int32.Parse(txtData.Value)]["LookUp"].Controls[0];
+                    chkVisibilidad = (CheckBox)grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Visible"].Controls[0];
+                    chkObligatorio = (CheckBox)grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Obligatory"].Controls[0];
+                    chkEditar = (CheckBox)grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Edit"].Controls[0];
 
                     chkIncluir.Checked = chkInclude.Checked;
                     chkLocal.Checked = chkLookUp.Checked;
@@ -736,8 +731,8 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     chkObligatorio.Checked = chkObligatory.Checked;
                     chkEditar.Checked = chkEdit.Checked;
 
-                    ((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Label"].Text = txtLabel.Text;
-                    ((GridEditableItem)grdDataAdditional.Items[Int32.Parse(txtData.Value)])["Description"].Text = txtDescription.Text;
+                    grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Label"].Text = txtLabel.Text;
+                    grdDataAdditional.Items[Int32.Parse(txtData.Value)]["Description"].Text = txtDescription.Text;
 
                     rmpSurvey.SelectedIndex = 3;
 
@@ -833,11 +828,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
         private String resourceRead(String value)
         {
-            string strValue = "";
-
-            strValue = (String)HttpContext.GetGlobalResourceObject("Resource", value);
-
-            return strValue;
+            return (String)HttpContext.GetGlobalResourceObject("Resource", value);
         }
 
         private void Permissions()
@@ -862,7 +853,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                 rbtToolOne.Items[0].Enabled = false;
             }
 
-            if (!Controller.HasPermition(235))
+            if (!Controller.HasPermition((int)HistoryTypeEnum.OpenMobileSurvey))
             {
                 Response.Redirect("Default.aspx");
             }
