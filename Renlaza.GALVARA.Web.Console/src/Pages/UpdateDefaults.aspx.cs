@@ -58,7 +58,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                     {
                         try
                         {
-                            int temp = int.Parse(txtValue.Text);
+                            int.Parse(txtValue.Text);
                         }
                         catch
                         {
