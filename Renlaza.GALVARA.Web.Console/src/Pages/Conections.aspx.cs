@@ -98,10 +98,10 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             Settings setting = new Settings();
             int port = setting.GetSettingTCP((int)eSetting.ARAConsolePort);
 
-            Administrator admni = new Administrator(ip, port);
+            Administrator agent = new Administrator(ip, port);
 
-            int Isonline = admni.AgentIsOnline();
-            admni.DisconnectSocket();
+            int Isonline = agent.AgentIsOnline();
+            agent.DisconnectSocket();
 
             if (Isonline == 1)
             {
@@ -145,15 +145,15 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             
             Settings setting = new Settings();
             int puerto = setting.GetSettingTCP((int)eSetting.ARAConsolePort);            
-            Administrator objadmnistrator = new Administrator(ip, puerto);
+            Administrator agent = new Administrator(ip, puerto);
 
             try
             {
-                grdConections.DataSource = objadmnistrator.ConnectionsList();
+                grdConections.DataSource = agent.ConnectionsList();
             }
             finally
             {
-                objadmnistrator.DisconnectSocket();
+                agent.DisconnectSocket();
             }
         }
 
