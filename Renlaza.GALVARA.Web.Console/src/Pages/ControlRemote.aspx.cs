@@ -221,9 +221,9 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             {
                 if (ViewState["iplist"] == null)
                 {
-                    Hardware objJardware = new Hardware();
+                    Hardware objHardware = new Hardware();
                     List<string> list = new List<string>();
-                    foreach (InfoNetwork objInfoNetwork in objJardware.ListNetworkbyStation(pcID))
+                    foreach (InfoNetwork objInfoNetwork in objHardware.ListNetworkbyStation(pcID))
                     {
                         list.Add(objInfoNetwork.Ipaddress);
                     }
