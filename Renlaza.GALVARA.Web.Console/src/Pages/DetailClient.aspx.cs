@@ -447,13 +447,13 @@ namespace Renlaza.GALVARA.Web.Console.Pages
                                 var total_bytes = FileUpload1.PostedFile.ContentLength; //Número total de Bytes.
                                 var rawData = new byte[total_bytes];  //Arreglo de tipo byte donde se guarda el archivo.
                                 var hpf = this.FileUpload1.PostedFile;
-                                var iSize = afs.ValidateAFSFileSize(hpf.ContentLength);
+                                var sizeAllowed = afs.ValidateAFSFileSize(hpf.ContentLength);
 
                                 //Verifica que exista el directorio
                                 if (!Directory.Exists(Server.MapPath("..\\TempFiles\\")))
                                     Directory.CreateDirectory(Server.MapPath("..\\TempFiles\\"));
 
-                                if (iSize == true && IsImageFileName(hpf.FileName))
+                                if (sizeAllowed == true && IsImageFileName(hpf.FileName))
                                 {
                                     //Contenido del archivo.                                    
                                     total_bytes = hpf.ContentLength;
