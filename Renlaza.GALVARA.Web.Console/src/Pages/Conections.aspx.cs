@@ -6,6 +6,7 @@ using Renlaza.GALVARA.Business.Facade;
 using Renlaza.Common.Entities;
 using Renlaza.GALVARA.Common.Entities;
 using Renlaza.GALVARA.Common.Constants;
+using Renlaza.GALVARA.Common.Config;
 using Telerik.WebControls;
 using Resources;
 
@@ -95,12 +96,12 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 
             //Se obtiene el puerto del comunicator
             Settings setting = new Settings();
-            int port = setting.GetSettingTCP(1);
+            int port = setting.GetSettingTCP((int)eSetting.ARAConsolePort);
 
-            Administrator admni = new Administrator(ip, port);
+            Administrator agent = new Administrator(ip, port);
 
-            int Isonline = admni.AgentIsOnline();
-            admni.DisconnectSocket();
+            int Isonline = agent.AgentIsOnline();
+            agent.DisconnectSocket();
 
             if (Isonline == 1)
             {
@@ -143,16 +144,16 @@ namespace Renlaza.GALVARA.Web.Console.Pages
             }            
             
             Settings setting = new Settings();
-            int puerto = setting.GetSettingTCP(1);            
-            Administrator objadmnistrator = new Administrator(ip, puerto);
+            int puerto = setting.GetSettingTCP((int)eSetting.ARAConsolePort);            
+            Administrator agent = new Administrator(ip, puerto);
 
             try
             {
-                grdConections.DataSource = objadmnistrator.ConnectionsList();
+                grdConections.DataSource = agent.ConnectionsList();
             }
             finally
             {
-                objadmnistrator.DisconnectSocket();
+                agent.DisconnectSocket();
             }
         }
 
