@@ -352,7 +352,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 					string _userCode;
 					int _usuario;
 
-					_userCode = ((Hashtable)this.grdResult.SelectedItems[0].OwnerTableView.DataKeyValues[this.grdResult.SelectedItems[0].ItemIndex])["CodeUser"].ToString();
+					_userCode = this.grdResult.SelectedItems[0].OwnerTableView.DataKeyValues[this.grdResult.SelectedItems[0].ItemIndex]["CodeUser"].ToString();
 					_usuario = Convert.ToInt32(_userCode);
 					_user = _userFacade.GetObject(_usuario);
 					_listUsers.Add(_user);
@@ -462,7 +462,7 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 			StringBuilder strB = new StringBuilder();
 			if (this.grdResult.SelectedItems.Count > 0)
 			{
-				strB.Append("<script>ShowEditForm(" + int.Parse(((Hashtable)this.grdResult.SelectedItems[0].OwnerTableView.DataKeyValues[this.grdResult.SelectedItems[0].ItemIndex])["CodeUser"].ToString()) + ")</script>");
+				strB.Append("<script>ShowEditForm(" + int.Parse(this.grdResult.SelectedItems[0].OwnerTableView.DataKeyValues[this.grdResult.SelectedItems[0].ItemIndex]["CodeUser"].ToString()) + ")</script>");
 				ClientScript.RegisterStartupScript(typeof(string), "ShowEditForm", strB.ToString());
 			}
 		}

@@ -352,7 +352,7 @@ namespace Renlaza.GALVARA.Web.SurveyUser.Pages
                 if (grdResult.SelectedItems.Count > 0)
                 {
                     Session["cliente"] = null;
-                    idstring = ((Hashtable)(grdResult.SelectedItems[0].OwnerTableView.DataKeyValues[grdResult.SelectedItems[0].ItemIndex]))["CodeUser"].ToString();
+                    idstring = grdResult.SelectedItems[0].OwnerTableView.DataKeyValues[grdResult.SelectedItems[0].ItemIndex]["CodeUser"].ToString();
                     id = Convert.ToInt32(idstring);
                     infoUser = user.GetObject(id);
 
