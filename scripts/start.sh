@@ -58,7 +58,7 @@ LDIF
 fi
 slapd -f "$ldap/slapd.conf" -h "ldap://127.0.0.1:$LDAP_PORT/"
 
-# Web roots: a copy of each app's src/ without the .cs files (see STACK.md), with the build's bin/
+# Web roots: a copy of each app's src/ without the .cs files (ASP.NET would compile App_Code/*.cs again, beside the same types in the dll), with the build's bin/
 deploy() { # name, part folder, fastcgi port
     local www=$RUN_DIR/www/$1 pidfile=$RUN_DIR/$1-fcgi.pid
     [ ! -f "$pidfile" ] || kill "$(cat "$pidfile")" 2>/dev/null || true
