@@ -10,7 +10,6 @@ namespace RemviewerLib {
     using System;
     using System.Threading;
     using System.Runtime.InteropServices;
-    using System.Runtime.InteropServices.ComTypes;
     using System.Collections;
     
     

@@ -3,7 +3,6 @@ namespace Renlaza.GALVARA.Web.Console.Pages
 	#region using directives
 
 	using System;
-	using System.Collections;
 	using System.Collections.Generic;
 	using System.Data;
 	using System.Globalization;
